@@ -1,0 +1,9 @@
+namespace qualelia.Capture.GigE
+{
+    public enum GigESupportFileStatus
+    {
+        Error,
+        Pending,
+        Success
+    }
+}

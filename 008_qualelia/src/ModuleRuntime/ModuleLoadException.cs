@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters;
+using System.Security;
+
+namespace ModuleRuntime;
+
+[Serializable]
+internal class ModuleLoadException : System.Exception
+{
+	/// <summary>
+	/// Message prefix text for a failure that occurs while handling an earlier load failure.
+	/// </summary>
+	public const string Nested = "A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n";
+
+	protected ModuleLoadException(SerializationInfo info, StreamingContext context)
+		: base(info, context)
+	{
+	}
+
+	public ModuleLoadException(string message, System.Exception innerException)
+		: base(message, innerException)
+	{
+	}
+
+	public ModuleLoadException(string message)
+		: base(message)
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using qualelia.Controls;
+
+namespace qualelia.CaptureCAM
+{
+    public class CCPlayerInitializationSettings
+    {
+        public bool IsActiveX;
+        public string LogFilePath;
+        public string LogFileName;
+        public string LogLayoutFileName;
+    }
+}

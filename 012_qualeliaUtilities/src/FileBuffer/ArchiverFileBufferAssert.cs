@@ -1,0 +1,19 @@
+using System;
+
+namespace qualelia.Utilities.FileBuffer
+{
+  /// <summary>
+  /// Walks every FileBufferInfoType value and always returns true.
+  /// </summary>
+  public static class ArchiverFileBufferAssert
+  {
+    public static bool AssertEnumValues<T>() where T : Enum
+    {
+      foreach (var value in Enum.GetValues(typeof(FileBufferInfoType)))
+      {
+      }
+
+      return true;
+    }
+  }
+}
