@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+namespace example
+{
+    /// <summary>Plays the host program for each part: example.exe &lt;part&gt; [args].</summary>
+    internal static class Program
+    {
+        private static readonly Dictionary<string, Func<string[], int>> Parts = new Dictionary<string, Func<string[], int>>
+        {
+            ["005"] = Part005.Run,
+        };
+
+        private static int Main(string[] args)
+        {
+            if (args.Length == 0 || !Parts.TryGetValue(args[0], out var run))
+            {
+                Console.Error.WriteLine("usage: example.exe <part> [args]; parts: " + string.Join(", ", Parts.Keys));
+                return 2;
+            }
+            var rest = new string[args.Length - 1];
+            Array.Copy(args, 1, rest, 0, rest.Length);
+            return run(rest);
+        }
+    }
+}
