@@ -293,10 +293,9 @@ namespace qualelia.Utilities
                 List<string> remKeys = new List<string>();
                 foreach (string regKey in cacheDict.Keys)
                 {
-                    // Cache keys are section + "\\" + entry, not full registry paths, so this
-                    // prefix test against keyName does not match them and cached values of a
-                    // deleted section can remain.
-                    if (regKey.StartsWith(keyName))
+                    // Cache keys are section + "\\" + entry; an empty section deletes the whole
+                    // base key, so every cached value goes.
+                    if (section == string.Empty || regKey.StartsWith(section + "\\"))
                         remKeys.Add(regKey);
                 }
                 foreach (string remKey in remKeys)

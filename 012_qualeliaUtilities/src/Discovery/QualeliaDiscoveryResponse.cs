@@ -21,7 +21,7 @@ public class QualeliaDiscoveryResponse : IQualeliaDiscoveryResponse
     public Guid ServiceId { get; init; }
     public IQualeliaDiscoveryResponseData QualeliaDiscoveryResponseData { get; init; }
 
-    public QualeliaDiscoveryResponse(IPAddress address, IDictionary endpointProps, int version, Guid serviceId, IQualeliaDiscoveryResponseData properties)
+    public QualeliaDiscoveryResponse(IPAddress address, IDictionary endpointProps, int version, Guid serviceId, IQualeliaDiscoveryResponseData properties = null)
     {
         IPAddress = address;
         EndpointProperties = endpointProps;

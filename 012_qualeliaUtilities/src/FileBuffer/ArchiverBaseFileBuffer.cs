@@ -404,9 +404,9 @@ namespace qualelia.Utilities.FileBuffer
             if (maxFileCapacity > 0)
             {
 				string? driveName = Path.GetPathRoot(bufferDirectory);
-				// Only drive-letter roots such as "C:\" are accepted, since GetFreeDiskSpace
-				// matches them against DriveInfo names.
-				if (driveName == null || !driveName.Contains(':'))
+				// Only drive-letter roots such as "C:\" and the Unix root "/" (Mono) are accepted,
+				// since GetFreeDiskSpace matches them against DriveInfo names.
+				if (driveName == null || !(driveName.Contains(':') || driveName == "/"))
 				{
 					rp.ReportError(Resources.FileBufferInvalidPathFormat);
 					return false;

@@ -1,7 +1,7 @@
 /*
  * Copies raw bytes between pinned managed arrays and unmanaged pointers. Both Memcpy overloads
  * lead into Memmove. Memmove copies short ranges that do not overlap inline, using fixed-width
- * block moves, and passes every other case to the native __Memmove import.
+ * block moves, and passes every other case to Buffer.MemoryCopy, which handles overlap.
  */
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -123,20 +123,15 @@ namespace qualelia.Utilities.Rijndael
 					return;
 				}
 			}
-			// Lengths over 2048 bytes and overlapping ranges reach the native routine.
+			// Lengths over 2048 bytes and overlapping ranges go to Buffer.MemoryCopy.
 			RijndaelUtils._Memmove(dest, src, len);
 		}
 
 		private static unsafe void _Memmove(byte* dest, byte* src, ulong len)
 		{
-			__Memmove(dest, src, len);
+			System.Buffer.MemoryCopy(src, dest, (long)len, (long)len);
 		}
 
-		[DllImport("QCall", CharSet = CharSet.Unicode)]
-		[SuppressUnmanagedCodeSecurity]
-		[SecurityCritical]
-		private static extern unsafe void __Memmove(byte* dest, byte* src, ulong len);
-		
 		#endregion
     }
 }
