@@ -47,7 +47,7 @@ namespace qualelia.CaptureCAM
                 }
                 catch (Exception e)
                 {
-                    Logging.HandleSilent(e, "CCUserManagementLogging InitLogging");
+                    Utility.Logging.HandleSilent(e, "CCUserManagementLogging InitLogging");
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace qualelia.CaptureCAM
 
                     bool IsJoined = false;
                     // If the join info cannot be read, the header names only the machine.
-                    if (ADGetInfo.GetJoinInfo(ref IsJoined, ref joinedInDomain))
+                    if (ADGetInfo.GetJoinInfo(out IsJoined, out joinedInDomain))
                     {
                         if (IsJoined)
                         {
@@ -126,7 +126,7 @@ namespace qualelia.CaptureCAM
             }
             catch (Exception e)
             {
-                Logging.HandleSilent(e, "CCUserManagementLogging.DoFlush");
+                Utility.Logging.HandleSilent(e, "CCUserManagementLogging.DoFlush");
             }
         }
 

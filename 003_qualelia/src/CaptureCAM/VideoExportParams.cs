@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using qualelia.CaptureCAM.Utility;
-using qualelia.CaptureCAM.Utility.ExportStandards;
 
 namespace qualelia.CaptureCAM
 {

@@ -136,14 +136,14 @@ namespace qualelia.CaptureCAM
             {
                 var propType = prop.PropertyType;
                 // Falls back to the raw property name when no "DebugSettings_" resource exists.
-                var niceName = Properties.Resources.ResourceManager.GetString("DebugSettings_" + prop.Name) ?? prop.Name;
-                var toolTipText = Properties.Resources.ResourceManager.GetString("DebugSettings_Tooltip_" + prop.Name);
+                var niceName = Utility.Properties.Resources.ResourceManager.GetString("DebugSettings_" + prop.Name) ?? prop.Name;
+                var toolTipText = Utility.Properties.Resources.ResourceManager.GetString("DebugSettings_Tooltip_" + prop.Name);
                 //bool and int need no special conversion
                 object propValue = prop.GetValue(this);
                 Dictionary<string, string> enumValues = new Dictionary<string, string>();
                 if (propType.IsEnum)
                 {
-                    enumValues = propType.GetEnumNames().ToDictionary(name => name, name => Properties.Resources.ResourceManager.GetString(propType.Name + "_" + name));
+                    enumValues = propType.GetEnumNames().ToDictionary(name => name, name => Utility.Properties.Resources.ResourceManager.GetString(propType.Name + "_" + name));
                     // Enum values travel to the UI as their names; UpdateFromUiSettings parses
                     // them back with Enum.Parse.
                     propValue = propValue.ToString();

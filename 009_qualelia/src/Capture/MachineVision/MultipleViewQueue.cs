@@ -72,16 +72,15 @@ namespace qualelia.Capture.MachineVision
         public T Dequeue(int id)
         {
             int ind = -1;
-            // The view lookup and the bounds check run outside the lock.
-            if (!views.TryGetValue(id, out ind))
-                throw new Exception(String.Format(
-                    "MultipleViewQueue Dequeue View with ID <<{0}>> could not be found", id));
-            // Reading past the end throws, so callers check Count or IsEmpty before calling.
-            if (ind >= queue.Count)
-                throw new IndexOutOfRangeException();
-
             lock (viewLock)
             {
+                if (!views.TryGetValue(id, out ind))
+                    throw new Exception(String.Format(
+                        "MultipleViewQueue Dequeue View with ID <<{0}>> could not be found", id));
+                // Reading past the end throws, so callers check Count or IsEmpty before calling.
+                if (ind >= queue.Count)
+                    throw new IndexOutOfRangeException();
+
                 T result = queue[ind];
                 views[id]++;
                 // Moving one view forward can drop the head item, if no view is still at index 0.
@@ -92,13 +91,12 @@ namespace qualelia.Capture.MachineVision
         public List<T> DequeueAll(int id)
         {
             int ind = -1;
-            if (!views.TryGetValue(id, out ind))
-                throw new Exception(String.Format(
-                    "MultipleViewQueue DequeueAll View with ID <<{0}>> could not be found", id));
-
             List<T> results = new List<T>();
             lock (viewLock)
             {
+                if (!views.TryGetValue(id, out ind))
+                    throw new Exception(String.Format(
+                        "MultipleViewQueue DequeueAll View with ID <<{0}>> could not be found", id));
                 if (ind < queue.Count)
                     results = queue.GetRange(ind, queue.Count - ind);
                 // The view jumps to the end, and the returned list is a copy taken with GetRange.
@@ -110,12 +108,15 @@ namespace qualelia.Capture.MachineVision
         public int Count(int id)
         {
             int ind = -1;
-            if (!views.TryGetValue(id, out ind))
+            lock (viewLock)
             {
-                // -1 means the id is not registered, which is different from 0 items pending.
-                return -1;
+                if (!views.TryGetValue(id, out ind))
+                {
+                    // -1 means the id is not registered, which is different from 0 items pending.
+                    return -1;
+                }
+                return queue.Count - ind;
             }
-            return queue.Count - ind;
         }
         private void UpdateIndices()
         {

@@ -76,9 +76,9 @@ namespace qualelia.CaptureCAM.Utility
         /// This cache is not synchronised. Concurrent first calls for one app may compute the path
         /// twice, and the Dictionary is not safe for concurrent writes.
         /// </summary>
-        static readonly Dictionary<qualelia.Utility.PathHelper.Application, string> RootPaths = new Dictionary<qualelia.Utility.PathHelper.Application, string>();
+        static readonly Dictionary<PathHelper.Application, string> RootPaths = new Dictionary<PathHelper.Application, string>();
 
-        static string GetRootPath(qualelia.Utility.PathHelper.Application app)
+        static string GetRootPath(PathHelper.Application app)
         {
             // The root is computed once per application and never refreshed, so an override made
             // after the first call is not picked up.
@@ -86,7 +86,7 @@ namespace qualelia.CaptureCAM.Utility
                 return rootPath;
             
             rootPath = GetAppDataPath();
-            string appFolder = qualelia.Utility.PathHelper.GetApplicationFolder(app);
+            string appFolder = PathHelper.GetApplicationFolder(app);
             // An empty application folder means that application uses the base data path directly.
             if (!string.IsNullOrEmpty(appFolder))
                 rootPath = Path.Combine(rootPath, appFolder);
@@ -94,9 +94,9 @@ namespace qualelia.CaptureCAM.Utility
             return rootPath;
         }
 
-        public static string GetAbsolutePath(string relPath, qualelia.Utility.PathHelper.Application app)
+        public static string GetAbsolutePath(string relPath, PathHelper.Application app)
         {
-            return qualelia.Utility.PathHelper.GetAbsolutePath(relPath, GetRootPath(app));
+            return PathHelper.GetAbsolutePath(relPath, GetRootPath(app));
         }
     }
 }

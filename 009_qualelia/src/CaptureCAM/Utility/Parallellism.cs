@@ -69,7 +69,7 @@ namespace qualelia.CaptureCAM.Utility
         public static Task Delay(double milliseconds, CancellationToken ct)
         {
             TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
-            if (milliseconds < MinDelayMilliSeconds && milliseconds != -1 || ct.IsCancellationRequested)
+            if (milliseconds <= 0 && milliseconds != -1 || ct.IsCancellationRequested)
             {
                 tcs.TrySetResult(true);
                 return tcs.Task;
@@ -77,11 +77,11 @@ namespace qualelia.CaptureCAM.Utility
 
             System.Timers.Timer timer = new System.Timers.Timer
             {
-                Interval = MinDelayMilliSeconds,
+                Interval = milliseconds > 0 && milliseconds < MinDelayMilliSeconds ? milliseconds : MinDelayMilliSeconds,
                 AutoReset = false,
             };
 
-            double remainingTime = milliseconds;
+            double remainingTime = milliseconds < MinDelayMilliSeconds && milliseconds != -1 ? 0 : milliseconds;
 
             timer.Elapsed += (obj, args) =>
             {

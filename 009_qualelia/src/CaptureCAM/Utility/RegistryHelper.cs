@@ -248,7 +248,7 @@ namespace qualelia.CaptureCAM.Utility
         {
             try
             {
-                using RegistryKey key = rootKey.OpenSubKey(regpath, false);
+                using RegistryKey key = rootKey.OpenSubKey(regpath.TrimEnd('\\'), false);
                 // A missing subkey and a missing value both fall back to defaultVal.
                 return key?.GetValue(regkey) ?? defaultVal;
             }

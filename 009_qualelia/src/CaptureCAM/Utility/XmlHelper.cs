@@ -36,7 +36,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static XmlNode AddElement(XmlNode pParent, string name, List<string> val)
+        public static XmlNode AddElement(this XmlNode pParent, string name, List<string> val)
         {
             return AddElement(pParent, name, JoinStringList(val));
         }
@@ -47,7 +47,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static XmlNode AddElement(XmlNode pParent, string name, List<int> val)
+        public static XmlNode AddElement(this XmlNode pParent, string name, List<int> val)
         {
             return AddElement(pParent, name, JoinIntList(val));
         }
@@ -58,7 +58,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static XmlNode AddElement(XmlNode pParent, string name, byte[] val)
+        public static XmlNode AddElement(this XmlNode pParent, string name, byte[] val)
         {
             // Each byte becomes two uppercase hex digits, so { 10, 255 } is written as "0AFF".
             StringBuilder sb = new StringBuilder(val.Length * 2);
@@ -74,7 +74,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static XmlNode AddElement(XmlNode pParent, string name, string val)
+        public static XmlNode AddElement(this XmlNode pParent, string name, string val)
         {
             XmlElement node = pParent.OwnerDocument.CreateElement(name);
 
@@ -90,7 +90,7 @@ namespace qualelia.CaptureCAM.Utility
         /// </summary>
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the node</param>
-        public static XmlNode AddElement(XmlNode pParent, string name)
+        public static XmlNode AddElement(this XmlNode pParent, string name)
         {
             XmlElement node = pParent.OwnerDocument.CreateElement(name);
 
@@ -104,7 +104,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node</param>
         /// <param name="name">name of the attribute</param>
         /// <param name="val">value of the attribute</param>
-        public static XmlAttribute AddAttribute(XmlNode pParent, string name, string val)
+        public static XmlAttribute AddAttribute(this XmlNode pParent, string name, string val)
         {
             XmlAttribute attribute = pParent.OwnerDocument.CreateAttribute(name);
 
@@ -115,19 +115,19 @@ namespace qualelia.CaptureCAM.Utility
             return attribute;
         }
 
-        public static XmlAttribute AddAttribute(XmlNode pParent, string name, bool val)
+        public static XmlAttribute AddAttribute(this XmlNode pParent, string name, bool val)
         {
             // Writes "True" or "False". Only LoadAttributeBoolString reads this form back.
             // LoadAttributeBool expects a number and throws on it.
             return AddAttribute(pParent, name, val.ToString());
         }
 
-        public static XmlAttribute AddAttribute(XmlNode pParent, string name, int val)
+        public static XmlAttribute AddAttribute(this XmlNode pParent, string name, int val)
         {
             return AddAttribute(pParent, name, val.ToString());
         }
 
-        public static XmlAttribute AddAttribute(XmlNode pParent, string name, uint val)
+        public static XmlAttribute AddAttribute(this XmlNode pParent, string name, uint val)
         {
             return AddAttribute(pParent, name, val.ToString());
         }
@@ -138,7 +138,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, bool val)
+        public static void AddElement(this XmlWriter xmlOut, string name, bool val)
         {
             // Bools are written as "1" and "0". LoadElementBool treats every other integer as
             // false, and text that is not a number as the default.
@@ -151,7 +151,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, int val)
+        public static void AddElement(this XmlWriter xmlOut, string name, int val)
         {
             xmlOut.WriteElementString(name, val.ToString());
         }
@@ -162,7 +162,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, double val)
+        public static void AddElement(this XmlWriter xmlOut, string name, double val)
         {
             // Written with NumberFormat and read back by LoadElementDouble with the same format.
             // The generic path uses InvariantCulture instead, which gives the same separator.
@@ -175,7 +175,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, long val)
+        public static void AddElement(this XmlWriter xmlOut, string name, long val)
         {
             xmlOut.WriteElementString(name, val.ToString());
         }
@@ -186,7 +186,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, Color val)
+        public static void AddElement(this XmlWriter xmlOut, string name, Color val)
         {
             // ToArgb packs alpha into the top byte. For example, opaque red is FFFF0000, which as
             // an int is negative. LoadElementColor parses it back with HexNumber into the same
@@ -200,7 +200,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, string val)
+        public static void AddElement(this XmlWriter xmlOut, string name, string val)
         {
             xmlOut.WriteElementString(name, val);
         }
@@ -211,7 +211,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, TimeSpan val)
+        public static void AddElement(this XmlWriter xmlOut, string name, TimeSpan val)
         {
             // Stored as raw ticks of 100 ns each, so 1 second is written as 10000000.
             xmlOut.WriteElementString(name, val.Ticks.ToString());
@@ -223,7 +223,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, Point val)
+        public static void AddElement(this XmlWriter xmlOut, string name, Point val)
         {
             PointConverter pc = new PointConverter();
             // The invariant conversion uses a fixed list separator, so LoadElementPoint reads it
@@ -237,7 +237,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, RectangleF val)
+        public static void AddElement(this XmlWriter xmlOut, string name, RectangleF val)
         {
             // Values are joined in invariant culture with commas, in the order X, Y, Width,
             // Height. ParsedValue splits them back in that same order.
@@ -257,7 +257,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, System.Collections.Generic.List<bool> val)
+        public static void AddElement(this XmlWriter xmlOut, string name, System.Collections.Generic.List<bool> val)
         {
             xmlOut.WriteElementString(name, JoinBoolList(val));
         }
@@ -268,7 +268,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, System.Collections.Generic.List<string> val)
+        public static void AddElement(this XmlWriter xmlOut, string name, System.Collections.Generic.List<string> val)
         {
             xmlOut.WriteElementString(name, JoinStringList(val));
         }
@@ -279,7 +279,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="xmlOut">parent node</param>
         /// <param name="name">name of the node</param>
         /// <param name="val">text of the node</param>
-        public static void AddElement(XmlWriter xmlOut, string name, Font val)
+        public static void AddElement(this XmlWriter xmlOut, string name, Font val)
         {
             FontConverter fontConverter = new FontConverter();
             // The invariant string carries the name, size and style. LoadElementFont falls back to
@@ -293,7 +293,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the value</param>
         /// <param name="name">name of the child node with the bool-value</param>
         /// <returns>the bool-value or false if not found</returns>
-        public static bool LoadElementBool(XmlNode pParent, string name)
+        public static bool LoadElementBool(this XmlNode pParent, string name)
         {
             return LoadElementBool(pParent, name, false);
         }
@@ -305,7 +305,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the bool-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the bool-value or defaultValue if not found</returns>
-        public static bool LoadElementBool(XmlNode pParent, string name, bool defaultValue)
+        public static bool LoadElementBool(this XmlNode pParent, string name, bool defaultValue)
         {
             bool retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -326,7 +326,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the value</param>
         /// <param name="name">name of the child node with the int-value</param>
         /// <returns>the int-value or 0 if not found</returns>
-        public static int LoadElementInt(XmlNode pParent, string name)
+        public static int LoadElementInt(this XmlNode pParent, string name)
         {
             return LoadElementInt(pParent, name, 0);
         }
@@ -338,7 +338,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the int-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the int-value or defaultValue if not found</returns>
-        public static int LoadElementInt(XmlNode pParent, string name, int defaultValue)
+        public static int LoadElementInt(this XmlNode pParent, string name, int defaultValue)
         {
             int retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -353,7 +353,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static uint LoadElementUInt32(XmlNode pParent, string name, uint defaultValue)
+        public static uint LoadElementUInt32(this XmlNode pParent, string name, uint defaultValue)
         {
             uint retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -374,7 +374,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the value</param>
         /// <param name="name">name of the child node with the int-value (base 16)</param>
         /// <returns>the int-value or 0 if not found</returns>
-        public static int LoadElementHexInt(XmlNode pParent, string name)
+        public static int LoadElementHexInt(this XmlNode pParent, string name)
         {
             return LoadElementHexInt(pParent, name, 0);
         }
@@ -386,7 +386,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the int-value (base 16)</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the int-value or defaultValue if not found</returns>
-        public static int LoadElementHexInt(XmlNode pParent, string name, int defaultValue)
+        public static int LoadElementHexInt(this XmlNode pParent, string name, int defaultValue)
         {
             int retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -409,7 +409,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the value</param>
         /// <param name="name">name of the child node with the double-value</param>
         /// <returns>the double-value or 0 if not found</returns>
-        public static double LoadElementDouble(XmlNode pParent, string name)
+        public static double LoadElementDouble(this XmlNode pParent, string name)
         {
             return LoadElementDouble(pParent, name, 0);
         }
@@ -421,7 +421,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the double-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the double-value or defaultValue if not found</returns>
-        public static double LoadElementDouble(XmlNode pParent, string name, double defaultValue)
+        public static double LoadElementDouble(this XmlNode pParent, string name, double defaultValue)
         {
             double retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -445,7 +445,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the color-value</param>
         /// <param name="defColor">the default color</param>
         /// <returns>the color-value or defColor if not found or an error occured</returns>
-        public static Color LoadElementColor(XmlNode pParent, string name, Color defColor)
+        public static Color LoadElementColor(this XmlNode pParent, string name, Color defColor)
         {
             Color retVal = defColor;
             // An empty name reads the parent node itself instead of a child. Any parse error
@@ -476,7 +476,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the font-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the font-value or defaultValue if not found or defaultValue if an error occured</returns>
-        public static Font LoadElementFont(XmlNode pParent, string name, Font defaultValue)
+        public static Font LoadElementFont(this XmlNode pParent, string name, Font defaultValue)
         {
             Font retVal = defaultValue;
             XmlNode childNode = name.Length > 0 ? pParent[name] : pParent;
@@ -503,7 +503,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the short-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the short-value or defaultValue if not found</returns>
-        public static short LoadElementInt16(XmlNode pParent, string name, short defaultValue)
+        public static short LoadElementInt16(this XmlNode pParent, string name, short defaultValue)
         {
             short retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -525,7 +525,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the ushort-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the ushort-value or defaultValue if not found</returns>
-        public static ushort LoadElementUInt16(XmlNode pParent, string name, ushort defaultValue)
+        public static ushort LoadElementUInt16(this XmlNode pParent, string name, ushort defaultValue)
         {
             ushort retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -547,7 +547,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the long-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the long-value or defaultValue if not found</returns>
-        public static long LoadElementInt64(XmlNode pParent, string name, long defaultValue)
+        public static long LoadElementInt64(this XmlNode pParent, string name, long defaultValue)
         {
             long retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -569,7 +569,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the ulong-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the ulong-value or defaultValue if not found</returns>
-        public static ulong LoadElementUInt64(XmlNode pParent, string name, ulong defaultValue)
+        public static ulong LoadElementUInt64(this XmlNode pParent, string name, ulong defaultValue)
         {
             ulong retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -590,7 +590,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the value</param>
         /// <param name="name">name of the child node with the string-value</param>
         /// <returns>the string-value or empty string if not found</returns>
-        public static string LoadElementString(XmlNode pParent, string name)
+        public static string LoadElementString(this XmlNode pParent, string name)
         {
             return LoadElementString(pParent, name, String.Empty);
         }
@@ -602,7 +602,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the string-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the string-value or defaultValue if not found</returns>
-        public static string LoadElementString(XmlNode pParent, string name, string defaultValue)
+        public static string LoadElementString(this XmlNode pParent, string name, string defaultValue)
         {
             string retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -620,7 +620,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="pParent">parent node which contains the child with the string list</param>
         /// <param name="name">name of the child node with the string list</param>
         /// <returns>the string list or empty list if not found</returns>
-        public static List<string> LoadElementStringList(XmlNode pParent, string name)
+        public static List<string> LoadElementStringList(this XmlNode pParent, string name)
         {
             var strList = "";
             XmlNode childNode = pParent[name];
@@ -633,7 +633,7 @@ namespace qualelia.CaptureCAM.Utility
             return SplitStringList(strList);
         }
 
-        public static List<bool> LoadElementBoolList(XmlNode pParent, string name)
+        public static List<bool> LoadElementBoolList(this XmlNode pParent, string name)
         {
             var strList = "";
             XmlNode childNode = pParent[name];
@@ -646,7 +646,7 @@ namespace qualelia.CaptureCAM.Utility
             return SplitBoolList(strList);
         }
 
-        public static List<string> LoadChildElementsAsStringList(XmlNode pParent)
+        public static List<string> LoadChildElementsAsStringList(this XmlNode pParent)
         {
             var strList = new List<string>();
             // This reads every child node, including comments and text nodes, not only elements.
@@ -658,7 +658,7 @@ namespace qualelia.CaptureCAM.Utility
             return strList;
         }
 
-        public static List<int> LoadElementIntList(XmlNode pParent, string name)
+        public static List<int> LoadElementIntList(this XmlNode pParent, string name)
         {
             var strList = "";
             XmlNode childNode = pParent[name];
@@ -677,7 +677,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the timespan-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the time-value or defaultValue if not found</returns>
-        public static TimeSpan LoadElementTimeSpan(XmlNode pParent, string name, TimeSpan defaultValue)
+        public static TimeSpan LoadElementTimeSpan(this XmlNode pParent, string name, TimeSpan defaultValue)
         {
             // TimeSpan is a value type, so this is just a copy of defaultValue.
             TimeSpan retVal = new TimeSpan(defaultValue.Ticks);
@@ -693,7 +693,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static byte[] LoadElementByteArray(XmlNode pParent, string name, byte[] defaultValue)
+        public static byte[] LoadElementByteArray(this XmlNode pParent, string name, byte[] defaultValue)
         {
             string text = "";
 
@@ -733,7 +733,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the point-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the point-value or defaultValue if not found</returns>
-        public static Point LoadElementPoint(XmlNode pParent, string name, Point defaultValue)
+        public static Point LoadElementPoint(this XmlNode pParent, string name, Point defaultValue)
         {
             Point retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -759,7 +759,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the rectangle-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the rectangle-value or defaultValue if not found</returns>
-        public static Rectangle LoadElementRect(XmlNode pParent, string name, Rectangle defaultValue)
+        public static Rectangle LoadElementRect(this XmlNode pParent, string name, Rectangle defaultValue)
         {
             Rectangle retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -785,7 +785,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the child node with the rectangle-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the rectangle-value or defaultValue if not found</returns>
-        public static RectangleF LoadElementRectF(XmlNode pParent, string name, RectangleF defaultValue)
+        public static RectangleF LoadElementRectF(this XmlNode pParent, string name, RectangleF defaultValue)
         {
             RectangleF retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -793,11 +793,9 @@ namespace qualelia.CaptureCAM.Utility
             {
                 try
                 {
-                    RectangleConverter pc = new RectangleConverter();
-                    // RectangleConverter produces a Rectangle, so this cast to RectangleF throws,
-                    // which is caught, and the default is always returned. RectangleF values
-                    // written by this class are read through ParsedValue instead.
-                    retVal = (RectangleF)pc.ConvertFromInvariantString(childNode.InnerText);
+                    // Reads the invariant "x,y,w,h" text that AddElement(…, RectangleF) writes.
+                    float[] v = childNode.InnerText.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                    retVal = new RectangleF(v[0], v[1], v[2], v[3]);
                 }
                 catch (Exception)
                 {
@@ -807,7 +805,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static Guid LoadElementGUID(XmlNode pParent, string name, Guid defaultValue)
+        public static Guid LoadElementGUID(this XmlNode pParent, string name, Guid defaultValue)
         {
             Guid retVal = defaultValue;
             XmlNode childNode = pParent[name];
@@ -821,7 +819,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static T LoadElementEnum<T>(XmlNode pParent, string name, T defaultValue)
+        public static T LoadElementEnum<T>(this XmlNode pParent, string name, T defaultValue)
             where T : struct, Enum
         {
             T retVal = defaultValue;
@@ -844,7 +842,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the attribute with the bool-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the boolean value or defaultValue</returns>
-        public static bool LoadAttributeBool(XmlNode pParent, string name, bool defaultValue)
+        public static bool LoadAttributeBool(this XmlNode pParent, string name, bool defaultValue)
         {
             bool retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -858,7 +856,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static bool LoadAttributeBoolString(XmlNode pParent, string name, bool defaultValue)
+        public static bool LoadAttributeBoolString(this XmlNode pParent, string name, bool defaultValue)
         {
             bool retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -879,7 +877,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the attribute with the int-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the int value or defaultValue</returns>
-        public static int LoadAttributeInt(XmlNode pParent, string name, int defaultValue)
+        public static int LoadAttributeInt(this XmlNode pParent, string name, int defaultValue)
         {
             int retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -891,7 +889,7 @@ namespace qualelia.CaptureCAM.Utility
             return retVal;
         }
 
-        public static uint LoadAttributeUInt32(XmlNode pParent, string name, uint defaultValue)
+        public static uint LoadAttributeUInt32(this XmlNode pParent, string name, uint defaultValue)
         {
             uint retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -910,7 +908,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the attribute with the double-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the double value or defaultValue</returns>
-        public static double LoadAttributeDouble(XmlNode pParent, string name, double defaultValue)
+        public static double LoadAttributeDouble(this XmlNode pParent, string name, double defaultValue)
         {
             double retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -929,7 +927,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the attribute with the long-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the long value or defaultValue</returns>
-        public static long LoadAttributeInt64(XmlNode pParent, string name, long defaultValue)
+        public static long LoadAttributeInt64(this XmlNode pParent, string name, long defaultValue)
         {
             long retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -948,7 +946,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="name">name of the attribute with the string-value</param>
         /// <param name="defaultValue">the default value</param>
         /// <returns>the string value or defaultValue</returns>
-        public static string LoadAttributeString(XmlNode pParent, string name, string defaultValue)
+        public static string LoadAttributeString(this XmlNode pParent, string name, string defaultValue)
         {
             string retVal = defaultValue;
             XmlAttribute attribute = pParent.Attributes[name];
@@ -1120,7 +1118,7 @@ namespace qualelia.CaptureCAM.Utility
         /// <param name="node">The <see cref="XmlNode"/> to serialize.</param>
         /// <returns>The serialized xml string.</returns>
         /// <remarks>Source: http://stackoverflow.com/questions/344046/how-do-i-convert-an-xmlnode-to-a-string</remarks>
-        public static string Serialize(XmlNode node)
+        public static string Serialize(this XmlNode node)
         {
             if (node == null)
             {

@@ -123,7 +123,7 @@ namespace qualelia.CaptureCAM
 						// Assignment inside the condition: the result is also stored for the tick
 						// drawing below.
 						if (bTicksCalculated = 
-                            AxisCalculator.CalculateTicks(minValue, maxValue, uom, ref ticks, ref tickPct, ref iStart))
+                            AxisCalculator.CalculateTicks(minValue, maxValue, uom, out ticks, out tickPct, out iStart))
 						{
 							if (scalefont != null)
 							{

@@ -92,12 +92,12 @@ namespace qualelia.Capture.Utility.ThermalCameras
 		/// </summary>
 		public void SaveToXml(XmlWriter writer, bool useAesEncryption)
 		{
-			writer.SaveMembersWithAttribute(this);
+			XmlHelper.SaveMembersWithAttribute(this, writer);
 		}
 
 		public void LoadFromXml(XmlNode node, bool isReadOnly, bool useAesDecryption)
 		{
-			node.LoadMembersWithAttribute(this);
+			XmlHelper.LoadMembersWithAttribute(this, node);
 		}
 		#endregion
 	}

@@ -21,9 +21,9 @@ namespace qualelia.Capture.Utility.ThermalCameras
 
 		public string RoiFileXml
 		{
-			get { return compressedRoiXmlFile.Decompress(); }
-			// A null value reaches Compress, and what happens then depends on that extension.
-			set { compressedRoiXmlFile = value.Compress(); }
+			get { return StringCompressor.Decompress(compressedRoiXmlFile); }
+			// A null value reaches Compress, and what happens then depends on StringCompressor.Compress.
+			set { compressedRoiXmlFile = StringCompressor.Compress(value); }
 		}
 
 
@@ -39,9 +39,7 @@ namespace qualelia.Capture.Utility.ThermalCameras
 
 		public override void LoadFromXml(XmlNode node, bool isReadOnly, bool useAesDecryption)
 		{
-			// Reading assigns through the property, so the already compressed text is compressed
-			// again unless the file holds it uncompressed.
-			RoiFileXml = node.LoadElementString("RoiFileXml", compressedRoiXmlFile);
+			compressedRoiXmlFile = node.LoadElementString("RoiFileXml", compressedRoiXmlFile);
 			// Without a Rois element the ROIs loaded earlier are kept.
 			if (node[collectionXmlName] != null)
 			{

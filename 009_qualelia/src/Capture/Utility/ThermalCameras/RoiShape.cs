@@ -1,0 +1,7 @@
+namespace qualelia.Capture.Utility.ThermalCameras
+{
+	public enum RoiShape
+	{
+		Rectangle = 0
+	}
+}
