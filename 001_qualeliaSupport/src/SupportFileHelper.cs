@@ -229,15 +229,13 @@ namespace qualelia.Support
             try
             {
                 // Wait rethrows a faulted or cancelled task as an AggregateException, which the
-                // catch below logs; a null result means no archive was produced.
+                // catch below logs; a null or empty result means no archive was produced.
                 var marxArchiveTask = MarxDongleReader.CreateArchiveAsync(tempFilePath, reporter, token);
                 marxArchiveTask.Wait();
-                if (marxArchiveTask.IsFaulted || (marxArchiveTask.Result == null))
+                string archivePath = marxArchiveTask.Result;
+                if (marxArchiveTask.IsFaulted || string.IsNullOrEmpty(archivePath))
                     return;
-                // Takes the reader's returned path, so both the add and the cleanup use the file
-                // that was actually written.
-                tempFilePath = marxArchiveTask.Result;
-                zipFileCreator.AddFile(tempFilePath, "marx.zip");
+                zipFileCreator.AddFile(archivePath, "marx.zip");
             }
             catch (Exception ex)
             {
@@ -260,10 +258,10 @@ namespace qualelia.Support
                 // Container id and host come from the optional filter and are both null without
                 // one; the reader returns the written archive path, or null when there is nothing
                 // to add.
-                tempFilePath = WibuDongleReader.CreateArchive(settings.WibuContainerId?.ContainerId, settings.WibuContainerId?.ContainerHost, tempFilePath, reporter, token);
-                if (tempFilePath is null)
+                string archivePath = WibuDongleReader.CreateArchive(settings.WibuContainerId?.ContainerId, settings.WibuContainerId?.ContainerHost, tempFilePath, reporter, token);
+                if (archivePath is null)
                     return;
-                zipFileCreator.AddFile(tempFilePath, "wibu.zip");
+                zipFileCreator.AddFile(archivePath, "wibu.zip");
             }
             catch (Exception ex)
             {

@@ -965,6 +965,7 @@ namespace qualelia.Support.Collectors
                 string fileName = Path.Combine(Environment.SystemDirectory, "drivers", driverName);
                 if (File.Exists(fileName))
                 {
+                    containsProduct = true;
                     // A failure to read the version block only leaves the version empty here; the
                     // driver still counts as present, and the redirection revert below still runs.
                     try
@@ -972,8 +973,6 @@ namespace qualelia.Support.Collectors
                         System.Diagnostics.FileVersionInfo fileVersionInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(fileName);
                         if (fileVersionInfo.FileVersion != null)
                             version = fileVersionInfo.FileVersion;
-
-                        containsProduct = true;
                     }
                     catch
                     {

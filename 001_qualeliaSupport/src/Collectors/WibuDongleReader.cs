@@ -265,7 +265,7 @@ namespace qualelia.Support.Collectors
             bool counter = false;
             try
             {
-                string logDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CodeMeter\\Logs");
+                string logDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "CodeMeter", "Logs");
                 if (Directory.Exists(logDir))
                 {
                     // Only top-level files matching CodeMeter*.log are taken. They are stored
@@ -356,7 +356,8 @@ namespace qualelia.Support.Collectors
 
             // The error is preset so that every early false return carries a generic message. It
             // is cleared only when a non-null file has been produced.
-            error = createReceipt ? Resources.Error_WibuReceiptCreation : Resources.Error_WibuContextFileCreation;
+            string errorFormat = createReceipt ? Resources.Error_WibuReceiptCreation : Resources.Error_WibuContextFileCreation;
+            error = string.Format(errorFormat, string.Empty);
 
             try
             {
@@ -384,12 +385,18 @@ namespace qualelia.Support.Collectors
                     if (createReceipt)
                     {
                         if (!TryCreateWibuReceipt(containerId, api, sessionHandle, request, out bytesFile))
+                        {
+                            error = string.Format(errorFormat, $"{api.CmGetLastErrorText()} ({api.CmGetLastErrorCode2()})");
                             return false;
+                        }
                     }
                     else
                     {
                         if (!TryCreateWibuContextFile(containerId, api, sessionHandle, request, out bytesFile))
+                        {
+                            error = string.Format(errorFormat, $"{api.CmGetLastErrorText()} ({api.CmGetLastErrorCode2()})");
                             return false;
+                        }
                     }
                     if (bytesFile != null)
                         error = null;
