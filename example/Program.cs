@@ -9,6 +9,7 @@ namespace example
         private static readonly Dictionary<string, Func<string[], int>> Parts = new Dictionary<string, Func<string[], int>>
         {
             ["001"] = Part001.Run,
+            ["002"] = Part002.Run,
             ["005"] = Part005.Run,
             ["009"] = Part009.Run,
             ["012"] = Part012.Run,

@@ -130,10 +130,10 @@ namespace renviMex
             ProtocolVersion = VersionCode.V1;
             DestinationEndpoint = destinationEndPoint;
             CommunityString = communityString;
-            // An explicit localEndPoint is never stored; passing one only skips auto-detection and
-            // leaves LocalIp as it was.
+            // An explicit localEndPoint gives LocalIp; without one it is auto-detected.
             if (localEndPoint == null)
                 AutodetectLocalIp();
+            else LocalIp = localEndPoint.Address;
         }
 
         /// <summary>
@@ -147,6 +147,7 @@ namespace renviMex
             CommunityString = communityString;
             if (localEndPoint == null)
                 AutodetectLocalIp();
+            else LocalIp = localEndPoint.Address;
         }
 
         /// <summary>
@@ -163,6 +164,7 @@ namespace renviMex
             PrivacyProvider = User.CreatePrivacyProvider();
             if (localEndPoint == null)
                 AutodetectLocalIp();
+            else LocalIp = localEndPoint.Address;
         }
 
         /// <summary>

@@ -375,7 +375,7 @@ namespace renviMex
     internal class QualeliaSnmpOidObject : QualeliaSnmpObjectBase
     {
         public QualeliaSnmpOidObject(QualeliaSnmp qualeliaSnmp, QualeliaSnmpOid oid, bool isPartOfTable)
-            : base(qualeliaSnmp, oid, isPartOfTable, QualeliaSnmpValueType.DateStr)
+            : base(qualeliaSnmp, oid, isPartOfTable, QualeliaSnmpValueType.Oid)
         {
         }
 

@@ -90,8 +90,11 @@ namespace renviMex
             lock (LockObject)
             {
                 // Walk order follows the dictionary order of the keys; GETNEXT depends on it being
-                // ascending.
-                return Dictionary.GetNext(new QualeliaSnmpOid(id));
+                // ascending. A scalar's own OID X is followed by its instance X.0.
+                var key = new QualeliaSnmpOid(id);
+                if (Dictionary.TryGetValue(key, out var same) && !same.IsPartOfTable)
+                    return same;
+                return Dictionary.GetNext(key);
             }
         }
 

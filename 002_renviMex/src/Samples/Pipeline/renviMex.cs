@@ -1148,10 +1148,10 @@ namespace renviMex
                         oid, Lib.ValueMib2SystemUpTime, vars);
                 case VersionCode.V3:
                     // Version 3 trap carrying the username and the inherited privacy provider,
-                    // with message id 0, maximum message size 0, a fixed engine id text, and
+                    // with message id 0, maximum message size 65507, a fixed engine id text, and
                     // engine boots and engine time both 0.
                     return new TrapV2Message(Lextm.SharpSnmpLib.VersionCode.V3, 0, requestId, new OctetString(User.Username), oid,
-                        Lib.ValueMib2SystemUpTime, vars, PrivacyProvider, 0, new OctetString("qualelia SNMP Engine"), 0, 0)
+                        Lib.ValueMib2SystemUpTime, vars, PrivacyProvider, 65507, new OctetString("qualelia SNMP Engine"), 0, 0)
                         .SendAsync(endPoint);
                 // Any other version value throws NotSupportedException instead of returning a
                 // task.
