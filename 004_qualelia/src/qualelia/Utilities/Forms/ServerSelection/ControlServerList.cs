@@ -175,9 +175,9 @@ namespace qualelia.Utilities.Forms.ServerSelection
             toolTipRow = -1;
             toolTipData = new List<KeyValuePair<int, string>>();
             int size = 12;
-            errorImageSmall = Icons.Gui.Standard.Images.Error(size, MiraToScalingModes.DesiredSize);
-            checkmarkImageSmall = Icons.Gui.All.Images.CheckmarkGreen(size, MiraToScalingModes.DesiredSize);
-            warningImageSmall = Icons.Gui.Standard.Images.Warning(size, MiraToScalingModes.DesiredSize);
+            errorImageSmall = Icons.Gui.Standard.Images.Error(size, MiraToScalingModes.ScaleToRequestedSize);
+            checkmarkImageSmall = Icons.Gui.All.Images.CheckmarkGreen(size, MiraToScalingModes.ScaleToRequestedSize);
+            warningImageSmall = Icons.Gui.Standard.Images.Warning(size, MiraToScalingModes.ScaleToRequestedSize);
         }
 
         void OnDisposed(object sender, EventArgs e)

@@ -1,4 +1,4 @@
-using qualelia.Icons.Gui.All;
+using static qualelia.Icons.Gui.All;
 using qualelia.Utilities.Discovery;
 using qualelia.Utilities.Forms.Properties;
 using qualelia.Utilities.Interfaces;

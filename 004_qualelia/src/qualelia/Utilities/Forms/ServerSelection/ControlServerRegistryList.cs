@@ -165,8 +165,8 @@ namespace qualelia.Utilities.Forms.ServerSelection
         {
             InitializeComponent();
 
-            repositoryItemButtonEditFavorite.Buttons[0].ImageOptions.Image = qualelia.Icons.Gui.All.Images.StarOrange(12, MiraToScalingModes.Auto);
-            repositoryItemButtonEditNotFavorite.Buttons[0].ImageOptions.Image = qualelia.Icons.Gui.All.Images.Symbol(12, MiraToScalingModes.Auto);
+            repositoryItemButtonEditFavorite.Buttons[0].ImageOptions.Image = qualelia.Icons.Gui.All.Images.StarOrange(12, MiraToScalingModes.NearestAvailableSize);
+            repositoryItemButtonEditNotFavorite.Buttons[0].ImageOptions.Image = qualelia.Icons.Gui.All.Images.Symbol(12, MiraToScalingModes.NearestAvailableSize);
             var dtfi = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
             // Dates use the current culture's short date pattern plus its long time pattern, for
             // example "dd.MM.yyyy HH:mm:ss".
