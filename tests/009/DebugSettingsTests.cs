@@ -17,21 +17,29 @@ namespace qualelia.Tests.Utility009
     /// </summary>
     internal static class EntryDomain
     {
-        private static AppDomain domain;
+        private static string exe;
 
+        // A fresh domain per check: each starts ServerDebugSettings (and its file watcher) anew.
         public static void Run(CrossAppDomainDelegate check)
         {
             Paths009.Ensure();
-            if (domain == null)
+            if (exe == null)
             {
-                var exe = Path.Combine(Paths009.Root, "host009.exe");
+                exe = Path.Combine(Paths009.Root, "host009.exe");
                 var result = new CSharpCodeProvider().CompileAssemblyFromSource(
                     new CompilerParameters { GenerateExecutable = true, OutputAssembly = exe }, "static class Host { static void Main() { } }");
                 Assert.Empty(result.Errors);
-                domain = AppDomain.CreateDomain("host009", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
-                domain.ExecuteAssembly(exe);
             }
-            domain.DoCallBack(new Call(check).Run);
+            var domain = AppDomain.CreateDomain("host009", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
+            try
+            {
+                domain.ExecuteAssembly(exe);
+                domain.DoCallBack(new Call(check).Run);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         [Serializable]
@@ -88,6 +96,8 @@ namespace qualelia.Tests.Utility009
 
         private static void InstanceCheck()
         {
+            File.Delete(File009);
+            File.Delete(File009 + ".backup");
             Assert.NotNull(ServerDebugSettings.Instance);
             Assert.Equal(13, XDocument.Parse(File.ReadAllText(File009)).Root.Elements().Count());
             var text = File.ReadAllText(File009);
