@@ -10,6 +10,7 @@ namespace example
         {
             ["001"] = Part001.Run,
             ["002"] = Part002.Run,
+            ["003"] = Part003.Run,
             ["004"] = Part004.Run,
             ["005"] = Part005.Run,
             ["009"] = Part009.Run,

@@ -50,8 +50,8 @@ namespace qualelia.CaptureCAM
                 case CameraType.Axis:
                     _source = new AxisSourceConfig();
                     break;
-                    case CameraType.Onvif:
-                    case CameraType.OnvifMedia2:
+                    case CameraType.RTSPCam:
+                    case CameraType.OnvifCam:
                     _source = new OnvifSourceConfig();
                     break;
                 default:

@@ -41,8 +41,8 @@ namespace qualelia.CaptureCAM
             :base()
         {
             GopSize = 30;
-            Height = 640;
-            Width = 480;
+            Width = 640;
+            Height = 480;
 
             UserName = string.Empty;
             Password = string.Empty;

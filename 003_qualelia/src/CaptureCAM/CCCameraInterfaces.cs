@@ -6,9 +6,7 @@ namespace qualelia.CaptureCAM
   using System.Threading;
   using System.Xml;
   using System.ServiceModel;
-  using qualelia.Data;
   using qualelia.Logging;
-  using qualelia.Processing;
   using qualelia.Utility;
   
   [Obfuscation]

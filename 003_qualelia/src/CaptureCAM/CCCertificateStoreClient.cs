@@ -1,7 +1,5 @@
 using qualelia.CertificateStore;
 using qualelia.CertificateStore.Proxy;
-using qualelia.CertificateStore.Core;
-using qualelia.CertificateStore.Core.Extensions;
 using qualelia.Utility;
 using qualelia.Logging;
 using System.Xml;
@@ -20,7 +18,6 @@ namespace qualelia.CaptureCAM
 	{
 		static CCCertificateStoreClient()
 		{
-			CacheSetting = CacheSetting.AlwaysOn;
 			binding = new NetTcpBinding(SecurityMode.None, false)
 			{
 				OpenTimeout = TimeSpan.FromSeconds(10),

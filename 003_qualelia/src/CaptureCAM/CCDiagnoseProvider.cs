@@ -102,10 +102,7 @@ namespace qualelia.CaptureCAM
     {
         static CCDiagnoseProvider()
         {
-            // due to some unknown reason if the hosting application (with multiple appdomains) starts this service client directly after .net app start service and opening the client from app domain
-            // get stuck and crashes randomly with SEH exception at 0x805152D (somewhere in wcf.net)
-            // With AlwaysOn it seems that the initial start is slightly longer and the crash not occurs
-            CacheSetting = CacheSetting.AlwaysOn;
+            // CacheSetting.AlwaysOn is not set: Mono's ClientBase has no CacheSetting
         }
         /// <summary>
         /// Unsecured TCP binding with 10 s timeouts and a 20 MiB (20971520 byte) message limit so

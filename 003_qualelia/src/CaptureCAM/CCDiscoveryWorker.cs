@@ -455,6 +455,7 @@ namespace qualelia.CaptureCAM
                 if (bHasIPv4Address)
                 {
                     IpAddressV4 = strIpAddress;
+                    IsParsedSuccess = true;
                     return;
                 }
 
@@ -479,6 +480,7 @@ namespace qualelia.CaptureCAM
                     if (bHasIPv4Address && bHasIPv6Address)
                         break;
                 }
+                IsParsedSuccess = true;
             }
             catch (Exception ex)
             {

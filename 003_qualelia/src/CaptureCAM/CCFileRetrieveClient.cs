@@ -14,7 +14,6 @@ namespace qualelia.CaptureCAM
         public static string endpoint;
         static CCFileRetrieveClient()
         {
-            ClientBase<ICCFileRetrieve>.CacheSetting = System.ServiceModel.CacheSetting.AlwaysOn;
             binding = new NetTcpBinding(SecurityMode.None, false);
             binding.OpenTimeout = TimeSpan.FromSeconds(5.0);
             binding.CloseTimeout = TimeSpan.FromSeconds(5.0);

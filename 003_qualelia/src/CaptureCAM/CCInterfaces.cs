@@ -15,7 +15,6 @@ using renviMex;
 #if SERVER
 
 using System.ServiceModel.Description;
-using qualelia.Remoting;
 #endif
 
 namespace qualelia.CaptureCAM
@@ -741,7 +740,6 @@ namespace qualelia.CaptureCAM
 
         static CCDiagnosticsClient()
         {
-            CacheSetting = CacheSetting.AlwaysOn;
 
             binding = new NetTcpBinding(SecurityMode.None, false);
             binding.OpenTimeout = new TimeSpan(0, 0, 10);

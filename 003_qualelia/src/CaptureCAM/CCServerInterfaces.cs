@@ -4,7 +4,6 @@ namespace qualelia.CaptureCAM
   using System.Collections.Generic;
   using System.IO;
   using System.ServiceModel;
-  using qualelia.Data;
   using qualelia.Utility;
   
   using CertificateStore;

@@ -37,7 +37,7 @@ namespace qualelia.CaptureCAM
             binding.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
             binding.MaxConnections = 100;
 
-            binding.ReliableSession.Enabled = false;
+            if (binding.ReliableSession != null) binding.ReliableSession.Enabled = false;
 
             endpoint = $@"net.tcp://{{0}}:{14809}/CCUserManagement";
         }
@@ -52,8 +52,8 @@ namespace qualelia.CaptureCAM
         {
             SetMaxItemsInObjectGraph(this.ChannelFactory, 5000000);
 
-            this.Channel.Faulted += OnChannelClose;
-            this.Channel.Closed += OnChannelClose;
+            this.InnerChannel.Faulted += OnChannelClose;
+            this.InnerChannel.Closed += OnChannelClose;
 
             tmrPing = new Timer(pingTimerTimeoutMSecs);
             tmrPing.Elapsed += tmrPing_Elapsed;
@@ -100,8 +100,8 @@ namespace qualelia.CaptureCAM
                     tmrPing = null;
                 }
 
-                this.Channel.Faulted -= OnChannelClose;
-                this.Channel.Closed -= OnChannelClose;
+                this.InnerChannel.Faulted -= OnChannelClose;
+                this.InnerChannel.Closed -= OnChannelClose;
 
                 try
                 {

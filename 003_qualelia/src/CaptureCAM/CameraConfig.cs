@@ -478,9 +478,7 @@ namespace qualelia.CaptureCAM
 
                     var doc = new System.Xml.XmlDocument();
                     doc.Load(ms);
-                    // Takes the document's first child. Raw XML that begins with a declaration or
-                    // comment would yield that node instead.
-                    camNode = doc.ChildNodes[0];
+                    camNode = ReadOnly ? doc.DocumentElement : doc.DocumentElement["Camera"];
 
                     cloned = new CameraConfig(camType, ServerIsV4);
                     cloned.LoadFromXml(camNode, ReadOnly, false);

@@ -152,7 +152,7 @@ namespace qualelia.CaptureCAM
     {
       if (Enabled != newConfig.Enabled)
         return false;
-      if (!string.Equals(directory, newConfig.Directory, StringComparison.OrdinalIgnoreCase))
+      if (!string.Equals(Directory, newConfig.Directory, StringComparison.OrdinalIgnoreCase))
         return false;
       if (VolumePercentage != newConfig.VolumePercentage)
         return false;
@@ -378,7 +378,7 @@ namespace qualelia.CaptureCAM
     public StorageData(int pct)
     {
       Unit = StorageDataUnit.Pct;
-      defaultpct = (pct > 0 && pct < 100) ? pct : 1;
+      defaultpct = (pct >= 0 && pct <= 100) ? pct : 1;
       StorageAmount = defaultpct;
     }
 

@@ -72,15 +72,6 @@ namespace qualelia.CaptureCAM
 
         public override void LoadFromXml(XmlNode root, bool bIsReadOnly, bool useAesDecryption)
         {
-            // This tests the current ReadOnly, not bIsReadOnly. SaveToXml writes no Version
-            // element, so the default is used and a saved file never counts as a version mismatch.
-            if (ReadOnly ||
-                XmlHelper.LoadElementInt(root, "Version", Version) != Version)
-            {
-                ReadOnly = true;
-                savedConfig = XmlHelper.Serialize(root);
-            }
-
             Address = XmlHelper.LoadElementString(root, "Address", Address);
             PortNr = XmlHelper.LoadElementInt(root, "PortNr", PortNr);
             PaletteConfigXml = StringCompressor.Decompress(
@@ -101,6 +92,14 @@ namespace qualelia.CaptureCAM
 
             // If the base element is missing, a null node is passed to the base loader.
             base.LoadFromXml(root[base.XmlNodeName], bIsReadOnly, useAesDecryption);
+
+            // After the base loader, which keeps only its own element as the raw XML.
+            if (bIsReadOnly ||
+                XmlHelper.LoadElementInt(root, "Version", Version) != Version)
+            {
+                ReadOnly = true;
+                savedConfig = XmlHelper.Serialize(root);
+            }
         }
 
         public override bool IsSame(CameraSourceConfig newConfig)

@@ -109,13 +109,13 @@ namespace qualelia.CaptureCAM
             // returns before any authentication.
             if (app == ApplicationToLogIn.ScreenCam)
             {
-                this.Text = String.Format(Properties.Resources.LoginForm_Text_LoginTo, server);
+                this.Text = String.Format(Properties.Resources.LoginForm_Text_LoginTo, this.server);
                 btLogin.Text = Properties.Resources.LoginForm_OK;
                 ShowScreenCamHeader();
             }
             else
             {
-                this.Text = String.Format(Properties.Resources.LoginForm_Text_ConnectTo, server);
+                this.Text = String.Format(Properties.Resources.LoginForm_Text_ConnectTo, this.server);
                 btLogin.Text = Properties.Resources.LoginForm_Connect;
                 InitAuthMode();
             }
@@ -649,7 +649,7 @@ namespace qualelia.CaptureCAM
             }
             else
             {
-                request.Data.SetUser(name);
+                request.Data.SetUser(name, request.Data.Pwd);
             }
 
             // The cache is checked only after SetUser has filled in the name, so the key holds the
@@ -805,7 +805,7 @@ namespace qualelia.CaptureCAM
                     Invoke(new Action<string>(SetLoggedInUser), name);
                     return;
                 }
-                LoginData.SetUser(name);
+                LoginData.SetUser(name, LoginData.Pwd);
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using qualelia.Capture.Configs.ThermalCameras.Optris;
@@ -48,8 +49,8 @@ namespace qualelia.CaptureCAM
 
 		#region INetworkCameraConfig implementation
 		public ulong SerialNumber { get; set; }
-		public string Address { get; set; }
-		public int PortNr { get; set; }
+		public string Address { get => CameraAddress; set => CameraAddress = value; }
+		public int PortNr { get => CameraPortNr; set => CameraPortNr = value; }
 		public string UserName { get; set; }
 		public string Password { get; set; }
 		#endregion
@@ -75,11 +76,7 @@ namespace qualelia.CaptureCAM
 			XmlHelper.AddElement(writer, "Version", Version);
 
 			XmlHelper.AddElement(writer, "ConnectionInterface", (int) ConnectionInterface);
-			// The serial is written as a double while it is read back as UInt64; serials above
-			// 2^53 can lose precision on the way out.
-			XmlHelper.AddElement(writer, "DeviceSerial", (double) SerialNumber);
-			// The camera's own address and port fields are saved here, not the
-			// INetworkCameraConfig Address and PortNr.
+			XmlHelper.AddElement(writer, "DeviceSerial", SerialNumber.ToString(CultureInfo.InvariantCulture));
 			XmlHelper.AddElement(writer, "Address", CameraAddress);
 			XmlHelper.AddElement(writer, "PortNr", CameraPortNr);
 
@@ -120,9 +117,7 @@ namespace qualelia.CaptureCAM
 				version = 2;
 			}
 
-			// This checks ReadOnly and not bIsReadOnly. A record that is still editable and loaded
-			// as V1 or V2 stays editable, and only an unknown version freezes it.
-			if (ReadOnly || version != Version)
+			if (bIsReadOnly || version != Version)
 			{
 				ReadOnly = true;
 				savedConfig = root.Serialize();
@@ -185,8 +180,6 @@ namespace qualelia.CaptureCAM
 
 			ConnectionInterface = (ConnectionInterface) XmlHelper.LoadElementInt(root, "ConnectionInterface", (int) ConnectionInterface.TL);
 			SerialNumber = XmlHelper.LoadElementUInt64(root, "DeviceSerial", SerialNumber);
-			// V1 address and port go into the interface Address and PortNr; LoadFromXml then reads
-			// CameraAddress and CameraPortNr from the same elements.
 			Address = XmlHelper.LoadElementString(root, "Address", Address);
 			PortNr = XmlHelper.LoadElementInt(root, "PortNr", PortNr);
 

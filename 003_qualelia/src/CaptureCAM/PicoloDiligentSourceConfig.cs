@@ -233,8 +233,7 @@ namespace qualelia.CaptureCAM
         }
 
         /// <summary>
-        /// Takes the lowest connector number not used by other Picolo cameras, in a single pass.
-        /// The list order matters: connectors 2 then 1 give 2, while 1 then 2 give 3.
+        /// Takes the lowest connector number not used by other Picolo cameras.
         /// </summary>
         public void InitSource(List<CameraConfig> cams)
         {
@@ -242,15 +241,18 @@ namespace qualelia.CaptureCAM
             int conn = 1;
             if (cams != null)
             {
+                var used = new List<int>();
                 foreach (var cam in cams)
                 {
                     if (cam != null && cam.CamType == CameraType.PicoloAnalog)
                     {
                         var desired = cam.Source as PicoloDiligentSourceConfig;
-                        if (desired != null && desired.Connector == conn)
-                            ++conn;
+                        if (desired != null)
+                            used.Add(desired.Connector);
                     }
                 }
+                while (used.Contains(conn))
+                    ++conn;
             }
              Connector = conn; // value is 1 based
         }

@@ -60,11 +60,10 @@ namespace qualelia.CaptureCAM
 			{
 				if (!System.Text.RegularExpressions.Regex.IsMatch(lic.Name, @"[+*?]")) continue; //no special characters
 				// Wildcards become lazy regex parts: "CAM*" becomes "^CAM.*?$" and matches
-				// "cam12". The other regex characters in the name are not escaped, so a name such
-				// as "a.b" also matches "axb".
-				string pattern = lic.Name.Replace(@"?", @".?");
-				pattern = pattern.Replace(@"+", @".+?");
-				pattern = pattern.Replace(@"*", @".*?");
+				// "cam12". The other regex characters in the name are escaped.
+				string pattern = System.Text.RegularExpressions.Regex.Escape(lic.Name).Replace(@"\?", @".?");
+				pattern = pattern.Replace(@"\+", @".+?");
+				pattern = pattern.Replace(@"\*", @".*?");
 				pattern = String.Format(@"^{0}$", pattern);
 				if (System.Text.RegularExpressions.Regex.IsMatch(clientName, pattern, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
 					return lic;
@@ -83,12 +82,14 @@ namespace qualelia.CaptureCAM
 		/// <param name="fileName"></param>
 		public void Save(string fileName)
 		{
-			// Writes over an existing file; the subclass writes only its own elements between the
-			// document start and end.
+			// Writes over an existing file; the subclass writes its own elements inside one root
+			// element named after the class.
 			XmlTextWriter writer = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
 			writer.Formatting = Formatting.Indented;
 			writer.WriteStartDocument();
+			writer.WriteStartElement(GetType().Name);
 			InternalSaveToXml(writer);
+			writer.WriteEndElement();
 			writer.WriteEndDocument();
 			writer.Flush();
 			writer.Close();
@@ -102,7 +103,7 @@ namespace qualelia.CaptureCAM
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.Load(fileName);
-			InternalLoadFromXml(doc);
+			InternalLoadFromXml(doc.DocumentElement);
 		}
 
 		/// <summary>

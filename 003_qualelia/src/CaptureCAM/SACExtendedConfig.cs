@@ -46,13 +46,12 @@ namespace qualelia.CaptureCAM
 				// IPv4 and IPv6 addresses never match each other because the byte counts differ.
 				if (ba.Length != f.Length) continue;
 				if (ba.Length != t.Length) continue;
-				bool bPass = true;
-				for (int i = 0; i < ba.Length; i++)
-					if (ba[i] < f[i] || ba[i] > t[i])
-					{
-						bPass = false;
-						break;
-					};
+				int cf = 0, ct = 0;
+				for (int i = 0; i < ba.Length && cf == 0; i++)
+					cf = ba[i].CompareTo(f[i]);
+				for (int i = 0; i < ba.Length && ct == 0; i++)
+					ct = ba[i].CompareTo(t[i]);
+				bool bPass = cf >= 0 && ct <= 0;
 				// The first range that encloses the client is returned, so list order decides
 				// which range is used.
 				if (bPass) return range;

@@ -254,9 +254,7 @@ namespace qualelia.CaptureCAM
             address = XmlHelper.LoadElementString(root, "Address", address);
             loginname = XmlExtensions.LoadElementEncryptedString(root, "Login", Cipher.GetAesOrNoOpCipher(useAesDecryption), "");
             password = XmlExtensions.LoadElementEncryptedString(root, "Password", Cipher.GetXorAndAesCipher(useAesDecryption), "");
-            // The port is read as a signed 16-bit value and cast back, so ports above 32767 depend
-            // on how it was written.
-            port_nr = (ushort) XmlHelper.LoadElementInt16(root, "Port", (short)port_nr);
+            port_nr = XmlHelper.LoadElementUInt16(root, "Port", port_nr);
             protocol = (ProtocolType) XmlHelper.LoadElementInt(root, "ProtocolType", (int)protocol);
             // fps is assigned directly, so FrameDuration is not recomputed here.
             fps = XmlHelper.LoadElementInt(root, "FPS", fps);

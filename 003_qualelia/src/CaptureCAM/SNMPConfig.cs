@@ -115,10 +115,9 @@ namespace qualelia.CaptureCAM
                 CodePage != config.CodePage)
                 return false;
 
-            // Throws if a username, password or key on this side is null.
-            return V3_User.Username.Equals(config.V3_User.Username) &&
-                V3_User.Password.Equals(config.V3_User.Password) &&
-                V3_User.EncryptionKey.Equals(config.V3_User.EncryptionKey) &&
+            return string.Equals(V3_User.Username, config.V3_User.Username) &&
+                string.Equals(V3_User.Password, config.V3_User.Password) &&
+                string.Equals(V3_User.EncryptionKey, config.V3_User.EncryptionKey) &&
                 V3_User.EncrAlgorithm == config.V3_User.EncrAlgorithm &&
                 V3_User.AuthAlgorithm == config.V3_User.AuthAlgorithm;
         }

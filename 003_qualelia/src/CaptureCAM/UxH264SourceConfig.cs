@@ -217,25 +217,19 @@ namespace qualelia.CaptureCAM
 						// 0x0103.
 						int v = ((source.Board & 0xFF) << 8) | (source.Connector & 0xFF);
 						used.Add(v);
-						//set default 
-						if (source.Connector == conn
-							&& source.Board == board)
-						{
-							int newVal = 0;
-							while (newVal == 0 || used.Contains(newVal))
-							{
-								if (conn > 7)
-								{
-									board++;
-									conn = 1;
-								}
-								else
-									conn++;
-								newVal = ((board & 0xFF) << 8) | (conn & 0xFF);
-							}
-						}
 					}
 				}
+			}
+			//set default 
+			while (used.Contains(((board & 0xFF) << 8) | (conn & 0xFF)))
+			{
+				if (conn > 7)
+				{
+					board++;
+					conn = 1;
+				}
+				else
+					conn++;
 			}
 			Board = board;
 			Connector = conn;

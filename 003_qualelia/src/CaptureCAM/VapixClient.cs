@@ -351,7 +351,7 @@ namespace qualelia.CaptureCAM
 
                 long stopTime = DateTime.Now.Ticks;
 
-                while (DateTime.Now.Ticks - stopTime < totalTimeMs)
+                while (timeoutMsecs < 0 || DateTime.Now.Ticks - stopTime < totalTimeMs)
                 {
                     ct.ThrowIfCancellationRequested();
 
@@ -601,6 +601,8 @@ namespace qualelia.CaptureCAM
                 {                    
                     checkLoginResult.InvalidTls = true;
                 }
+                else if (ex.Message.Contains("401"))
+                    checkLoginResult.LoginFailed = true;
             }
             return checkLoginResult;
         }
@@ -2041,7 +2043,7 @@ namespace qualelia.CaptureCAM
                             if(pairEndPos < 0)
                             {
                                 bBreakLoop = true;
-                                pairEndPos = line.Length - 1;
+                                pairEndPos = line.Length;
                             }
 
                             if(!ParsePtzPresetData(line, pairStartPos, pairEndPos, ptzPreset))
@@ -2075,7 +2077,7 @@ namespace qualelia.CaptureCAM
 
         /// <summary>
         /// Assigns one "pan|tilt|zoom=value" pair between begin and end to the preset, normalized
-        /// to -1..1 with the current absolute limits. Returns false for an unknown name, a missing
+        /// to -1..1 (zoom 0..1) with the current absolute limits. Returns false for an unknown name, a missing
         /// value or an unparsable number. Throws on invalid positions.
         /// </summary>
         private bool ParsePtzPresetData(string input, int begin, int end, PTZPreset preset)
@@ -2086,7 +2088,7 @@ namespace qualelia.CaptureCAM
             if (preset == null)
                 throw new Exception("VapixClient ParsePtzPresetData Unreferenced PTZPreset");
 
-            if (begin < 0 || end < 0 || begin > end || end >= input.Length)
+            if (begin < 0 || end < 0 || begin > end || end > input.Length)
                 throw new Exception("VapixClient ParsePtzPresetData Invalid positions");
 
             int valueBeginPos = input.IndexOf('=', begin);
@@ -2108,7 +2110,7 @@ namespace qualelia.CaptureCAM
             else if (string.Equals(token, "zoom", StringComparison.OrdinalIgnoreCase))
                 assignFunction = (PTZPreset pr, float val) =>
                 {
-                    pr.position.z = PtzConvertCoordinateToFloat(val, ptz_limits.absZoomMin, ptz_limits.absZoomMax, -1, 1);
+                    pr.position.z = PtzConvertCoordinateToFloat(val, ptz_limits.absZoomMin, ptz_limits.absZoomMax, 0, 1);
                 };
             else
                 return false;
@@ -2258,7 +2260,7 @@ namespace qualelia.CaptureCAM
             }
             else
             {
-                url = string.Format(GetUrl(address, UrlType.PTZSetPresetNew), presetName);
+                url = string.Format(GetUrl(address, UrlType.PTZSetPresetNew), Uri.EscapeDataString(presetName));
             }
             if (home)
                 url += "&home=yes";

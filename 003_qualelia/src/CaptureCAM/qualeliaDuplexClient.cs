@@ -36,7 +36,7 @@ namespace qualelia.CaptureCAM
 
                 string endpointAddress = String.Empty;
                 NetTcpBinding binding;
-                GetDcConnectionPars(host, endpointName, out binding, out endpointAddress);
+                GetDcConnectionPars(address, endpointName, out binding, out endpointAddress);
 
                 dcFactory = new DuplexChannelFactory<TChannel>(new InstanceContext(oCallback), binding, new EndpointAddress(endpointAddress));
 
@@ -57,9 +57,11 @@ namespace qualelia.CaptureCAM
             }
         }
 
+        int iDisconnecting;
+
         void InternalDisconnect(bool bOriginatedByError)
         {
-            if (Interlocked.Exchange(ref iConnectionState, (int)ConnectionState.Disposed) == (int)ConnectionState.Disposed)
+            if (Interlocked.Exchange(ref iDisconnecting, 1) == 1)
                 return;
             qualeliaLogger.LogFormat(Level.Info, "Duplex Management client disposed with id <<{0}>> for endpoint <<{1}>> at server <<{2}>>", ClientId, endpointName, address);
             try
@@ -69,6 +71,7 @@ namespace qualelia.CaptureCAM
                     dcFactory.Faulted -= dcFactory_Faulted;
                     dcFactory.Closed -= dcFactory_Closed;
                     OnChannelFactoryClosing();
+                    Interlocked.Exchange(ref iConnectionState, (int)ConnectionState.Disposed);
                     if (dcFactory.State == CommunicationState.Faulted)
                         dcFactory.Abort();
                     else
@@ -83,6 +86,7 @@ namespace qualelia.CaptureCAM
                 dcFactory = null;
                 OnChannelFactoryDisconnectError(ex);
             }
+            Interlocked.Exchange(ref iConnectionState, (int)ConnectionState.Disposed);
         }
 
         protected virtual void OnChannelFactoryClosing() { }
@@ -184,7 +188,7 @@ namespace qualelia.CaptureCAM
                 dcBinding.MaxBufferPoolSize = 4 * 1024 * 1024;
                 dcBinding.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
                 dcBinding.MaxConnections = 100;
-                dcBinding.ReliableSession.Enabled = false;
+                if (dcBinding.ReliableSession != null) dcBinding.ReliableSession.Enabled = false;
             }
             binding = dcBinding;
             epAddress = $"net.tcp://{host}:14809/{serviceEndpointName}";

@@ -56,7 +56,9 @@ namespace qualelia.Capture.Encoders
         [EnumMember] [Description("Bitrate_Variable")]
         VBR = 2,
         [EnumMember] [Description("Constant_Quality")]
-        CQP = 3
+        CQP = 3,
+        [EnumMember]
+        VBRConstrained = 4
     }
     [TypeConverter(typeof(EnumLocalizedDescriptionConverter))]
 

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using QUALELIASoftware.Utilities;
 
 namespace qualelia.Capture.Encoders
 {

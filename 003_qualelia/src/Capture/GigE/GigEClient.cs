@@ -44,7 +44,7 @@ namespace qualelia.Capture.GigE
                     MaxConnections = 10
                 };
                 // turn off reliable sessions since DC service uses Duplex
-                binding.ReliableSession.Enabled = false;
+                if (binding.ReliableSession != null) binding.ReliableSession.Enabled = false;
                 DuplexChannelFactory<IGigEWCFControlService> factory = new DuplexChannelFactory<IGigEWCFControlService>(new InstanceContext(callback), binding);
                 SetMaxItemsInObjectGraph(factory, 5000000);
                 _channel = factory.CreateChannel(address);

@@ -30,7 +30,7 @@ namespace qualelia.Capture.GigE
                 MaxConnections = 10
             };
             // turn off reliable sessions since we are shutting down connections
-            tcpBinding.ReliableSession.Enabled = false;
+            if (tcpBinding.ReliableSession != null) tcpBinding.ReliableSession.Enabled = false;
         }
 
         public GigEDiagClient(string address, int port)

@@ -81,7 +81,7 @@ namespace qualelia.Capture.MachineVision
 
         public override uint GetColorFormat()
         {
-            return (uint)MachineVisionSourceConfig.Codec;
+            return MachineVisionSourceConfig.GetColorFormat();
         }
 
         public string XmlNodeName => "EmbeddedVisionConfig";

@@ -30,7 +30,7 @@ namespace qualelia.CaptureCAM.HMI
             tcpBinding.MaxBufferPoolSize = 4096;
             tcpBinding.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
             tcpBinding.MaxConnections = 10;
-            tcpBinding.ReliableSession.Enabled = false;
+            if (tcpBinding.ReliableSession != null) tcpBinding.ReliableSession.Enabled = false;
 
             ep = @"net.tcp://{0}:{1}/HMICamWCFInfoService";
         }

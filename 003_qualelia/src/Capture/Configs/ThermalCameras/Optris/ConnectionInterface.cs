@@ -1,0 +1,7 @@
+namespace qualelia.Capture.Configs.ThermalCameras.Optris
+{
+    public enum ConnectionInterface
+    {
+        TL = 0
+    }
+}

@@ -1,0 +1,7 @@
+namespace qualelia.CaptureCAM
+{
+    public enum ValidationMessageType
+    {
+        FORMATTEDCONTENT = 0
+    }
+}
