@@ -13,6 +13,7 @@ namespace example
             ["003"] = Part003.Run,
             ["004"] = Part004.Run,
             ["005"] = Part005.Run,
+            ["008"] = Part008.Run,
             ["009"] = Part009.Run,
             ["012"] = Part012.Run,
         };

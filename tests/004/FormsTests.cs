@@ -63,6 +63,7 @@ namespace qualelia.Tests.Forms004
             string file = Path.Combine(Path.GetTempPath(), "licence-" + Guid.NewGuid().ToString("N") + extension);
             File.WriteAllText(file, content);
             string seen = null;
+            int ticks = 0;
             using (var timer = new Timer { Interval = 50 })
             using (var form = new AboutForm { QualeliaLicenseFile = file })
             {
@@ -70,9 +71,10 @@ namespace qualelia.Tests.Forms004
                 timer.Tick += (s, e) =>
                 {
                     var box = Application.OpenForms.OfType<RtfBox>().FirstOrDefault();
-                    if (box == null)
-                        return;
-                    seen = $"{box.Text}|{box.OkText}|{box.Controls.OfType<RichTextBox>().Single().Text.Trim()}";
+                    var text = box?.Controls.OfType<RichTextBox>().Single().Text.Trim();
+                    if (box == null || string.IsNullOrEmpty(text) && ++ticks < 100)
+                        return; // not shown, or the file not loaded yet
+                    seen = $"{box.Text}|{box.OkText}|{text}";
                     box.Close();
                 };
                 timer.Start();

@@ -74,7 +74,7 @@ namespace qualelia.Capture.Encoders
 			// Message levels other than these three are dropped.
 			switch (level)
 			{
-			case WCFValidationMessageType.Information:
+			case WCFValidationMessageType.Info:
 				qualelia.CaptureCAM.Utility.CCLogger.Log(qualelia.Logging.Level.Info, message);
 				break;
 			case WCFValidationMessageType.Warning:

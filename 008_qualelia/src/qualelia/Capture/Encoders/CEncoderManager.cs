@@ -34,7 +34,7 @@ public class CEncoderManager
 			}
 			CEncoder result = encType switch
 			{
-				EncoderType.Intel => new CIntelEncoder(ccam),
+				EncoderType.Intel_SDK => new CIntelEncoder(ccam),
 				EncoderType.Nvidia => new CNvidiaEncoder(ccam),
 				EncoderType.Dummy => new CDummyEncoder(ccam),
 				_ => null,

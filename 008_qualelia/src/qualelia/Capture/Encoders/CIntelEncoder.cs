@@ -121,9 +121,9 @@ namespace qualelia.Capture.Encoders
 			// setting Validate changes in encConfig.
 			ulong num = (ulong)(height * width);
 			encConfig.Bitrate = Math.Min((int)(num * 6000uL / 1000uL), Math.Max((int)(num * 12uL / 500uL / 1000uL), encConfig.Bitrate));
-			if (encConfig.BitrateControl == BitrateControlType.BRC_INVALID_VALUE)
+			if (encConfig.BitrateControl == BitrateControlType.Invalid)
 			{
-				string string2 = Localizer.GetString("Enc_Error_InvalidEncType");
+				string string2 = Localizer.GetString("Enc_Error_InvalidBitrateControl");
 				errormsg = string2;
 				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, string2);
 				System.GC.KeepAlive(this);

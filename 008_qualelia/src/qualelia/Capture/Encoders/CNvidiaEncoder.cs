@@ -81,7 +81,7 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			{
 				string text = Localizer.GetString("Enc_Err_InvalidInputFourCC");
 				errormsg = text;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text);
+				ReportSafe(cb, WCFValidationMessageType.Error, text);
 				return false;
 			}
 			int width = encConfig.Width;
@@ -89,7 +89,7 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			{
 				string text2 = Localizer.Format("Enc_Error_ZeroWidth", 0);
 				errormsg = text2;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text2);
+				ReportSafe(cb, WCFValidationMessageType.Error, text2);
 				return false;
 			}
 			int height = encConfig.Height;
@@ -97,7 +97,7 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			{
 				string text3 = Localizer.Format("Enc_Error_ZeroHeight", 0);
 				errormsg = text3;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text3);
+				ReportSafe(cb, WCFValidationMessageType.Error, text3);
 				return false;
 			}
 			// Width and height must both be even. For example, 1920x1080 passes, while 1921 fails
@@ -106,27 +106,27 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			{
 				string text4 = Localizer.Format("Enc_Error_InvalidWidth", width, 2);
 				errormsg = text4;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text4);
+				ReportSafe(cb, WCFValidationMessageType.Error, text4);
 				return false;
 			}
 			if (height % 2 != 0)
 			{
 				string text5 = Localizer.Format("Enc_Error_InvalidHeight", height, 2);
 				errormsg = text5;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text5);
+				ReportSafe(cb, WCFValidationMessageType.Error, text5);
 				return false;
 			}
 			// The two low-latency presets are rejected here for every configuration.
-			if (encConfig.NvidiaPreset == NvPreset.LOW_LATENCY_HP || encConfig.NvidiaPreset == NvPreset.LOW_LATENCY_HQ)
+			if (encConfig.NvidiaPreset == NvPreset.LowLatencyHP || encConfig.NvidiaPreset == NvPreset.LowLatencyHQ)
 			{
 				string text6 = Localizer.GetString("Enc_Error_UnsupportedPreset");
 				errormsg = text6;
-				ReportSafe(cb, WCFValidationMessageType.MsgError, text6);
+				ReportSafe(cb, WCFValidationMessageType.Error, text6);
 				return false;
 			}
 			// Bitrate is compared with the maximum bitrate only for a customized preset with
-			// CAPVBR. Other combinations skip the check, and equal values pass.
-			if (encConfig.NvidiaCustomizedPreset && encConfig.BitrateControl == BitrateControlType.CAPVBR)
+			// VBRConstrained. Other combinations skip the check, and equal values pass.
+			if (encConfig.NvidiaCustomizedPreset && encConfig.BitrateControl == BitrateControlType.VBRConstrained)
 			{
 				int bitrate = encConfig.Bitrate;
 				int nvidiaMaxBitrate = encConfig.NvidiaMaxBitrate;
@@ -134,7 +134,7 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 				{
 					string text7 = Localizer.GetString("Enc_Error_InvalidBitrates");
 					errormsg = text7;
-					ReportSafe(cb, WCFValidationMessageType.MsgError, text7);
+					ReportSafe(cb, WCFValidationMessageType.Error, text7);
 					return false;
 				}
 			}
