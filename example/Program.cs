@@ -13,6 +13,8 @@ namespace example
             ["003"] = Part003.Run,
             ["004"] = Part004.Run,
             ["005"] = Part005.Run,
+            ["006"] = Part006.Run,
+            ["007"] = Part007.Run,
             ["008"] = Part008.Run,
             ["009"] = Part009.Run,
             ["012"] = Part012.Run,

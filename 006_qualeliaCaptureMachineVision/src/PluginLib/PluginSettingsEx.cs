@@ -24,7 +24,7 @@ namespace qualelia.Capture.MachineVision.PluginLib
 
                 using (var xmlDoc = XmlWriter.Create(xmlWriter, settings))
                 {
-                    // Wraps the settings in a "Document" root; FromXmlString strips it again.
+                    // Wraps the settings in a "Document" root; FromXmlString hands it to LoadFromXml.
                     xmlDoc.WriteStartElement("Document");
                     obj.SaveToXml(xmlDoc);
                     xmlDoc.WriteEndElement();
@@ -38,15 +38,9 @@ namespace qualelia.Capture.MachineVision.PluginLib
         {
             XmlDocument doc = new XmlDocument();            
             doc.LoadXml(xmlString);
-            // Skips the document node and a "Document" root, so LoadFromXml receives the first
-            // element inside it.
-            XmlNode node = doc;
-            if (doc.NodeType == XmlNodeType.Document)
-                node = doc.FirstChild;
-            if (node.Name == "Document")
-                node = node.FirstChild;
-
-            obj.LoadFromXml(node);
+            // LoadFromXml receives the "Document" root that ToXmlString writes; the settings look
+            // their values up as its children.
+            obj.LoadFromXml(doc.DocumentElement);
             return obj;
         }
     }

@@ -63,6 +63,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon {
       ckEnableDebugging.Checked   = this.settings.DebugSettings.Enabled;
       tbDebuggingPwd.Text         = this.settings.DebugSettings.Password;
       numericDebuggingPort.Value  = this.settings.DebugSettings.Port;
+      numericDebuggingPort.ValueChanged += (s, e) => settings.DebugSettings.Port = (int)numericDebuggingPort.Value;
       numericDebuggingPort.ReadOnly = !ckEnableDebugging.Checked;
       // ReadOnly on a NumericUpDown only blocks typing, and its arrow buttons still change the
       // value. Setting the increment to 0 stops that too while debugging is off;
@@ -325,7 +326,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon {
       //
       numericDebuggingPort.Increment = new decimal(new int[] { 0, 0, 0, 0 });
       resources.ApplyResources(numericDebuggingPort, "numericDebuggingPort");
-      numericDebuggingPort.Maximum = new decimal(new int[] { 65536, 0, 0, 0 });
+      numericDebuggingPort.Maximum = new decimal(new int[] { 65535, 0, 0, 0 });
       numericDebuggingPort.Name = "numericDebuggingPort";
       numericDebuggingPort.Value = new decimal(new int[] { 57786, 0, 0, 0 });
       //

@@ -158,7 +158,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon
             {
                 return false;
             }
-            var halconDotNetBasePath = Path.Combine(directory, @"bin\dotnet35\halcondotnet.dll");
+            var halconDotNetBasePath = Path.Combine(directory, Path.Combine("bin", "dotnet35", "halcondotnet.dll"));
             if (!File.Exists(halconDotNetBasePath))
             {
                 return false;
@@ -180,7 +180,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon
                     // The XL flag selects the assembly whose version is read, so standard and XL
                     // installs are checked independently.
                     var pathToAssembly = Path.Combine(halconPath, 
-                        usingHalconXL ? @"bin\dotnet35\halcondotnetxl.dll" : @"bin\dotnet35\halcondotnet.dll");
+                        usingHalconXL ? Path.Combine("bin", "dotnet35", "halcondotnetxl.dll") : Path.Combine("bin", "dotnet35", "halcondotnet.dll"));
                     var versionInfo = FileVersionInfo.GetVersionInfo(pathToAssembly);
                     version = new Version(versionInfo.FileVersion);
                 }
@@ -215,7 +215,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon
                 plm.Add(new PluginMessage
                 {
                     MessageType = QualeliaMessageType.Error,
-                    Text = Properties.Resources.ErrorLoadingHalcon
+                    Text = string.Format(Properties.Resources.ErrorInvalidHalconInstall, halconSettings?.HalconInstallPath)
                 });
                 return plm;
             }
@@ -256,14 +256,14 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon
             if (!string.IsNullOrEmpty(halconDir) && Directory.Exists(halconDir))
             {
                 assemblyPath = Path.Combine(halconDir,
-                    @"bin\dotnet35\" + name + (halconSettings.HalconXL ? "xl" : string.Empty) + ".dll");
+                    Path.Combine("bin", "dotnet35", name + (halconSettings.HalconXL ? "xl" : string.Empty) + ".dll"));
 
                 // The native bin folder is added at most once per process, on the first resolve
                 // with a valid install directory; later install path changes do not add another
                 // folder.
                 if (!isHalconBinPathSet)
                 {
-                    var libraryPath = Path.Combine(halconDir, @"bin\x64-win64");
+                    var libraryPath = Path.Combine(halconDir, Path.Combine("bin", "x64-win64"));
                     IntPtr cookie = AddDllDirectory(libraryPath);
                         
                     if (cookie == IntPtr.Zero)

@@ -1,0 +1,9 @@
+namespace qualelia.Capture.MachineVision.PluginLib
+{
+    public enum QualeliaMessageType
+    {
+        Information,
+        Warning,
+        Error,
+    }
+}
