@@ -1,5 +1,6 @@
 using System;
 using qualelia.Capture.MachineVision.PluginLib;
+using qualelia.Capture.MachineVision.Plugins.Python.Numpy;
 using Python.Runtime;
 
 namespace qualelia.Capture.MachineVision.Plugins.Python
@@ -84,7 +85,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
         public unsafe QualeliaVisionImage ConvertNumpyToQualelia(dynamic numpyArray, ImagePool imagePool)
         {
             // The script passes a tuple (width, height, channels, array), which is the same layout
-            // ConvertQualeliaToNumpy returns.
+            // the plug-in builds around the array of ConvertQualeliaToNumpy.
             int width = numpyArray[0].As<int>();
             int height = numpyArray[1].As<int>();
             int numChannels = numpyArray[2].As<int>();
@@ -121,10 +122,10 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                     switch (numChannels)
                     {
                         case 1:
-                            imageFormat = QualeliaVisionImage.Formats.bpp8monoPlanar;
+                            imageFormat = QualeliaVisionImage.Formats.Grayscale8Bpp;
                             break;
                         case 3:
-                            imageFormat = QualeliaVisionImage.Formats.bpp24rgbPlanar;
+                            imageFormat = QualeliaVisionImage.Formats.Rgb24Bpp;
                             break;
                         default:
                             throw new InvalidOperationException("Invalid number of image channels.");
@@ -171,12 +172,12 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
         }
 
         /// <summary>
-        /// Convert QualeliaVisionImage to Numpy array as PyTuple.
+        /// Convert QualeliaVisionImage to Numpy array.
         /// </summary>
         /// <param name="qualeliaVisionImage"> Qualelia vision image object. </param>
-        /// <returns> PyObject containing 1 or 3 channel data with width, height, num channel and Numpy array object. </returns>
+        /// <returns> Numpy array with 1 or 3 channel data. </returns>
         /// <exception cref="InvalidOperationException"> Thrown if there needs to be a color transformation from QualeliaVisionImage to Numpy array on incorrect number of channels. </exception>
-        public unsafe PyObject ConvertQualeliaToNumpy(QualeliaVisionImage qualeliaVisionImage)
+        public unsafe NdArray ConvertQualeliaToNumpy(QualeliaVisionImage qualeliaVisionImage)
         {
             NdArray ndArray;
             byte[] qualeliaData = qualeliaVisionImage.GetImageData();
@@ -222,15 +223,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                     $"Invalid number of channels for Numpy array creation: {qualeliaVisionImage.NumChannels}");
             }
 
-            // The tuple matches the four-item layout that ConvertNumpyToQualelia indexes as 0 to
-            // 3.
-            return new PyTuple(new PyObject[]
-            {
-                new PyInt(qualeliaVisionImage.Width),
-                new PyInt(qualeliaVisionImage.Height),
-                new PyInt(qualeliaVisionImage.NumChannels),
-                ndArray.GetPyObject()
-            });
+            return ndArray;
         }
 
         /// <summary>
@@ -287,62 +280,6 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                 }
 
                 return new NdArray(numpyArray);
-            }
-        }
-
-        /// <summary>
-        /// Simple wrapper for numpy array methods.
-        /// </summary>
-        private class NdArray
-        {
-            private readonly PyObject pythonObject;
-
-            public NdArray(PyObject pythonObject)
-            {
-                this.pythonObject = pythonObject;
-            }
-
-            public PyObject GetPyObject()
-            {
-                return this.pythonObject;
-            }
-
-            public IntPtr GetDataPtr()
-            {
-                try
-                {
-                    // ctypes.data gives the address of the first element as an integer. It stays
-                    // valid only while this array object is alive.
-                    return new IntPtr(pythonObject.GetAttr("ctypes").GetAttr("data").As<long>());
-                }
-                catch (Exception e)
-                {
-                    throw new ArgumentException("The passed Python iconic object is not a valid Numpy array.", e);
-                }
-            }
-
-            public int GetSize()
-            {
-                try
-                {
-                    return pythonObject.GetAttr("size").As<int>();
-                }
-                catch (Exception e)
-                {
-                    throw new ArgumentException("Iconic Python object is not a valid Numpy array.", e);
-                }
-            }
-
-            public int GetDataTypeSizeInBytes()
-            {
-                try
-                {
-                    return pythonObject.GetAttr("itemsize").As<int>();
-                }
-                catch (Exception e)
-                {
-                    throw new ArgumentException("The passed Python iconic object is not a valid Numpy array.", e);
-                }
             }
         }
     }

@@ -16,6 +16,11 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
     public static class PythonEngineInitializer
     {
         /// <summary>
+        /// The "python3.X" folder that CheckIfValidPythonHomeDirectory found on Unix.
+        /// </summary>
+        private static string unixPythonVersion;
+
+        /// <summary>
         /// Initializes the engine with the given plugin settings.
         /// </summary>
         /// <param name="pluginSettings">the plugin settings</param>
@@ -113,6 +118,12 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
             //Check if python directory exists
             if (!Directory.Exists(pythonDirectory))
                 throw new ArgumentException("Python directory does not exist: " + pythonDirectory, nameof(pythonDirectory));
+            //Unix (Mono): <home>/lib/python3.X and libpython3.X.so.1.0 in <home>/lib or one of its subfolders
+            if (Path.DirectorySeparatorChar == '/')
+            {
+                CheckIfValidUnixPythonHomeDirectory(pythonDirectory);
+                return;
+            }
             //Check if DLLs exists
             if (!Directory.Exists(Path.Combine(pythonDirectory, "DLLs")))
                 throw new ArgumentException("Python DLLs directory does not exist: " + Path.Combine(pythonDirectory, "DLLs"), nameof(pythonDirectory));
@@ -154,6 +165,24 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
             }
         }
 
+        private static void CheckIfValidUnixPythonHomeDirectory(string pythonDirectory)
+        {
+            string libDirectory = Path.Combine(pythonDirectory, "lib");
+            for (int i = PythonPlugin.MinSupportedPythonVersion.Minor; i <= PythonPlugin.MaxSupportedPythonVersion.Minor; i++)
+            {
+                if (!Directory.Exists(Path.Combine(libDirectory, $"python3.{i}")))
+                    continue;
+                string library = new[] { libDirectory }.Concat(Directory.GetDirectories(libDirectory))
+                    .Select(directory => Path.Combine(directory, $"libpython3.{i}.so.1.0")).FirstOrDefault(File.Exists);
+                if (library == null)
+                    continue;
+                Runtime.PythonDLL = library;
+                unixPythonVersion = $"python3.{i}";
+                return;
+            }
+            throw new ArgumentException(string.Format(Properties.Resources.ErrorNoSupportedPyhtonExe, pythonDirectory));
+        }
+
         /// <summary>
         /// Sets the python path based on the scriptDirectory, pythonDirectory and venvConfig.
         /// </summary>
@@ -163,6 +192,15 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
         private static void SetPythonPath(string scriptDirectory, string pythonDirectory, VenvConfig venvConfig)
         {
             StringBuilder pathBuilder = new StringBuilder();
+            if (Path.DirectorySeparatorChar == '/') //Unix (Mono): the interpreter's lib folders, joined with ':'
+            {
+                string libDirectory = Path.Combine(pythonDirectory, "lib");
+                var entries = new List<string> { Path.Combine(libDirectory, unixPythonVersion), Path.Combine(libDirectory, unixPythonVersion, "lib-dynload") };
+                entries.AddRange(new[] { Path.Combine(libDirectory, "python3", "dist-packages"), Path.Combine(libDirectory, unixPythonVersion, "site-packages") }.Where(Directory.Exists));
+                entries.Add(scriptDirectory);
+                PythonEngine.PythonPath = string.Join(Path.PathSeparator.ToString(), entries);
+                return;
+            }
             // The entries are separated by semicolons, and the script directory comes last, so
             // modules from the installation take precedence over a script module with the same
             // name.
@@ -184,7 +222,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
             
             pathBuilder.Append(scriptDirectory);
 
-            Python.Runtime.PythonEngine.PythonPath = pathBuilder.ToString();
+            PythonEngine.PythonPath = pathBuilder.ToString();
         }
 
         /// <summary>
@@ -201,12 +239,12 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                 // The venv Scripts folder is put at the front of PATH so it is searched first,
                 // while a plain installation is appended at the end. An empty PATH gets no leading
                 // separator.
-                environmentPath = Path.Combine(venvConfig.VenvDirectory, "Scripts") + (String.IsNullOrEmpty(environmentPath) ? String.Empty : ";" + environmentPath);
+                environmentPath = Path.Combine(venvConfig.VenvDirectory, "Scripts") + (String.IsNullOrEmpty(environmentPath) ? String.Empty : Path.PathSeparator + environmentPath);
             }
             else //Set python directory to environment variable
             {
                 if (!String.IsNullOrEmpty(environmentPath))
-                    environmentPath += ";";
+                    environmentPath += Path.PathSeparator;
                 environmentPath += pythonDirectory;
             }
             Environment.SetEnvironmentVariable("PATH", environmentPath, EnvironmentVariableTarget.Process);

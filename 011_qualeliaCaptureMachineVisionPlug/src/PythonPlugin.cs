@@ -271,7 +271,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
 								// Each slot becomes a tuple (width, height, channels, array); the
 								// wrappers are disposed once the tuple has been stored in the
 								// script's list.
-								using (var numpyWrapper = numpyPool.ConvertQualeliaToNumpy(iconic as QualeliaVisionImage2))
+								using (var numpyWrapper = numpyPool.ConvertQualeliaToNumpy(iconic))
 								using (var pyWidth = new PyInt(iconic.Width))
 								using (var pyHeight = new PyInt(iconic.Height))
 								using (var pyChannelCount = new PyInt(iconic.NumChannels))
@@ -354,8 +354,9 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
 			// Output images
 			foreach (var currentVarName in OutputIconicsVarNameAliases)
 			{
-				// GetAttr is called without a HasAttr check, so a missing output alias throws;
-				// with the loop breaking after the first alias, the first name must exist.
+				if (!currentPyModule.HasAttr(currentVarName))
+					continue;
+
 				using (PyObject pyOutputImages = currentPyModule.GetAttr(currentVarName))
 				using (var pyOutputImagesDict = new PyDict(pyOutputImages))
 				{

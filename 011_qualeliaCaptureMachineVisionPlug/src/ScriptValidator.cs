@@ -38,15 +38,14 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                 {
                     int currentInputIconicsIndex = 0;
                     // Each sample is a tuple of (width, height, channel count, array) with a 128
-                    // by 128 Gray8 image. The channel count here is 3 even though the image is
-                    // Gray8.
+                    // by 128 Gray8 image.
                     while (inputsPyListPyObject.Length() < procedureDescription.InputsIconicDescription.Count)
                     {
                         using (QualeliaVisionImage2 sampleData = new QualeliaVisionImage2(128, 128, PixelFormat.Gray8))
                         using (NdArray ndArray = numpyPool.ConvertQualeliaToNumpy(sampleData))
                         using (PyInt pyWidth = new PyInt(128))
                         using (PyInt pyHeight = new PyInt(128))
-                        using (PyInt pyChannelCount = new PyInt(3))
+                        using (PyInt pyChannelCount = new PyInt(sampleData.NumChannels))
                         using (PyTuple pyTuple = new PyTuple(new PyObject[]
                             {
                                 pyWidth, pyHeight, pyChannelCount, ndArray.PythonObject
@@ -115,7 +114,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                         using (NdArray ndArray = numpyPool.ConvertQualeliaToNumpy(sampleData))
                         using (PyInt pyWidth = new PyInt(128))
                         using (PyInt pyHeight = new PyInt(128))
-                        using (PyInt pyChannelCount = new PyInt(3))
+                        using (PyInt pyChannelCount = new PyInt(sampleData.NumChannels))
                         using (PyTuple pyTuple = new PyTuple(new PyObject[]
                             {
                                 pyWidth, pyHeight, pyChannelCount, ndArray.PythonObject
