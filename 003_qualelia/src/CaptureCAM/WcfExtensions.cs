@@ -76,8 +76,8 @@ namespace qualelia.CaptureCAM
             }
             catch (Exception)
             {
-
-                client.Abort();
+                // Mono's ClientBase.Abort first creates the channel, which throws when the server is down
+                try { client.Abort(); } catch (Exception) { }
             }
         }
 

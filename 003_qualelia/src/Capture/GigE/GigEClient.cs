@@ -51,8 +51,10 @@ namespace qualelia.Capture.GigE
                 var comm = _channel as ICommunicationObject;
                 comm.Faulted += OnCommFaulted;
                 comm.Closed += OnCommClosed;
-                if (!comm.BeginOpen(null, null).AsyncWaitHandle.WaitOne(binding.OpenTimeout, true))
+                var opening = comm.BeginOpen(null, null);
+                if (!opening.AsyncWaitHandle.WaitOne(binding.OpenTimeout, true))
                     throw new Exception();
+                comm.EndOpen(opening);
                 _channel.Ping();
                 ChannelIsOpen = true;
             }

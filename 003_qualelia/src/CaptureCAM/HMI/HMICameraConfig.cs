@@ -160,7 +160,7 @@ namespace qualelia.CaptureCAM.HMI
 
             public override int GetHashCode()
             {
-                return Id.GetHashCode() ^ CameraName.GetHashCode() ^ Address.GetHashCode();
+                return Id.GetHashCode() ^ CameraName.GetHashCode() ^ StringComparer.OrdinalIgnoreCase.GetHashCode(Address);
             }
 
             public override bool Equals(object obj)
