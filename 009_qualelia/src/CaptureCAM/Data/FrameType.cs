@@ -6,6 +6,7 @@ namespace qualelia.CaptureCAM.Data
         I = 1,
         NoRecords = 2,
         CCCmd = 3,
-        CCFT_Image = 4
+        CCFT_Image = 4,
+        P = 5
     }
 }

@@ -206,7 +206,7 @@ public partial class CCPlayer : UserControl
 			connectThread = null;
 			streamingClient = null;
 			liveStreamMode = default(StreamMode);
-			actLiveStreamMode = StreamMode.HdmiOnly;
+			actLiveStreamMode = StreamMode.Tcp;
 			liveStreamSelection = CCPlayerLiveStream.Main;
 			bMainstreamAccess = true;
 			liveStreamDatas = null;
@@ -1107,7 +1107,14 @@ public partial class CCPlayer : UserControl
 		string currentLogFile = CCLogger.CurrentLogFile;
 		if (File.Exists(currentLogFile))
 		{
-			Process.Start(new ProcessStartInfo(currentLogFile));
+			try
+			{
+				Process.Start(new ProcessStartInfo(currentLogFile));
+			}
+			catch (Exception ex)
+			{
+				CCLogger.DebugFormat("CCPlayer::ShowLogFile: {0}", new object[1] { ex.Message });
+			}
 		}
 		GC.KeepAlive(this);
 	}
@@ -1267,7 +1274,7 @@ public partial class CCPlayer : UserControl
 	{
 		try
 		{
-			List<object> list = DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.LastExportSettings, -1));
+			List<object> list = DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.ExportConfiguration, -1));
 			if (list != null && list.Count != 0 && list[0] != null)
 			{
 				string text = list[0] as string;
@@ -1650,13 +1657,13 @@ public partial class CCPlayer : UserControl
 			BeginInvoke(new ReplayErrorDelegate(OnReplayError), new object[2] { error, message });
 			return;
 		}
-		if (error == StreamingError.AccessDenied)
+		if (error == StreamingError.UserInvalid)
 		{
 			SetStatus(CCPlayerStatus.AccessDenied);
 			string errorMsg = message ?? Localizer.GetString("AccessDenied");
 			SetError(errorMsg, 1, true, false);
 		}
-		else if (error == StreamingError.ChannelAccessDenied)
+		else if (error == StreamingError.SecondAuthorizationRequired)
 		{
 			SetStatus(CCPlayerStatus.AccessDenied);
 			string errorMsg2 = message ?? Localizer.GetString("AccessDenied");
@@ -2272,6 +2279,7 @@ public partial class CCPlayer : UserControl
 		displayHandler.ImageOverlay.Destroy();
 		Module1.GraphDestroy(graph);
 		pendingDestroyGraph = 0;
+		evDestroyGraph.Set();
 	}
 
 	private void StopStreaming([MarshalAs(UnmanagedType.U1)] bool bDestroyGraph)
@@ -2500,7 +2508,7 @@ public partial class CCPlayer : UserControl
 			}
 			double num5 = 1.0E+07 / (double)num3;
 			double num6 = 100.0 / num5;
-			bForcedKeyFrameOnlyForSpeed = replaySpeed >= num6;
+			bForcedKeyFrameOnlyForSpeed = num2 >= num6;
 			if (bForcedKeyFrameOnlyForSpeed)
 			{
 				object[] obj = new object[3] { num5, speed, num6 };
@@ -2760,7 +2768,7 @@ public partial class CCPlayer : UserControl
 			val2.Unlock();
 			try
 			{
-				DiagnoseRequest obj = new DiagnoseRequest(CCDiagnoseType.DefaultDisplaySettings, -1)
+				DiagnoseRequest obj = new DiagnoseRequest(CCDiagnoseType.GetDefaultDisplaySettings, -1)
 				{
 					CameraId = sourceName
 				};

@@ -9,7 +9,7 @@ namespace qualelia.CaptureCAM
     /// Native window host for video output. The handle must exist before the graph can render into
     /// it.
     /// </summary>
-    public class CCRenderTarget : System.Windows.Forms.Control
+    public partial class CCRenderTarget : System.Windows.Forms.Control
     {
         public void InitializeHandle()
         {

@@ -184,8 +184,9 @@ namespace qualelia.CaptureCAM
 					for (int i = 0; i < count; ++i)
 					{
 						Color c = Color.FromArgb(gradients[i].ColorCodeRgb);
-						colors[i] = c;
-						positions[i] = (float)((gradients[i].Key * alpha) + beta);
+						// Filled in reverse: blend position 0 is the top, where the largest key goes.
+						colors[count - 1 - i] = c;
+						positions[count - 1 - i] = 1 - (float)((gradients[i].Key * alpha) + beta);
 					}
 
 					// Vertical gradient runs top to bottom, so the highest key colour is passed

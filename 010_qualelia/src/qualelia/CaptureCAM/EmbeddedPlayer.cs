@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using qualelia.CaptureCAM.Filters;
 using qualelia.CaptureCAM.Filters.Encoder;
-using qualelia.CaptureCAM.Rendering;
 using qualelia.CaptureCAM.Utility;
 
 namespace qualelia.CaptureCAM

@@ -1,4 +1,3 @@
-using qualelia.Processing.VideoPlayer;
 using System;
 using System.Linq;
 using System.Drawing;

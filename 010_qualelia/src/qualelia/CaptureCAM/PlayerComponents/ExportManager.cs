@@ -69,7 +69,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 !string.IsNullOrEmpty(strExportFile))
             {
                 string strDir = Path.GetDirectoryName(strExportFile);
-                if (!Directory.Exists(strDir))
+                if (!string.IsNullOrEmpty(strDir) && !Directory.Exists(strDir))
                 {
                     try
                     {
@@ -189,7 +189,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
 
                             // The audit record is only built for server exports; file exports send
                             // none.
-                            diagRequest = new DiagnoseRequest(CCDiagnoseType.Replay, -1);
+                            diagRequest = new DiagnoseRequest(CCDiagnoseType.AccessLog, -1);
 
                             string username = string.Empty;
                             if (parent.LoginData != null && !string.IsNullOrEmpty(parent.LoginData.UserName))

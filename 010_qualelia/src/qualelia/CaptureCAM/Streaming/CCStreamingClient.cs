@@ -8,7 +8,7 @@ using System.Runtime.CompilerServices;
 
 namespace qualelia.CaptureCAM.Streaming
 {
-    internal class CCStreamingClient : ClientBase<ICCStreaming3>, ICCStreaming3, IDisposable
+    internal partial class CCStreamingClient : ClientBase<ICCStreaming3>, ICCStreaming3, IDisposable
     {
         private static NetTcpBinding binding;
 

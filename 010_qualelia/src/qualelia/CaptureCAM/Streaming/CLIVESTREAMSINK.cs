@@ -198,7 +198,7 @@ namespace qualelia.CaptureCAM.Streaming
 			Boolean result = false;
 			try
 			{
-				List<Object> retVal = player.DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.DiagnoseVersion, -1));
+				List<Object> retVal = player.DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.GetServerCapabilities, -1));
 
 				if (retVal != null)
 				{

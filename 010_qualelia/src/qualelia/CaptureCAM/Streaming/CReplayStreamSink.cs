@@ -173,16 +173,16 @@ namespace qualelia.CaptureCAM.Streaming
             asyncSocket.Completed += OnMessageReceived;
             bool bSendNewCommand = false;
             // The server version decides the login command. The V4 command is sent only when login
-            // data is present; older V4 servers without it fall back to the Channel New2 command,
+            // data is present; older V4 servers without it fall back to the Login command,
             // and servers below 0x03040000 get no login command at all.
             if( (info.ServerVersion >= 0x04000000) && (loginData != null))
             {
-                SendCommand(MessageType.cmdReplayChannelNew4, 0, false);
+                SendCommand(MessageType.LoginV4, 0, false);
                 bSendNewCommand = true;
             }
             else if (info.ServerVersion >= 0x03040000)
             {
-                SendCommand(MessageType.cmdReplayChannelNew2, 0, false);
+                SendCommand(MessageType.Login, 0, false);
             }
 
             if (bWithStreamDebugLog)
@@ -206,7 +206,7 @@ namespace qualelia.CaptureCAM.Streaming
             // The secondary channel command is sent only after the first receive has been posted.
             if (this.secondaryLoginData != null)
             {
-                SendCommand(MessageType.cmdSecondaryReplayChannel, 0, false);
+                SendCommand(MessageType.SecondaryLogin, 0, false);
             }
         }
 
@@ -249,7 +249,7 @@ namespace qualelia.CaptureCAM.Streaming
         {
             this.gotoTimeCode = gotoTimeCode;
             SetStreamProperties(bReversePlay, speed, bKeyFrameOnly);
-            SendCommand(MessageType.cmdReplayGoto, gotoTimeCode, bKeyFrameOnly);
+            SendCommand(MessageType.GoTo, gotoTimeCode, bKeyFrameOnly);
         }
 
         public void SetStreamProperties(bool bReversePlay, double speed, bool bKeyFrameOnly)
@@ -257,8 +257,8 @@ namespace qualelia.CaptureCAM.Streaming
             this.bReversePlay = bReversePlay;
             this.bKeyFrameOnly = bKeyFrameOnly;
             // Speed is sent as tenths in a signed byte: 1.5 becomes 15 and -0.5 becomes -5. Values
-            // outside roughly -12.8 to 12.7 do not fit in the byte.
-            sbyte speedValue = (sbyte)(int)Math.Round(speed * 10);
+            // outside -12.8 to 12.7 are clamped to the byte's range.
+            sbyte speedValue = (sbyte)Math.Max(-128, Math.Min(127, (int)Math.Round(speed * 10)));
             this.speed = speedValue;
 
             // The sign of the speed must match the direction. A forward or zero speed with reverse
@@ -324,7 +324,7 @@ namespace qualelia.CaptureCAM.Streaming
                         {
                             // A failed Continue is only logged, so the consumer can still receive
                             // frames that are already queued.
-                            SendCommand(MessageType.cmdReplayContinue, -1, bKeyFrameOnly);
+                            SendCommand(MessageType.Next, -1, bKeyFrameOnly);
                         }
                         catch (Exception e)
                         {

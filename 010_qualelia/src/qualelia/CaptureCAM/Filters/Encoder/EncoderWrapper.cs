@@ -10,15 +10,13 @@ using qualelia.Capture.Encoders;
 using qualelia.Capture.Utility;
 using qualelia.CaptureCAM.Data;
 using qualelia.CaptureCAM.Utility;
-using qualelia.Utilities.Interfaces;
-using Newtonsoft.Json;
 
 namespace qualelia.CaptureCAM.Filters.Encoder
 {
 	/// <summary>
 	/// Wrapper around the native encoder filter
 	/// </summary>
-	internal class EncoderWrapper : ILocalEncOutputDevice, IDisposable
+	internal partial class EncoderWrapper : ILocalEncOutputDevice, IDisposable
 	{
 		CancellationTokenSource cts;
 		Thread imageProcessingThread;
@@ -236,12 +234,15 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 				// Any frame type other than an image before this one sets the last argument of
 				// EncodeFrame to true.
 				int tailUndefined = (*prevFrameType == qualelia.CaptureCAM.Data.FrameType.CCFT_Image) ? 0 : 1;
-				bool encResult = encoder.EncodeFrame(noRecordsFrameDrawer.GetProcessedOutput(), (ulong)noRecordsFrameDrawer.Timestamp, 0, tailUndefined != 0);
+				byte* processed = noRecordsFrameDrawer.GetProcessedOutput();
+				bool encResult = encoder.EncodeFrame(processed, (ulong)noRecordsFrameDrawer.Timestamp, null, tailUndefined != 0);
 
 				if (encResult)
 				{
 					*prevFrameType = qualelia.CaptureCAM.Data.FrameType.CCFT_Image;
+					output?.WriteFrame(processed, encoderConfig.Width, encoderConfig.Height);
 					status.ReceivedFramesCount++;
+					status.ProcessedFramesCount++;
 					// Rates come from the time since the previous frame: Ticks are 100 ns, so
 					// multiplying by 1e7 gives per second. A 1920x1080 frame is 8,294,400 bytes,
 					// so 0.1 s gives about 82.9 MB/s.

@@ -1,0 +1,8 @@
+namespace qualelia.CaptureCAM.Data
+{
+    public enum VideoCodingType
+    {
+        H264,
+        H265
+    }
+}
