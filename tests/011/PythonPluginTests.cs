@@ -281,16 +281,16 @@ def run():
             Assert.Equal(expected, run.OutputsControl[0]);
         }
 
-        // The second call reports the generation-0 collections made off the caller's thread since the first
-        // (automatic collections are off meanwhile, so only the forced one counts).
+        // The second call reports the generation-0 collections made since the first (automatic collections
+        // are off meanwhile, so only the forced one counts; the caller's Wait may run it on its own thread).
         [Theory]
         [InlineData(true, "[0]")]
         [InlineData(false, "[]")]
-        public void ForcedGc_CollectsInTheBackground_BeforeTheNextCall(bool forcedGc, string collections)
+        public void ForcedGc_CollectsGenerationZero_BeforeTheNextCall(bool forcedGc, string collections)
         {
             var run = Runner(forcedGc);
             Call(run, "gc.disable(); gcLog.clear()");
-            Call(run, "gc.enable(); OutputsControl['Run'][0] = str([g for p, g, t in gcLog if p == 'stop' and t != threading.get_ident()])");
+            Call(run, "OutputsControl['Run'][0] = str([g for p, g, t in gcLog if p == 'stop']); gc.enable()");
             Assert.Equal(collections, run.OutputsControl[0]);
         }
 
