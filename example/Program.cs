@@ -17,6 +17,7 @@ namespace example
             ["007"] = Part007.Run,
             ["008"] = Part008.Run,
             ["009"] = Part009.Run,
+            ["010"] = Part010.Run,
             ["011"] = Part011.Run,
             ["012"] = Part012.Run,
         };

@@ -5,6 +5,7 @@ using qualelia.Capture;
 using qualelia.Capture.Encoders;
 using qualelia.Capture.Utility;
 using qualelia.CaptureCAM.Utility;
+using Localizer = qualelia.Capture.Utility.Localizer; // 010's internal Localizer is visible to the tests too
 using qualelia.Logging;
 using Xunit;
 

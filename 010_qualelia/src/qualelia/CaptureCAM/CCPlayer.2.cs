@@ -284,6 +284,7 @@ public partial class CCPlayer
 		debugInfoTimer?.Dispose();
 		Module1.GraphStop(graph);
 		Module1.GraphDestroy(graph);
+		pendingDestroyGraph = 0;
 		renderTarget.RemoveGraph();
 		displayHandler.Dispose();
 		GraphStandIn.From(graph)?.Dispose();

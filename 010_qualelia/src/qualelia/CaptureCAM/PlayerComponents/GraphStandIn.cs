@@ -84,9 +84,9 @@ namespace qualelia.CaptureCAM.PlayerComponents
 				this.format = format;
 				this.replay = replay;
 				target = player.Controls.OfType<CCRenderTarget>().FirstOrDefault();
-				reverse = paused = gotoPending = showOne = eos = lost = false;
-				notifyPlaying = anchorNext = true;
-				speed = 1;
+				reverse = paused = gotoPending = eos = lost = false;
+				notifyPlaying = anchorNext = showOne = true;
+				speed = source is LocalSource ? 0 : 1; // a local source shows its first frame and waits for the first Goto
 				built = true;
 			}
 			return true;
@@ -369,7 +369,13 @@ namespace qualelia.CaptureCAM.PlayerComponents
 					g.DrawImage(privacyMask, new Rectangle(-r.X, -r.Y, full.Width, full.Height));
 			}
 			if (view && (rotation != 0 || flip))
+			{
+				// libgdiplus leaves a bitmap that a Graphics has drawn into unflipped; its clone turns
+				Bitmap turned = (Bitmap)bmp.Clone();
+				bmp.Dispose();
+				bmp = turned;
 				bmp.RotateFlip((RotateFlipType)(rotation / 90 % 4 + (flip ? 4 : 0)));
+			}
 			return bmp;
 		}
 
@@ -442,7 +448,8 @@ namespace qualelia.CaptureCAM.PlayerComponents
 				{
 					if (f == null)
 					{
-						EndOfStream();
+						if (showOne || !paused && Math.Abs(speed) >= 1e-6) // a held last frame is no end yet
+							EndOfStream();
 						wake.WaitOne();
 						continue;
 					}

@@ -32,7 +32,6 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 			config.GOPSize = profile.GopSize > 0 ? profile.GopSize : source.GopSize;
 			if (profile.Bitrate > 0)
 				config.Bitrate = profile.Bitrate;
-			config.BitrateControl = EncoderConfig.DefaultBitrateControl;
 			config.InputFourCC = (int)FourCC.RGBA;
 
 			encoder = CEncoderManager.Instance.CreateEncoder(config.EncType, this, ref error);
