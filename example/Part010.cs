@@ -10,6 +10,7 @@ namespace example
     /// <summary>
     /// 010: a window with a CCPlayer replaying an images folder "(images)" or an MJPEG-AVI "(file)", a screenshot
     /// after 3 s; with --export out.avi the first 5 s of a file are exported and the export is played back.
+    /// With a server address and a camera id instead: login, live view, then replay at the chosen time, each with a screenshot.
     /// </summary>
     internal static class Part010
     {
@@ -17,9 +18,12 @@ namespace example
         {
             if (args.Length == 0)
             {
-                Console.Error.WriteLine("usage: example.exe 010 <images folder|file.avi> [--export out.avi]");
+                Console.Error.WriteLine("usage: example.exe 010 <images folder|file.avi> [--export out.avi]\n" +
+                    "       example.exe 010 <server address> <camera id> [user password] [replay time, e.g. 2024-05-01T12:00:02Z]");
                 return 2;
             }
+            if (!Directory.Exists(args[0]) && !args[0].EndsWith(".avi", StringComparison.OrdinalIgnoreCase))
+                return RunServer(args);
             string source = Path.GetFullPath(args[0]);
             int e = Array.IndexOf(args, "--export");
             string export = e >= 0 && e + 1 < args.Length ? Path.GetFullPath(args[e + 1]) : null;
@@ -62,6 +66,57 @@ namespace example
             }
             CCPlayer.Uninitialize();
             return result;
+        }
+
+        /// <summary>Server mode: logs in, shows live, then replays from the chosen time (default: the recording's start).</summary>
+        private static int RunServer(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: example.exe 010 <server address> <camera id> [user password] [replay time]");
+                return 2;
+            }
+            long replayAt = args.Length % 2 == 1 ? CCTimeConverter.ConvertToTimestamp(DateTime.Parse(args[args.Length - 1],
+                System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal)) : 0;
+            CCPlayer.Initialize(new CCPlayerInitializationSettings { LogFilePath = Path.GetTempPath(), LogFileName = "example010.log" });
+            bool live, replay;
+            using (var form = new Form { Text = "010 player: " + args[0] + " camera " + args[1], ClientSize = new Size(640, 480) })
+            using (var player = new CCPlayer { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(player);
+                form.Show();
+                player.StatusChanged += (s, a) => Console.WriteLine($"status {player.Status}");
+                player.ServerAddress = args[0];
+                player.SourceName = args[1];
+                if (args.Length >= 4)
+                    player.SetLogin(args[2], args[3]);
+                live = Show(form, player, CCPlayerCommand.Live, "live010.png");
+                player.GotoTimeCode = replayAt; // before the recording: replay starts at its first frame
+                player.ReplaySpeed = 100;
+                replay = Show(form, player, CCPlayerCommand.Replay, "replay010.png");
+                player.Command = CCPlayerCommand.Stop;
+                player.PrepareDispose();
+            }
+            CCPlayer.Uninitialize();
+            return live && replay ? 0 : 1;
+        }
+
+        /// <summary>Runs the command for 3 s, prints what the player shows and saves a screenshot.</summary>
+        private static bool Show(Form form, CCPlayer player, CCPlayerCommand command, string screenshot)
+        {
+            player.Command = command;
+            Wait(() => player.Status == CCPlayerStatus.Playing || player.Status == CCPlayerStatus.AccessDenied, 15000);
+            Wait(() => false, 3000);
+            Image image = null;
+            string error = null;
+            player.GetErrorImageAndText(ref image, ref error);
+            bool playing = player.Status == CCPlayerStatus.Playing;
+            Console.WriteLine(playing
+                ? $"{command}: {player.ImageWidth}x{player.ImageHeight}, at {CCTimeConverter.ConvertToLocalString(player.CurrentTimeCode)}" +
+                  (command == CCPlayerCommand.Live ? $", stream {player.CurrentLiveStream} of {player.LiveStreams?.Length}" : "")
+                : $"{command}: {player.Status}, {error}");
+            Screenshot(form, screenshot);
+            return playing;
         }
 
         /// <summary>Replays the source from its first frame and lets it run for 3 s.</summary>

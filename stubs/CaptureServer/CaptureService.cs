@@ -108,7 +108,7 @@ namespace CaptureServer
         public List<byte[]> DoRequest(List<DiagnoseRequest> request)
         {
             store.Log("DoRequest " + string.Join(",", request.Select(r => r.RequestType)));
-            return request.Select(r => r.RequestType == CCDiagnoseType.GetServerCapabilities ? ObjectSerializer.ObjectToByteArray(Capabilities()) : null).ToList();
+            return request.Select(r => ObjectSerializer.ObjectToByteArray(r.RequestType == CCDiagnoseType.GetServerCapabilities ? Capabilities() : MediaAnswer(r))).ToList();
         }
 
         // The capabilities whose contracts this stand-in serves.
@@ -116,7 +116,7 @@ namespace CaptureServer
         {
             var caps = new bool[(int)CCServerCapabilities.EndOfEnum];
             foreach (var c in new[] { CCServerCapabilities.FileRetrieve, CCServerCapabilities.ChangePassword, CCServerCapabilities.SegmentChangeList,
-                CCServerCapabilities.DebugSettings, CCServerCapabilities.Certificates })
+                CCServerCapabilities.DebugSettings, CCServerCapabilities.Certificates, CCServerCapabilities.LiveSessionV5, CCServerCapabilities.DisplaySettings })
                 caps[(int)c] = true;
             return caps;
         }

@@ -1,9 +1,12 @@
 // Stand-in for the qualeliaCapture server's WCF services that 003's clients call: one ServiceHost on
 // net.tcp://127.0.0.1:14809/<endpoint> (buffered) and one on 127.0.0.1:14819/CCFileRetrieve (streamed;
 // Mono cannot serve both transfer modes on one port). Users and rights come from --users, the server
-// configuration from --config; it holds no licence. Prints "ready" once listening, then one line per call.
+// configuration from --config; it holds no licence. The cameras of --media (Media.cs) are served by /CCStreaming
+// and one replay port each, their frames timed from --start (UTC; default each camera's first image's last-write
+// time). Prints "ready" once listening, then one line per call.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -25,7 +28,7 @@ namespace CaptureServer
                 else if (args[i].StartsWith("--") && i + 1 < args.Length) opts[args[i]] = args[++i];
                 else
                 {
-                    Console.Error.WriteLine("usage: CaptureServer.exe [--users <users.xml>] [--config <server config>] [--files <dir>] [--name <host>] [--log <file>] [--v4] [--gige-port <n>] [--keys <file>]");
+                    Console.Error.WriteLine("usage: CaptureServer.exe [--users <users.xml>] [--config <server config>] [--files <dir>] [--name <host>] [--log <file>] [--v4] [--gige-port <n>] [--keys <file>] [--media <folder>] [--start <UTC time>]");
                     return 2;
                 }
             }
@@ -38,6 +41,10 @@ namespace CaptureServer
             store.Name = opts.TryGetValue("--name", out var name) ? name : Environment.MachineName;
             store.LogFile = opts.TryGetValue("--log", out var log) ? log : null;
             store.GigEPort = opts.TryGetValue("--gige-port", out var gige) ? int.Parse(gige) : 0;
+            store.Media = opts.TryGetValue("--media", out var media) ? Path.GetFullPath(media) : null;
+            if (store.Media != null)
+                store.Cameras = Camera.Load(store.Media, opts.TryGetValue("--start", out var start)
+                    ? DateTime.Parse(start, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal) : (DateTime?)null);
             if (opts.TryGetValue("--users", out var users))
             {
                 store.Users = CCSecurityManager.LoadFromXml(File.ReadAllText(users));
@@ -59,7 +66,7 @@ namespace CaptureServer
                 (typeof(ICCUserManagement3), "CCUserManagement"), (typeof(ICCDiagnoseProvider), "CCDiagnoseProvider"),
                 (typeof(ICCPTZ), "CCPTZ"), (typeof(ICCConfigSession), "CCConfigSession"), (typeof(ICCCertificateStore), "CCCertificateStore"),
                 (typeof(ICCDiagnostics), "CCDiagnostics"), (typeof(ICCManagement), "CCManagement"), (typeof(ICCServerBrowse), "CCServerBrowse"),
-                (typeof(ICCCommand), "CCCommands"),
+                (typeof(ICCCommand), "CCCommands"), (typeof(ICCStreaming3), "CCStreaming"),
             })
                 host.AddServiceEndpoint(ep.Item1, buffered, "net.tcp://127.0.0.1:14809/" + ep.Item2);
             host.Open();
@@ -132,7 +139,8 @@ namespace CaptureServer
         public readonly object Lock = new object();
         public CCSecurityManager Users;               // null: user management is off
         public VideoServerConfiguration Config;
-        public string ConfigXml, Files, Name, LogFile;
+        public string ConfigXml, Files, Name, LogFile, Media;
+        public Dictionary<string, Camera> Cameras = new Dictionary<string, Camera>();
         public bool V4;
         public int GigEPort, NextClientId, Disconnects;
         public List<DebugSetting> DebugSettings = new List<DebugSetting>();

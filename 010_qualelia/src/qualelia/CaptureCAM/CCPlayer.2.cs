@@ -165,12 +165,10 @@ public partial class CCPlayer
 				}
 				restarted = false;
 			}
-			if (IsFileSource || IsImagesSource)
+			// Every source: a command applied before the graph is built would be undone by Build.
+			for (int i = 0; i < 100 && pendingCreateGraph != 0; i++)
 			{
-				for (int i = 0; i < 100 && pendingCreateGraph != 0; i++)
-				{
-					Thread.Sleep(50);
-				}
+				Thread.Sleep(50);
 			}
 			CStreamCmd sc;
 			using (new CLock(streamCmdLock))
@@ -178,9 +176,17 @@ public partial class CCPlayer
 				sc = streamCmd;
 				streamCmd = null;
 			}
-			if (sc != null)
+			try
 			{
-				ApplyStreamCmd(sc);
+				if (sc != null)
+				{
+					ApplyStreamCmd(sc);
+				}
+			}
+			catch (Exception ex)
+			{
+				// A stream lost meanwhile: the KeepAlive below finds it and reconnects.
+				CCLogger.DebugFormat("Stream command for {0} failed: {1}", this, ex.Message);
 			}
 			stopEvent.WaitOne(1000);
 			if (cmd == CCPlayerCommand.Stop || bDisposePrepared)
@@ -222,20 +228,20 @@ public partial class CCPlayer
 		{
 			t += sc.SeekFrames * FrameDuration;
 		}
+		// Checked first, so the command sent below already asks for key frames only when the speed needs it.
+		bool keyFramesChanged = (sc.Flags & StreamCmdFlags.SetSpeed) != 0 && CheckIfKeyFramesOnlyIsRequiredForSpeed(sc.Speed);
 		CReplayStreamSink replay = replayStream;
-		if (replay != null)
+		if (replay != null && jump)
 		{
+			// The flush drops what a command still in flight brings; the goto's own frames come after it.
 			replay.BeginFlush();
-			if (jump)
-			{
-				replay.Goto(t, sc.ReversePlay, sc.Speed, ActualKeyFramesOnly);
-			}
-			else
-			{
-				replay.SetStreamProperties(sc.ReversePlay, sc.Speed, ActualKeyFramesOnly);
-			}
 			replay.EndFlush();
 			g?.Flush();
+			replay.Goto(t, sc.ReversePlay, sc.Speed, ActualKeyFramesOnly);
+		}
+		else if (replay != null)
+		{
+			replay.SetStreamProperties(sc.ReversePlay, sc.Speed, ActualKeyFramesOnly);
 		}
 		else if (jump && (IsFileSource || IsImagesSource))
 		{
@@ -249,7 +255,7 @@ public partial class CCPlayer
 		{
 			g?.Pause(replaySpeed == 0.0);
 		}
-		if ((sc.Flags & StreamCmdFlags.SetSpeed) != 0 && CheckIfKeyFramesOnlyIsRequiredForSpeed(sc.Speed))
+		if (keyFramesChanged)
 		{
 			FireEvent(keyFramesOnlyChanged);
 		}

@@ -59,6 +59,10 @@ namespace qualelia.CaptureCAM.Streaming
             {
                 InnerChannel.Abort();
             }
+            catch (System.Net.Sockets.SocketException)
+            {
+                // Mono: the channel connects when it is created; with the server gone there is no channel to close.
+            }
             catch (Exception exception)
             {
                 InnerChannel.Abort();

@@ -80,7 +80,7 @@ namespace qualelia.CaptureCAM.Streaming
                             player.OnGotoComplete();
                     }
                 }
-                else if (dataLen > 0)
+                else if (dataLen > 0 || (FrameType)buf[pos + 4] == FrameType.NoRecords) // NoData: a NoRecords frame may be empty
                 {
                     FrameType type = (FrameType)buf[pos + 4];
                     if (frame == null)
