@@ -98,17 +98,11 @@ public partial class CCPlayer
 			return;
 		}
 		INetworkSink source;
-		if (IsImagesSource)
+		if (IsImagesSource || IsFileSource)
 		{
-			ImagesSource images = new ImagesSource(sourceName);
-			source = images;
-			format = images.Format;
-		}
-		else if (IsFileSource)
-		{
-			AviFileSource file = new AviFileSource(sourceName);
-			source = file;
-			format = file.Format;
+			LocalSource local = IsImagesSource ? new ImagesSource(sourceName) : new AviFileSource(sourceName);
+			source = local;
+			format = local.Format;
 		}
 		else
 		{

@@ -105,24 +105,9 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 						continue;
 					}
 					GdiFrameDrawer drawer = processingQueue.Take();
-					byte* processed = drawer.GetProcessedOutput();
-					bool ok = processed != null && encoder.EncodeFrame(processed, (ulong)drawer.Timestamp, null, info.IsFirstFrame || prevType != FrameType.CCFT_Image);
-					if (ok)
-					{
-						output?.WriteFrame(processed, encoderConfig.Width, encoderConfig.Height);
-						status.ReceivedFramesCount++;
-						status.ProcessedFramesCount++;
-						avgBytesPerSecond.AddValue((double)(encoderConfig.Height * encoderConfig.Width * 4) / sw.Elapsed.Ticks * 10000000.0);
-						avgFramesPerSecond.AddValue(1.0 / sw.Elapsed.Ticks * 10000000.0);
-						status.AvgProcessedBytesPerSecond = avgBytesPerSecond.AverageValue;
-						status.AvgProcessedFramesPerSecond = avgFramesPerSecond.AverageValue;
+					byte* processed = drawer.GetProcessedOutput(); // null: the drawer has logged why
+					if (processed != null && EncodeFrame(processed, drawer.Timestamp, info.IsFirstFrame || prevType != FrameType.CCFT_Image, &prevType, sw))
 						status.CurrentTimestamp = (ulong)info.Start;
-						prevType = FrameType.CCFT_Image;
-					}
-					else
-					{
-						CCLogger.LogFormat(qualelia.Logging.Level.Warning, "Encoder rejected frame ({0})", encoder.StatusCode);
-					}
 					drawer.ReleaseOutputBufferLock();
 					sw.Restart();
 					freeFrameDrawersPool.Add(drawer);

@@ -234,27 +234,7 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 				// Any frame type other than an image before this one sets the last argument of
 				// EncodeFrame to true.
 				int tailUndefined = (*prevFrameType == qualelia.CaptureCAM.Data.FrameType.CCFT_Image) ? 0 : 1;
-				byte* processed = noRecordsFrameDrawer.GetProcessedOutput();
-				bool encResult = encoder.EncodeFrame(processed, (ulong)noRecordsFrameDrawer.Timestamp, null, tailUndefined != 0);
-
-				if (encResult)
-				{
-					*prevFrameType = qualelia.CaptureCAM.Data.FrameType.CCFT_Image;
-					output?.WriteFrame(processed, encoderConfig.Width, encoderConfig.Height);
-					status.ReceivedFramesCount++;
-					status.ProcessedFramesCount++;
-					// Rates come from the time since the previous frame: Ticks are 100 ns, so
-					// multiplying by 1e7 gives per second. A 1920x1080 frame is 8,294,400 bytes,
-					// so 0.1 s gives about 82.9 MB/s.
-					avgBytesPerSecond.AddValue((double)(encoderConfig.Height * encoderConfig.Width * 4) / sw.Elapsed.Ticks * 10000000.0);
-					avgFramesPerSecond.AddValue(1.0 / sw.Elapsed.Ticks * 10000000.0);
-					status.AvgProcessedBytesPerSecond = avgBytesPerSecond.AverageValue;
-					status.AvgProcessedFramesPerSecond = avgFramesPerSecond.AverageValue;
-				}
-				else
-				{
-					CCLogger.LogFormat(qualelia.Logging.Level.Warning, "Encoder rejected frame ({0})", encoder.StatusCode);
-				}
+				EncodeFrame(noRecordsFrameDrawer.GetProcessedOutput(), noRecordsFrameDrawer.Timestamp, tailUndefined != 0, prevFrameType, sw);
 
 				// Unlocks before the next SetNoRecordFrame writes processingBuffer again.
 				noRecordsFrameDrawer.ReleaseOutputBufferLock();
@@ -265,6 +245,34 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 			}
 
 			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Encodes one processed frame; a frame the encoder takes is written to the output and counted.
+		/// </summary>
+		unsafe bool EncodeFrame(byte* processed, long timestamp, bool tailUndefined, qualelia.CaptureCAM.Data.FrameType* prevFrameType, Stopwatch sw)
+		{
+			bool encResult = encoder.EncodeFrame(processed, (ulong)timestamp, null, tailUndefined);
+
+			if (encResult)
+			{
+				*prevFrameType = qualelia.CaptureCAM.Data.FrameType.CCFT_Image;
+				output?.WriteFrame(processed, encoderConfig.Width, encoderConfig.Height);
+				status.ReceivedFramesCount++;
+				status.ProcessedFramesCount++;
+				// Rates come from the time since the previous frame: Ticks are 100 ns, so
+				// multiplying by 1e7 gives per second. A 1920x1080 frame is 8,294,400 bytes,
+				// so 0.1 s gives about 82.9 MB/s.
+				avgBytesPerSecond.AddValue((double)(encoderConfig.Height * encoderConfig.Width * 4) / sw.Elapsed.Ticks * 10000000.0);
+				avgFramesPerSecond.AddValue(1.0 / sw.Elapsed.Ticks * 10000000.0);
+				status.AvgProcessedBytesPerSecond = avgBytesPerSecond.AverageValue;
+				status.AvgProcessedFramesPerSecond = avgFramesPerSecond.AverageValue;
+			}
+			else
+			{
+				CCLogger.LogFormat(qualelia.Logging.Level.Warning, "Encoder rejected frame ({0})", encoder.StatusCode);
+			}
+			return encResult;
 		}
 
 		public void Dispose()
