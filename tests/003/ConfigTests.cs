@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
+using qualelia.Capture;
 using qualelia.Capture.Configs.ThermalCameras.Land;
 using qualelia.Capture.Configs.ThermalCameras.Optris;
 using qualelia.Capture.Encoders;
@@ -101,8 +103,21 @@ namespace qualelia.Tests.CaptureCAM003
             // A new camera type brings a fresh source of that type; a type without one keeps it.
             loaded.CamType = CameraType.CNBNetCam;
             Assert.IsType<CNBNetCamSourceConfig>(loaded.Source);
-            loaded.CamType = CameraType.EmbeddedVisionCam;
+            loaded.CamType = CameraType.Unknown;
             Assert.IsType<CNBNetCamSourceConfig>(loaded.Source);
+        }
+
+        [Fact]
+        public void ServerConfiguration_WithCvbGigEAndEmbeddedVisionCameras_LoadsAndSavesBackTheSame()
+        {
+            var config = VideoServerConfiguration.CreateDefaultConfiguration(true);
+            config.Cameras.Add(new CameraConfig(CameraType.GigE_CVB, true) { ServerIsV4 = true, Id = "1", Name = "cvb" });
+            config.Cameras.Add(new CameraConfig(CameraType.EmbeddedVisionCam, true) { ServerIsV4 = true, Id = "2", Name = "embedded" });
+            // Loaded once, as the server hands it out (the load gives each camera its stream port and PDA signal).
+            string xml = VideoServerConfiguration.Clone(config).SerializeToXml();
+            var loaded = VideoServerConfiguration.DeserializeFromXml(xml, true);
+            Assert.Equal(new[] { typeof(CCvbGigECamSourceConfig), typeof(EmbeddedVisionConfig) }, loaded.Cameras.Select(c => c.Source.GetType()));
+            Assert.Equal(xml, loaded.SerializeToXml());
         }
 
         [Fact]
@@ -183,6 +198,11 @@ namespace qualelia.Tests.CaptureCAM003
             back.Bitrate = 1;
             Assert.False(back.IsSame(enc));
         }
+
+        [Fact]
+        public void BitrateControl_EveryDescribedMethodHasALocalizedText()
+            => Assert.Equal(new[] { "Constant", "Variable", "Constant quality" },
+                new[] { BitrateControlType.CBR, BitrateControlType.VBR, BitrateControlType.CQP }.Select(m => EnumLocalizedDescriptionConverter.EnumToString(m)));
 
         [Theory]
         [InlineData(4, true)]

@@ -301,6 +301,31 @@ namespace qualelia.Tests.Forms004
         }
 
         [Fact]
+        public void ServerList_InfoIconTooltip_KeepsTheServersFeatureLinesWhileThePointerRests()
+        {
+            using (var form = new Form())
+            {
+                var list = new ControlServerList { Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                list.Init(null, profiler, Test, DiscoveryMode.V2IPV4, 1);
+                list.RetrieveFeatures = r => new List<Feature> { new Feature("a", "1", "A"), new Feature("b", "2", "B") };
+                list.SetCheckedFeatures(new List<Feature> { new Feature("a", "1", "A"), new Feature("b", "1", "B"), new Feature("c", "1", "C") });
+                form.Show();
+                var data = QualeliaDiscoveryResponseData.FromJson("{\"Port\":4711,\"HostName\":\"srv\",\"Version\":\"1.2.3\",\"EndpointProperties\":{}}");
+                list.QualeliaDiscoveryResponse(new QualeliaDiscoveryResponse(IPAddress.Loopback, data.EndpointProperties, 2, Guid.Empty, data));
+
+                // The pointer on the version cell's info icon: the move that shows the tooltip, then the one that follows it.
+                var bounds = Grids.View(list).GetViewInfo().GetGridCellInfo(0, Ui.Field<GridColumn>(list, "colVersion")).Bounds;
+                var grid = Grids.Grid(list);
+                var point = new Point(bounds.Right - 8 - grid.Left, bounds.Y + bounds.Height / 2 - grid.Top);
+                Cursor.Position = grid.PointToScreen(point);
+                for (int i = 0; i < 2; i++)
+                    typeof(DataGridView).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.None, 0, point.X, point.Y, 0) });
+                Assert.Equal(new[] { (2, "A"), (1, "B"), (0, "C") }, Ui.Field<List<KeyValuePair<int, string>>>(list, "toolTipData").Select(line => (line.Key, line.Value)));
+            }
+        }
+
+        [Fact]
         public void ServerList_RightClickOffersFavorites_AndKeepsItsFilter()
         {
             profiler.WriteProfileString("ServerList", "Filter", "[Port] = 4711");

@@ -273,6 +273,9 @@ namespace qualelia.Tests.Player010
 
                 p.ToggleShowDebugInfo();
                 Assert.True(yellow() > 20, "debug text");
+                // The lines after the format's FourCC (fps, frames, status, time) are drawn too.
+                using (var shot = host.Shot())
+                    Assert.True(Host.Count(shot, new Rectangle(0, 80, 320, 80), Host.Yellow) > 20, "lines after the FourCC");
                 p.ImageOverlay.Disable();
                 Assert.Equal(0, yellow());
                 Assert.True(Host.Pump(() => yellow() > 20, 1800), "renewed");

@@ -83,8 +83,8 @@ namespace qualelia.CaptureCAM
         {
             get => camType;
             // Assigning a different type always replaces Source with a fresh default config, so
-            // any source settings already loaded are discarded. Types with no case, such as
-            // EmbeddedVisionCam, keep the previous Source.
+            // any source settings already loaded are discarded. Unknown and LastCameraType have no
+            // case and keep the previous Source.
             set
             {
                 if(camType == value) { return; }
@@ -122,11 +122,17 @@ namespace qualelia.CaptureCAM
                     case CameraType.HMICam:
                         Source = new CaptureCAM.HMI.HMICameraConfig();
                         break;
+                    case CameraType.GigE_CVB:
+                        Source = new CCvbGigECamSourceConfig();
+                        break;
                     case CameraType.GigE_eBUS:
                         Source = new CebusGigECamSourceConfig();
                         break;
                     case CameraType.GigE_eBUS_Slave:
                         Source = new CebusSlaveSourceConfig();
+                        break;
+                    case CameraType.EmbeddedVisionCam:
+                        Source = new Capture.MachineVision.EmbeddedVisionConfig();
                         break;
                     case CameraType.OptrisThermalCam:
                         Source = new OptrisThermalConfig();

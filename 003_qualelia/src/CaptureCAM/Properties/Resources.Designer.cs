@@ -88,6 +88,15 @@ namespace qualelia.CaptureCAM.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Constant quality.
+        /// </summary>
+        internal static string Constant_Quality {
+            get {
+                return ResourceManager.GetString("Constant_Quality", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Variable.
         /// </summary>
         internal static string Bitrate_Variable {

@@ -708,7 +708,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
 				.Select(f => new StillImage { SourceFilename = f }).ToList();
 			if (images.Count > 0)
 				using (Image img = Image.FromFile(images[0].SourceFilename))
-					Format = new VideoFormat { Width = img.Width, Height = img.Height, FrameDuration = 400000, GopSize = 1 };
+					Format = new VideoFormat { Width = img.Width, Height = img.Height, FrameDuration = 400000, ColorFormat = MjpegAviReader.MJPG, GopSize = 1 };
 		}
 
 		internal void Start(long t0)

@@ -595,13 +595,13 @@ namespace qualelia.Utilities.Forms.ServerSelection
                 Rectangle imageBounds = new Rectangle(cellInfo.Bounds.Right - infoImage.Width, cellInfo.Bounds.Top + (cellInfo.Bounds.Height - infoImage.Height) / 2, infoImage.Width, infoImage.Height);
                 if (imageBounds.Contains(e.Location))
                 {
-                    toolTipData.Clear();
                     // A tooltip is built only when the pointer enters the icon of a different row.
                     // toolTipRow is reset to -1 on leaving the icon or the grid so that the same
                     // row can show it again.
                     if (info.RowHandle != toolTipRow)
                     {
                         toolTipRow = info.RowHandle;
+                        toolTipData.Clear();
                         Entry entry = gridView.GetRow(info.RowHandle) as Entry;
                         if (entry != null)
                         {
