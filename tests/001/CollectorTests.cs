@@ -66,6 +66,7 @@ namespace qualelia.Tests.Support001
                 reg.Set(Registry001.Uninstall + "qualeliaVision_is1", "DisplayVersion", "8.1.0");
                 reg.Set(Registry001.Uninstall + "OtherApp", "DisplayName", "Other App", "DisplayVersion", "4.5.6");
                 reg.Set(Registry001.Uninstall + "NoName", "DisplayVersion", "9.8.7");
+                reg.Set(Registry001.Uninstall + "qualeliaPDA", "DisplayVersion", "8.0.0", "Server", 1, "ExcludeNonQualeliaHW", 0);
                 Assert.True(Collect(new CommonFileSettings { AddInstalledSoftware = true }).Result);
             }
             string text = ReadZip()["software_info.txt"].Text;
@@ -75,6 +76,8 @@ namespace qualelia.Tests.Support001
             Assert.DoesNotContain("9.8.7", text);
             Assert.Contains("qualelia Products\r\n************", text);
             Assert.Contains("qualeliaVision: 8.1.0", lines);
+            Assert.Contains("qualeliaPDA Server: 8.0.0 (x86)", lines);
+            Assert.DoesNotContain("No qualelia driver installed for third-party hardware", text);
             Assert.True(Array.IndexOf(lines, "Other App: 4.5.6") < Array.IndexOf(lines, "qualeliaVision: 8.1.0"));
         }
 

@@ -246,13 +246,19 @@ namespace qualelia.Support.Collectors
                 {
                     // The NSIS layout keeps the proxy in its own subfolder, while the Inno layout
                     // keeps it directly under the install location.
-                    string s7xp = Path.Combine(root.ReadString("InstallDir", null), @"qualeliaPDA-S7-Xplorer Proxy\qualeliaPDA-S7-Xplorer Proxy.exe");
-                    information.S7XplorerProxyVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(s7xp)?.FileVersion;
+                    try
+                    {
+                        string s7xp = Path.Combine(root.ReadString("InstallDir", null), @"qualeliaPDA-S7-Xplorer Proxy\qualeliaPDA-S7-Xplorer Proxy.exe");
+                        information.S7XplorerProxyVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(s7xp)?.FileVersion;
+                    }
+                    catch
+                    {
+                    }
                 }
 
-                // Only the exact value 1 marks third-party hardware support; a missing value
+                // Only the exact value 1 excludes third-party hardware support; a missing value
                 // counts as 0.
-                information.NonQualeliaHwSupported = root.ReadInt("ExcludeNonQualeliaHW", 0) == 1;
+                information.NonQualeliaHwSupported = root.ReadInt("ExcludeNonQualeliaHW", 0) != 1;
             }
 
             return true;
@@ -295,10 +301,16 @@ namespace qualelia.Support.Collectors
 
                 if (components.Contains("ibapdas7xplorerproxy"))
                 {
-                    string s7xp = Path.Combine(root.ReadString("InstallLocation", null),
-                        @"qualeliaPDA-S7-Xplorer Proxy.exe");
-                    information.S7XplorerProxyVersion =
-                        System.Diagnostics.FileVersionInfo.GetVersionInfo(s7xp)?.FileVersion;
+                    try
+                    {
+                        string s7xp = Path.Combine(root.ReadString("InstallLocation", null),
+                            @"qualeliaPDA-S7-Xplorer Proxy.exe");
+                        information.S7XplorerProxyVersion =
+                            System.Diagnostics.FileVersionInfo.GetVersionInfo(s7xp)?.FileVersion;
+                    }
+                    catch
+                    {
+                    }
                 }
 
                 // The third-party hardware flag is a sub-component of the server in Inno Setup.
@@ -330,8 +342,8 @@ namespace qualelia.Support.Collectors
                 if (!string.IsNullOrEmpty(information.S7XplorerProxyVersion))
                     writer.WriteLine("qualeliaPDA S7-Xplorer Proxy: " + information.S7XplorerProxyVersion);
 
-                // Printed when the third-party hardware option is not set, including every install
-                // that lacks the server component.
+                // Printed when third-party hardware is not supported: for Inno Setup every install
+                // without the server's nonibahw sub-component, for NSIS when ExcludeNonQualeliaHW is 1.
                 if(!information.NonQualeliaHwSupported)
                     writer.WriteLine("No qualelia driver installed for third-party hardware");
             }
