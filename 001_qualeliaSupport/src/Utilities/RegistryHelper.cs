@@ -291,9 +291,11 @@ namespace qualelia.Support.Utilities
                 if (!String.IsNullOrEmpty(section))
                     path += (@"\" + section);
                 // A missing key or any error gives null, not an empty array.
-                var key = rootKey.OpenSubKey(path, false);
-                if (key != null)
-                    return key.GetValueNames();
+                using (var key = rootKey.OpenSubKey(path, false))
+                {
+                    if (key != null)
+                        return key.GetValueNames();
+                }
             }
             catch (Exception)
             { }
