@@ -126,7 +126,7 @@ namespace renviMex
 
 		void MonitoringTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			if (Enabled && _counter > _maxActionsPerPeriod)
+			if (Enabled && (IsBanned || _counter > _maxActionsPerPeriod))
 			{
 				IsBanned = true;
 				// Monitoring pauses for the whole ban; BanTimer_Elapsed restarts it.
