@@ -13,6 +13,7 @@ namespace qualelia.Capture.GigE
         #region Members  
 
         IGigEWCFControlService _channel;
+        DuplexChannelFactory<IGigEWCFControlService> _factory;
         public bool ChannelIsOpen { get; private set; }
 
         #endregion
@@ -46,6 +47,7 @@ namespace qualelia.Capture.GigE
                 // turn off reliable sessions since DC service uses Duplex
                 if (binding.ReliableSession != null) binding.ReliableSession.Enabled = false;
                 DuplexChannelFactory<IGigEWCFControlService> factory = new DuplexChannelFactory<IGigEWCFControlService>(new InstanceContext(callback), binding);
+                _factory = factory;
                 SetMaxItemsInObjectGraph(factory, 5000000);
                 _channel = factory.CreateChannel(address);
                 var comm = _channel as ICommunicationObject;
@@ -119,6 +121,19 @@ namespace qualelia.Capture.GigE
                         comm.Abort();
                     }
                     _channel = null;
+                }
+                if (_factory != null)
+                {
+                    try
+                    {
+                        _factory.Close(TimeSpan.FromSeconds(5));
+                    }
+                    catch (Exception e)
+                    {
+                        qualeliaLogger.DebugFormat("Channel factory close failed with error {0}", e.ToString());
+                        _factory.Abort();
+                    }
+                    _factory = null;
                 }
             }
             catch (Exception e)
