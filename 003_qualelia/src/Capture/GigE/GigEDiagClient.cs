@@ -37,7 +37,15 @@ namespace qualelia.Capture.GigE
             : base(tcpBinding, new EndpointAddress(String.Format(GigEWCFParams.GigEWCFDiagServiceURI, address, port)))
         {
             SetMaxItemsInObjectGraph(ChannelFactory, 5000000);
-            Ping();
+            try
+            {
+                Ping();
+            }
+            catch
+            {
+                Abort();
+                throw;
+            }
         }
 
         void SetMaxItemsInObjectGraph(ChannelFactory factory, int maxItems)
