@@ -436,7 +436,7 @@ namespace qualelia.CaptureCAM
             {
                 Id = Id,
                 Name = Name,
-                Tags = new List<string>(Tags),
+                Tags = Tags == null ? null : new List<string>(Tags),
                 Format = Format,
                 ActualBitRate = ActualBitRate,
                 ActualFps = ActualFps,
