@@ -169,9 +169,8 @@ namespace qualelia.CaptureCAM
             // Older files without a version attribute are read as the current Version.
             int version = XmlHelper.LoadAttributeInt(configRoot, "version", Version);
 
-            // The cast assumes every child node is an element; a comment or text node here throws,
-            // which LoadFromXml catches and turns into a null result.
-            foreach (XmlElement xmlUser in configRoot.ChildNodes)
+            // Only element children are read; comment or text nodes here are skipped.
+            foreach (XmlElement xmlUser in configRoot.ChildNodes.OfType<XmlElement>())
             {
                 if (xmlUser.Name != "user") continue;
                 CCUser user = new CCUser(version, xmlUser);

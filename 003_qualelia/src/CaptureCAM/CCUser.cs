@@ -199,7 +199,7 @@ namespace qualelia.CaptureCAM
 				XmlElement rightsNode = xmlElem["rights"];
 				if (rightsNode != null)
 				{
-					foreach (XmlElement right in rightsNode.ChildNodes)
+					foreach (XmlElement right in rightsNode.ChildNodes.OfType<XmlElement>())
 					{
 						CCUserCamerasRights toBeAdded = new CCUserCamerasRights(docVersion, right);
 						if (toBeAdded.RightID == (uint)RIGHTS.LIVE_VIEW_NORMAL)
@@ -235,7 +235,7 @@ namespace qualelia.CaptureCAM
 				if (groupsNode != null)
 				{
 					groupnamesFromXml = new List<string>(groupsNode.ChildNodes.Count);
-					foreach (XmlElement groupNode in groupsNode.ChildNodes)
+					foreach (XmlElement groupNode in groupsNode.ChildNodes.OfType<XmlElement>())
 					{
 						groupnamesFromXml.Add(groupNode.InnerText);
 					}
@@ -1106,7 +1106,7 @@ namespace qualelia.CaptureCAM
 				if (xmlElem.HasChildNodes)
 				{
 					CamRightAppliesTo = CameraRightsApply.List;
-					foreach (XmlElement elem in xmlElem.ChildNodes)
+					foreach (XmlElement elem in xmlElem.ChildNodes.OfType<XmlElement>())
 						AllowedCamerasList.Add(elem.InnerText);
 				}
 			}
