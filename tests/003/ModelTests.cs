@@ -96,7 +96,7 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.False(status.CheckRunStatus(ServerRunState.Stopping, v4));
             Assert.True(status.IsAlive());
             Assert.Equal(CCServerStateV4.Licensed, status.ServerStateV4 & CCServerStateV4.LicensedMask);
-            Assert.Equal(v4, new CCStatus(status).IsAlive());
+            Assert.True(new CCStatus(status).IsAlive());
         }
 
         [Fact]

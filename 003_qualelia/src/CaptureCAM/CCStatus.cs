@@ -216,11 +216,12 @@ namespace qualelia.CaptureCAM
         }
 
         /// <summary>
-        /// The copy does not take ServerState or ConfigState; Cameras stays null when the source
+        /// The copy does not take ConfigState; Cameras stays null when the source
         /// has none, and a null camera entry throws on Clone.
         /// </summary>
         public CCStatus(CCStatus orig)
         {
+            ServerState = orig.ServerState;
             ServerMode = orig.ServerMode;
             ServerStateV4 = orig.ServerStateV4;
             ServerAlias = orig.ServerAlias;
