@@ -173,6 +173,7 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.Equal(0u, stream.ScoreResolutionFit(1280, 720));
             Assert.Equal(uint.MaxValue, stream.ScoreResolutionFit(0, 720));
             Assert.True(stream.ScoreResolutionFit(1920, 1080) < stream.ScoreResolutionFit(3840, 2160));
+            Assert.True(stream.ScoreResolutionFit(1280, 721) < stream.ScoreResolutionFit(1280, 1000));
 
             var list = new List<CCLiveStreamInfo> { new CCLiveStreamInfo { Priority = 2, SessionId = 1 }, null, new CCLiveStreamInfo { Priority = 1, SessionId = 1 }, new CCLiveStreamInfo { Priority = 1, SessionId = 5 } };
             list.Sort(new LiveStreamAscendingPriorityComparer());

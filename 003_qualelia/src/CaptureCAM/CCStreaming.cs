@@ -172,7 +172,8 @@ namespace qualelia.CaptureCAM
             int inner = Math.Min(width, Width) * Math.Min(Height, height);
             int outer = width * height + Width * Height - 2 * inner;
 
-            return (uint)(diff * outer + 0.5);
+            double score = diff * outer + 0.5;
+            return score >= UInt32.MaxValue ? UInt32.MaxValue - 1 : (uint)score;
         }
 
         public static string CreateStreamId(string cameraId, int streamId)
