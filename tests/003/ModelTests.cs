@@ -46,6 +46,13 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.Equal(CCUserCamerasRights.CameraRightsApply.None, op.GetRight(RightId.DoExport).CamRightAppliesTo);
             Assert.Equal(new[] { "op" }, manager.GetChangedUsers(reloaded));
 
+            // Comments are skipped, and the split live and recorded rights keep lists of their own.
+            var viewers = CCSecurityManager.LoadFromXml("<users version=\"2\"><!-- note --><user admin=\"False\" type=\"0\"><name>v</name><pass>p</pass>" +
+                "<rights><!-- note --><right type=\"1\" all=\"False\"><camera>1</camera><camera>2</camera></right></rights></user></users>");
+            var viewer = viewers.GetLocalUser("v", "p");
+            viewers.Clean(new List<string> { "1" });
+            Assert.True(viewer.IsAllowed("1", RightId.ViewLive) && viewer.IsAllowed("1", RightId.ViewRecorded));
+
             var admin = manager.CreateAdminUser("a");
             Assert.True(admin.IsAllowed("9", RightId.DoPTZControl));
             Assert.Same(admin, manager.GetAdmin());

@@ -844,10 +844,13 @@ namespace qualelia.CaptureCAM
 			if (group == null)
 				return;
 
-			if (groups == null)
-				groups = new List<CCUser> { group };
-			else if (!groups.Contains(group))
-				groups.Add(group);
+			lock (oLockMember)
+			{
+				if (groups == null)
+					groups = new List<CCUser> { group };
+				else if (!groups.Contains(group))
+					groups.Add(group);
+			}
 		}
 
 		/// <summary>
@@ -856,10 +859,16 @@ namespace qualelia.CaptureCAM
 		/// <param name="group">The group this user is not a member of anymore</param>
 		private void UnregisterMemberShip(CCUser group)
 		{
-			if (group == null || groups == null)
+			if (group == null)
 				return;
 
-			groups.Remove(group);
+			lock (oLockMember)
+			{
+				if (groups == null)
+					return;
+
+				groups.Remove(group);
+			}
 		}
 
 		/// <summary>
@@ -868,6 +877,7 @@ namespace qualelia.CaptureCAM
 		/// <param name="bDomainGroupsOnly">If <c>true</c> only groups with <see cref="Scope.Domain"/> are removed. Otherwise, local groups are removed as well.</param>
 		public void RemoveUserFromGroups(bool bDomainGroupsOnly = false)
 		{
+			List<CCUser> backupGroups;
 			lock (oLockMember)
 			{
 				if (groups == null)
@@ -877,12 +887,14 @@ namespace qualelia.CaptureCAM
 					? groups.Where(grp => grp.UserKind == UserType.UserGroup && grp.SecurityScope == Scope.Domain)
 					: groups;
 
-				List<CCUser> backupGroups = new List<CCUser>(tmpGroups);
-				backupGroups.ForEach(delegate (CCUser group)
-				{
-					group.RemoveUser(this);
-				});
+				backupGroups = new List<CCUser>(tmpGroups);
 			}
+			// Outside this user's lock: RemoveUser takes the group's lock and then this user's, the
+			// same order as AssignUsers.
+			backupGroups.ForEach(delegate (CCUser group)
+			{
+				group.RemoveUser(this);
+			});
 		}
 
 		/// <summary>
@@ -1145,7 +1157,7 @@ namespace qualelia.CaptureCAM
 			if (org != null)
 			{
 				CamRightAppliesTo = org.CamRightAppliesTo;
-				AllowedCamerasList = org.AllowedCamerasList;
+				AllowedCamerasList = org.AllowedCamerasList != null ? new List<string>(org.AllowedCamerasList) : null;
 				RightID = org.RightID;
 			}
 		}
