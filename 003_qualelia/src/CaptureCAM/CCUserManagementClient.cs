@@ -155,6 +155,7 @@ namespace qualelia.CaptureCAM
             catch (Exception ex)
             {
                 Utility.Logging.HandleSilent(ex, "CCUserManagementClient tmrPing_Elapsed");
+                evTimerStopped.Set();
                 SafeClose();
             }
             finally
