@@ -88,17 +88,26 @@ namespace qualelia.CaptureCAM
         public string Domain { get; set; }
         public bool DoWindowsAuth { get; private set; }
 
-        public LoginForm() : this(null, ApplicationToLogIn.Undefined)
+        // GetCallingAssembly reports the assembly that called the public constructor, so each one
+        // is marked NoInlining to keep the call chain as it is written.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LoginForm() : this(null, ApplicationToLogIn.Undefined, Assembly.GetCallingAssembly())
         {
         }
 
-        public LoginForm(string server) : this(server, ApplicationToLogIn.Undefined)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LoginForm(string server) : this(server, ApplicationToLogIn.Undefined, Assembly.GetCallingAssembly())
         {
         }
                
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public LoginForm(string server, ApplicationToLogIn app)
+        public LoginForm(string server, ApplicationToLogIn app) : this(server, app, Assembly.GetCallingAssembly())
         {
+        }
+
+        private LoginForm(string server, ApplicationToLogIn app, Assembly callingAssembly)
+        {
+            this.callingAssembly = callingAssembly;
             InitializeComponent();
             // A null server falls back to "localhost" for all server calls.
             this.server = server ?? "localhost";
@@ -168,9 +177,6 @@ namespace qualelia.CaptureCAM
             {
                 rbtQualeliaUser.Checked = true;
             }
-            // GetCallingAssembly reports the assembly that called this method, so the constructor
-            // is marked NoInlining to keep the call chain as it is written.
-            callingAssembly = Assembly.GetCallingAssembly();
             loginLogger = new CCUserManagementLogging(callingAssembly, server);
         }
 
@@ -487,7 +493,16 @@ namespace qualelia.CaptureCAM
                         // fresh result and timestamp into loginCache under the same key.
                         AuthenticateLogin(new AuthenticationRequestData
                         {
-                            Data = u,
+                            Data = new LoginData
+                            {
+                                UserName = u.UserName,
+                                Pwd = u.Pwd,
+                                Domain = u.Domain,
+                                DoWindowsAuth = u.DoWindowsAuth,
+                                SavePwd = u.SavePwd,
+                                DomainUserName = u.DomainUserName,
+                                Succeeded = u.Succeeded
+                            },
                             Server = request.Server,
                             Logger = request.Logger,
                             UseCache = false,
@@ -533,7 +548,9 @@ namespace qualelia.CaptureCAM
                 // method checks the cache itself after filling in the user.
                 if (!request.Data.DoWindowsAuth && request.UseCache && CheckCache(request.Server, request, out var cachedData))
                 {
+                    cacheHit = true;
                     result.Result = cachedData;
+                    request.Data.IsAuthenticated = result.Result.Successful;
                     return result;
                 }
 
