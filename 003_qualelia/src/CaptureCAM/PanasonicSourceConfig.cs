@@ -227,9 +227,9 @@ namespace qualelia.CaptureCAM
             userName = root.LoadElementEncryptedString("Login", Cipher.GetAesOrNoOpCipher(useAesDecryption), userName);
             password = root.LoadElementEncryptedString("Password", Cipher.GetXorAndAesCipher(useAesDecryption), password);
             portNr = root.LoadElementInt("Port", portNr);
-            // The field is set directly, so FrameDuration is not recomputed from a loaded FPS
+            // Set through the property, so FrameDuration is recomputed from the loaded FPS
             // value.
-            fps = root.LoadElementDouble("FPS", fps);
+            FPS = root.LoadElementDouble("FPS", fps);
             videoFormat = root.LoadElementInt("VideoFormat", videoFormat);
             // The stored index is not clamped as VideoResolutionIndex does; a value outside 0..9
             // throws on the table lookup below.
