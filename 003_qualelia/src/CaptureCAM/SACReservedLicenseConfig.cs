@@ -133,7 +133,10 @@ namespace qualelia.CaptureCAM
 		{
 			if (config.ReadOnly)
 			{
-				xmlOut.WriteRaw(config.savedConfig);
+				// The saved XML holds its own outer element; only its content is written here.
+				XmlDocument savedDoc = new XmlDocument();
+				savedDoc.LoadXml(config.savedConfig);
+				xmlOut.WriteRaw(savedDoc.DocumentElement.InnerXml);
 				return;
 			}
 
