@@ -156,6 +156,12 @@ namespace qualelia.Tests.CaptureCAM003
             loaded.Cameras[0].Name = "ignored";
             loaded.SaveToFile(Path.Combine(dir, "out.xml"));
             Assert.True(XNode.DeepEquals(XDocument.Load(file).Root, XDocument.Load(Path.Combine(dir, "out.xml")).Root));
+
+            // A file without a Version element counts as the first version.
+            File.WriteAllText(file, text.Substring(0, at) + text.Substring(at + 20), Encoding.Unicode);
+            var first = VideoServerConfiguration.CreateDefaultConfiguration(true);
+            first.LoadFromFile(file, true);
+            Assert.True(first.ReadOnly);
             Directory.Delete(dir, true);
         }
 

@@ -65,7 +65,7 @@ namespace qualelia.CaptureCAM {
     {
       lock (fileSaveLock) {
         string dir = Path.GetDirectoryName(fileName);
-        if(!Directory.Exists(dir))
+        if(!String.IsNullOrEmpty(dir) && !Directory.Exists(dir))
           Directory.CreateDirectory(dir);
         
         StringBuilder sb = new StringBuilder();
@@ -125,7 +125,8 @@ namespace qualelia.CaptureCAM {
     {
       XmlDocument doc = new XmlDocument();
       doc.Load(fileName);
-      string version =  doc.GetElementsByTagName("Version").Item(0).FirstChild.Value;
+      XmlNode versionNode = doc.GetElementsByTagName("Version").Item(0);
+      string version = versionNode != null ? versionNode.FirstChild.Value : "1";
       LoadFromXml(doc, serverIsV4, int.Parse(version) > 2);
     }
 
