@@ -90,8 +90,9 @@ namespace qualelia.CaptureCAM
             {
                 method.Invoke(channel);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                qualeliaLogger.Log(ex, "WcfExtensions ExecuteWcfOnChannel<TIntf>");
                 ReOpenClient(client);
             }
         }
@@ -106,8 +107,9 @@ namespace qualelia.CaptureCAM
             {
                 return method.Invoke(channel);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                qualeliaLogger.Log(ex, "WcfExtensions ExecuteWcfOnChannel<TIntf, TRes>");
                 ReOpenClient(client);
                 return defaultvalue;
             }
