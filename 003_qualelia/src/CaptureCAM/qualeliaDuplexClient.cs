@@ -222,9 +222,10 @@ namespace qualelia.CaptureCAM
         {
             bool ignored;
             ExecuteMethod(0, watchdogRPC, out ignored);  // cannot travel up the exception handler
-            if (iConnectionState == (int)ConnectionState.ConnectionMade)
+            System.Timers.Timer tmr = tmrKeepAlive;
+            if (tmr != null && iConnectionState == (int)ConnectionState.ConnectionMade)
             {
-                tmrKeepAlive.Start();
+                tmr.Start();
             }
 
         }
