@@ -142,6 +142,8 @@ namespace qualelia.Tests.Forms004
                 Assert.Equal((null, ""), (nud.Value, nud.Text));
                 nud.Text = "7";
                 Assert.Equal(7, nud.Value);
+                nud.Text = "1.";
+                Assert.Equal(("1.", 1.0), (nud.Text, nud.Value.Value));
                 nud.Text = "";
                 Assert.Null(nud.Value);
             }

@@ -26,7 +26,11 @@ public class NullableNumericUpDown : NumericUpDown
                 // The decimal cast throws OverflowException for doubles outside decimal's range;
                 // NumericUpDown also throws for values outside Minimum..Maximum.
                 base.Value = (decimal)value;
-                Text = Value.ToString();
+                // Typed text stays as typed; it has already been taken as the value.
+                if (!bTyping)
+                    Text = Value.ToString();
+                else
+                    UserEdit = false;
             }
             else
                 Text = "";
@@ -69,7 +73,7 @@ public class NullableNumericUpDown : NumericUpDown
 
     protected override void UpdateEditText()
     {
-        if (bTyping)
+        if (bTyping || _value == null)
             return;
         base.UpdateEditText();
     }
