@@ -53,6 +53,7 @@ namespace qualelia.Utilities.Forms.ServerSelection
 
 			errorProvider1.Icon = Ico.CircleCrossFilledRed();
 			errorProvider1.BlinkStyle = ErrorBlinkStyle.NeverBlink;
+			btnCancel.CausesValidation = false;
 		}
 
 		public virtual void InitSettings(ILogger logger, IProfiler profiler, qualeliaSoftware software, DiscoveryMode discoveryMode, int clientVersion, int defaultPort, PickerSubject subject, bool bShowCredentials = true, int minServerVersion = 0)
