@@ -234,6 +234,10 @@ namespace qualelia.Tests.Forms004
                 Assert.Equal((2, (ticks - 1).ToString()), (profiler.ReadProfileInt(Favorites, "Count", 0), profiler.ReadProfileString(Favorites, "LastUTCTime0", "")));
                 Grids.ClickCell(list, 0, "colFavorite");
                 Assert.Equal(new[] { favorite, $"h:1234 ({Ui.Res("Default")})", recent, local, "old:1", "never:4711" }, Grids.Rows(list, true));
+                // The local machine under its localhost name is the row already listed.
+                list.AddToFavorites("localhost", 2);
+                Assert.Equal(new[] { favorite, local, $"h:1234 ({Ui.Res("Default")})", recent, "old:1", "never:4711" }, Grids.Rows(list, true));
+                Assert.False(list.CanAddToFavorites("localhost", 2));
             }
         }
 
@@ -348,7 +352,7 @@ namespace qualelia.Tests.Forms004
                 Grids.ClickCell(list, 0, "colServer", MouseButtons.Right);
                 Grids.ClickCell(list, 1, "colServer", MouseButtons.Right);
                 Assert.Equal(new[] { (Ui.Res("AddServerToFavorites"), false), (Ui.Res("AddServerToFavorites"), true) }, offered.Select(i => (i.Caption, i.Enabled)));
-                // The item adds the focused server.
+                // The item adds the right-clicked server.
                 list.UpdateSelectedServer("other", 4711);
                 var menu = (ContextMenuStrip)typeof(DXPopupMenu).GetField("strip", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
                 menu.Items[0].PerformClick();

@@ -703,26 +703,13 @@ namespace qualelia.Utilities.Forms.ServerSelection
                 if (entry == null)
                     return;
 
-                DXMenuItem item = new DXMenuItem(Resources.AddServerToFavorites, AddToFavorites, Icons.Gui.All.Images.StarOrange(16));
+                DXMenuItem item = new DXMenuItem(Resources.AddServerToFavorites, (s, a) => addToFavorites(entry.Server, entry.Port), Icons.Gui.All.Images.StarOrange(16));
                 // The item is shown disabled when the host refuses this server and port.
                 item.Enabled = canAddToFavorites(entry.Server, entry.Port);
                 e.Menu.Items.Add(item);
 
                 e.Menu.Show(e.Point);
             }
-        }
-
-        void AddToFavorites(object sender, EventArgs e)
-        {
-            // The action uses the focused row, not the row that was right-clicked.
-            Entry entry = gridView.GetRow(gridView.FocusedRowHandle) as Entry;
-            if (entry == null)
-                return;
-
-            if (addToFavorites == null)
-                return;
-
-            addToFavorites(entry.Server, entry.Port);
         }
 
         #endregion

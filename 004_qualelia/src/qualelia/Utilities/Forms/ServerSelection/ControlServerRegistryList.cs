@@ -429,7 +429,7 @@ namespace qualelia.Utilities.Forms.ServerSelection
         {
             if (String.IsNullOrEmpty(server))
                 return false;
-            Entry entry = GetEntry(server, port);
+            Entry entry = GetEntry(GetDisplayNameOfServer(server), port);
             // An empty server can never be added. An unknown server, or one that is not yet a
             // favorite, can be added.
             return (entry == null || !entry.Favorite);
@@ -438,7 +438,7 @@ namespace qualelia.Utilities.Forms.ServerSelection
         {
             Entry focusedEntry = gridView.GetRow(gridView.FocusedRowHandle) as Entry;
 
-            Entry entry = GetEntry(server, port);
+            Entry entry = GetEntry(GetDisplayNameOfServer(server), port);
             if (entry != null)
             {
                 // Nothing changes if the server is already a favorite, so the grid is not
@@ -456,11 +456,6 @@ namespace qualelia.Utilities.Forms.ServerSelection
             SortEntries();
             RefreshGridView(entry, focusedEntry);
             SaveEntriesToRegistry();
-        }
-
-        private void SwitchFavoriteOfFocusedRow(object sender, EventArgs e)
-        {
-            SwitchFavoriteOfFocusedRow();
         }
 
         private void SwitchFavoriteOfFocusedRow()
@@ -548,13 +543,13 @@ namespace qualelia.Utilities.Forms.ServerSelection
                 {
                     DXMenuItem item;
                     if (entry.Favorite)
-                        item = new DXMenuItem(Resources.RemoveServerToFavorites, new EventHandler(this.SwitchFavoriteOfFocusedRow), Icons.Gui.All.Images.Symbol(16));
+                        item = new DXMenuItem(Resources.RemoveServerToFavorites, new EventHandler((s, a) => SwitchFavorite(e.HitInfo.RowHandle)), Icons.Gui.All.Images.Symbol(16));
                     else
-                        item = new DXMenuItem(Resources.AddServerToFavorites, new EventHandler(this.SwitchFavoriteOfFocusedRow), Icons.Gui.All.Images.StarOrange(16));
+                        item = new DXMenuItem(Resources.AddServerToFavorites, new EventHandler((s, a) => SwitchFavorite(e.HitInfo.RowHandle)), Icons.Gui.All.Images.StarOrange(16));
                     e.Menu.Items.Add(item);
 
-                    // The menu is shown here after the item is added. The item acts on the focused
-                    // row, not necessarily the row under the pointer.
+                    // The menu is shown here after the item is added. The item acts on the row
+                    // under the pointer.
                     e.Menu.Show(e.Point);
                 }
             }
