@@ -474,6 +474,7 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
 					qualeliaLogger.Log(ex);
 				}
 			}).Wait(1000);
+			base.Dispose(disposing);
 		}
 	}
 }

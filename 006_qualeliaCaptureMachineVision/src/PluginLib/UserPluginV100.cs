@@ -94,6 +94,13 @@ namespace qualelia.Capture.MachineVision.PluginLib
 
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                InputsIconicChanged.Dispose();
+                InputsControlChanged.Dispose();
+                OutputsIconicRetrieved.Dispose();
+                OutputsControlRetrieved.Dispose();
+            }
             isDisposed = true;
         }
 
