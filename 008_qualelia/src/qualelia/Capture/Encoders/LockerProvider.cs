@@ -9,7 +9,7 @@ namespace qualelia.Capture.Encoders
 	/// </summary>
 	internal class LockerProvider
 	{
-		private static LockerProvider singleton;
+		private static LockerProvider singleton = new LockerProvider();
 
 		private object regLock;
 
