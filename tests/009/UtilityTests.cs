@@ -213,6 +213,10 @@ namespace qualelia.Tests.Utility009
             Assert.Equal(Shade.Nice1, converter.ConvertFrom("Nice"));
             Assert.Equal(Shade.Plain, converter.ConvertFrom("Plain"));
             Assert.Equal("other", converter.ConvertFrom("other"));
+            // This assembly has no Properties resources, so only the names are compared.
+            var localized = new EnumLocalizedDescriptionConverter(typeof(Shade));
+            Assert.Equal(Shade.Plain, localized.ConvertFrom("Plain"));
+            Assert.Equal("Plain", localized.ConvertTo("Plain", typeof(string)));
 
             Assert.Equal(Formats.DateTimeFormat.Replace("ss", "ss.fff"), Formats.DateTimeFormatPlayer);
             var day = new DateTime(2024, 5, 6, 12, 0, 0);

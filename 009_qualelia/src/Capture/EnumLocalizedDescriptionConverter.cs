@@ -108,7 +108,7 @@ namespace qualelia.Capture
 			{
 				manager = AddManager(value);
 				if (manager == null)
-					return value.ToString();
+					return name;
 			}
 			if (eds.Length == 0)
 				return name;
@@ -125,17 +125,14 @@ namespace qualelia.Capture
 			if (!resManagers.TryGetValue(type, out manager))
 			{
 				manager = AddManager(type);
-				// With no resource manager this returns an empty string rather than an enum value,
-				// so callers that cast will fail.
-				if (manager == null)
-					return "";
+				// With no resource manager only the raw field names are compared.
 			}
 			foreach (FieldInfo fi in value.GetFields())
 			{
 				DescriptionAttribute[] eds = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 				// Localized text is compared first, then the raw field name, so both forms parse
 				// back to the same value.
-				if (eds.Length > 0 && manager.GetString(eds[0].Description) == description)
+				if (eds.Length > 0 && manager != null && manager.GetString(eds[0].Description) == description)
 					return fi.GetValue(fi.Name);
 
 				if (fi.Name == description)
