@@ -39,7 +39,10 @@ namespace qualelia.Capture.Utility
             // Monitor.Exit must run on the thread that entered, so Dispose belongs on the locking
             // thread.
             if (isLocked)
+            {
                 Monitor.Exit(lockedObject);
+                isLocked = false;
+            }
             GC.SuppressFinalize(this);
         }
 
