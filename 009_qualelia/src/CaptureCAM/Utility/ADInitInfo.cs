@@ -101,8 +101,16 @@ namespace qualelia.CaptureCAM.Utility
             catch (Exception ex)
             {
                 Logging.HandleSilent(ex, "ADInitInfo CreateInitInfo");
-                // Clearing pAttributes here means Dispose no longer frees strings already
-                // allocated.
+                // Strings already allocated are freed here, since Dispose skips them once
+                // pAttributes is cleared.
+                if (pAttributes != null)
+                {
+                    foreach (var p in pAttributes)
+                    {
+                        if (p != IntPtr.Zero)
+                            Marshal.FreeHGlobal(p);
+                    }
+                }
                 pAttributes = null;
                 return false;
             }
