@@ -87,6 +87,7 @@ namespace qualelia.Tests.Utility009
             pool.Free(a);
             Assert.Equal(a.Offset, pool.Allocate(500).Offset);
             pool.Close();
+            pool.Free(b);
             Assert.Null(pool.Allocate(10).Array);
         }
 

@@ -122,6 +122,8 @@ namespace qualelia.CaptureCAM.Utility
                     if (i < keys.Count)
                     {
                         _loggers.Remove(keys[i]);
+                        logger.tmrLogger.Stop();
+                        logger.tmrLogger.Dispose();
                     }
                 }
             }
@@ -318,6 +320,10 @@ namespace qualelia.CaptureCAM.Utility
             }
             lock (syncObject)
             {
+                if (pages == null)
+                {
+                    return;
+                }
                 foreach (CBufferPage page in pages)
                 {
                     // The owning page is found by buffer reference identity.
@@ -348,8 +354,7 @@ namespace qualelia.CaptureCAM.Utility
         {
             lock (syncObject)
             {
-                // Later Allocate calls return empty segments; Free still locks, so pages must not
-                // be used after Close.
+                // Later Allocate calls return empty segments and Free calls return at once.
                 bIsClosed = true;
                 if (pages != null)
                 {
