@@ -168,17 +168,19 @@ namespace qualelia.CaptureCAM.Utility
         }
 
         /// <summary>
-        /// The operators read the fields directly, so a null operand throws; NaN is never == NaN
-        /// here, while Equals treats two NaNs as equal.
+        /// A null operand equals only null; NaN is never == NaN here, while Equals treats two NaNs
+        /// as equal.
         /// </summary>
         public static bool operator ==(BitRateEx a, BitRateEx b)
         {
+            if (a is null || b is null)
+                return ReferenceEquals(a, b);
             return (a.bytes == b.bytes);
         }
 
         public static bool operator !=(BitRateEx a, BitRateEx b)
         {
-            return !(a.bytes == b.bytes);
+            return !(a == b);
         }
         #endregion
 

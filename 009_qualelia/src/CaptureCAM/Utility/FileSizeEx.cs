@@ -119,12 +119,14 @@ namespace qualelia.CaptureCAM.Utility
 		// compare operator
 		public static bool operator ==(FileSizeEx a, FileSizeEx b)
 		{
+			if (a is null || b is null)
+				return ReferenceEquals(a, b);
 			return (a.bytes == b.bytes);
 		}
 
 		public static bool operator !=(FileSizeEx a, FileSizeEx b)
 		{
-			return !(a.bytes == b.bytes);
+			return !(a == b);
 		}
 
 		public int CompareTo(FileSizeEx other)
