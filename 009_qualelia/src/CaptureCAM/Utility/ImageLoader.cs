@@ -77,6 +77,8 @@ namespace qualelia.CaptureCAM.Utility
         //if the function succeeds, the return value is nonzero if the handle is nonzero
         [DllImport("gdi32.dll")]
         public static extern bool DeleteDC([In] IntPtr hdc);
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject([In] IntPtr hObject);
         /// <summary>
         /// Save an image in bitmap format
         /// </summary>
@@ -96,7 +98,7 @@ namespace qualelia.CaptureCAM.Utility
                 {
                     using (System.Drawing.Image img = Image.FromStream(byteStream))
                     {
-                        img.Save(location);
+                        img.Save(location, ImageFormat.Bmp);
                         byteStream.Close();
                         return true;
                     }
@@ -114,7 +116,7 @@ namespace qualelia.CaptureCAM.Utility
             //define destination image
             Bitmap bmp = new Bitmap(img.Width, img.Height, PixelFormat.Format32bppArgb);            
 
-            Graphics gfxDummyImage = Graphics.FromImage(img);
+            Graphics gfxDummyImage = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr hdcImage = gfxDummyImage.GetHdc();
 
             BITMAPINFO BMI = new BITMAPINFO();
@@ -126,16 +128,23 @@ namespace qualelia.CaptureCAM.Utility
             BMI.biCompression = (int)BitmapCompressionMode.BI_RGB;
 
             IntPtr PTR;
-            CreateDIBSection(hdcImage, ref BMI, /*DIB_RGB_COLORS*/0, out PTR, IntPtr.Zero, 0);
+            IntPtr hDib = CreateDIBSection(hdcImage, ref BMI, /*DIB_RGB_COLORS*/0, out PTR, IntPtr.Zero, 0);
 
             Graphics gfxImage = Graphics.FromImage(bmp);
             IntPtr hdcDest = gfxImage.GetHdc();
             IntPtr hdcSrc = CreateCompatibleDC(hdcDest);
-            IntPtr hOldBitmap = SelectObject(hdcSrc, bmp1.GetHbitmap());
+            IntPtr hBitmap1 = bmp1.GetHbitmap();
+            IntPtr hOldBitmap = SelectObject(hdcSrc, hBitmap1);
             BLENDFUNCTION blend = new BLENDFUNCTION(AC_SRC_OVER, 0, 255, AC_SRC_ALPHA);
             AlphaBlend(hdcDest, 0, 0, img.Width, img.Height, hdcSrc, 0, 0, img.Width, img.Height, blend);
             SelectObject(hdcSrc, hOldBitmap);
             DeleteDC(hdcSrc);
+            DeleteObject(hBitmap1);
+            bmp1.Dispose();
+            if (hDib != IntPtr.Zero)
+            {
+                DeleteObject(hDib);
+            }
             gfxDummyImage.ReleaseHdc();
             gfxDummyImage.Dispose();
             gfxImage.ReleaseHdc(hdcDest);
