@@ -35,6 +35,7 @@ namespace qualelia.CaptureCAM.Utility
             //Store custom app data path to environment variable so it will be inherited by service process when it spawns it.
             //Much easier than handling deadlocks when sending RPC calls back and forth
             Environment.SetEnvironmentVariable(KeyOverrideAppDataPath, appDataPath);
+            RootPaths.Clear();
         }
 
         public static string GetAppDataPath()
@@ -80,8 +81,7 @@ namespace qualelia.CaptureCAM.Utility
 
         static string GetRootPath(PathHelper.Application app)
         {
-            // The root is computed once per application and never refreshed, so an override made
-            // after the first call is not picked up.
+            // The root is computed once per application; OverrideAppDataPath clears the cache.
             if (RootPaths.TryGetValue(app, out string rootPath))
                 return rootPath;
             

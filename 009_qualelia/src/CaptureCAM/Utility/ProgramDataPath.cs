@@ -29,6 +29,7 @@ namespace qualelia.CaptureCAM.Utility
             }
             CaptureProgramDataPath = programDataPath;
             Environment.SetEnvironmentVariable(KeyOverrideProgDataPath, programDataPath);
+            rootPaths.Clear();
         }
 
         /// <summary>
