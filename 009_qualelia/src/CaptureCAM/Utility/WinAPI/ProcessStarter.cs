@@ -191,9 +191,9 @@ namespace qualelia.CaptureCAM.Utility.WinAPI
             // cb must be set to the marshalled size of the structure, as the Win32 API requires.
             startupInfo.cb = (uint)Marshal.SizeOf(startupInfo);
 
-            // si.FileName names the program and si.Arguments is passed as the whole command line;
-            // logon and creation flags are both 0.
-            if (!CreateProcessWithTokenW(hDuplicatedShellToken, 0, si.FileName, si.Arguments, 0,
+            // si.FileName names the program and the command line is the quoted si.FileName
+            // followed by si.Arguments; logon and creation flags are both 0.
+            if (!CreateProcessWithTokenW(hDuplicatedShellToken, 0, si.FileName, "\"" + si.FileName + "\" " + si.Arguments, 0,
                 IntPtr.Zero, si.WorkingDirectory, ref startupInfo, out ProcessInformation processInfo))
             {
                 CloseHandle(hDuplicatedShellToken);
