@@ -1007,15 +1007,19 @@ namespace qualelia.CaptureCAM.Utility
                 }
             }
 
-            // Drops the trailing dot after the last label. With no DC= parts the string stays
-            // empty and that empty name is still passed to the domain-controller lookup.
+            // Drops the trailing dot after the last label. With no DC= parts there is no domain
+            // to look up, so an empty name is returned.
             if (sb.Length > 0)
             {
                 sb.Remove(sb.Length - 1, 1);
             }
+            else
+            {
+                return string.Empty;
+            }
 
             // This performs a network lookup through DsGetDcName on every construction from a
-            // path, so building many objects costs one call each. A failed lookup yields an empty
+            // path with DC= parts, so building many objects costs one call each. A failed lookup yields an empty
             // Domain rather than an exception.
             return GetNetbiosNameForDomain(sb.ToString());
         }
