@@ -250,7 +250,7 @@ internal partial class Module1
 
     /// <summary>
     /// Copies values with their registry kinds, then recurses into subkeys, creating them under
-    /// destKey. Opened subkeys are not closed here.
+    /// destKey. Opened subkeys are closed once copied.
     /// </summary>
     internal static void CopyRegistryKey(RegistryKey sourceKey, RegistryKey destKey)
     {
@@ -266,9 +266,9 @@ internal partial class Module1
 
         foreach (string subKeyName in sourceKey.GetSubKeyNames())
         {
-            RegistryKey sourceSubKey = sourceKey.OpenSubKey(subKeyName, false);
-            RegistryKey destSubKey = destKey.CreateSubKey(subKeyName);
-            CopyRegistryKey(sourceSubKey, destSubKey);
+            using (RegistryKey sourceSubKey = sourceKey.OpenSubKey(subKeyName, false))
+            using (RegistryKey destSubKey = destKey.CreateSubKey(subKeyName))
+                CopyRegistryKey(sourceSubKey, destSubKey);
         }
     }
 
