@@ -61,6 +61,11 @@ namespace qualelia.CaptureCAM
                                  bool bShowLogin,
                                  bool isSecondaryLogin)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<string, int, bool, bool>(SetErrorText), text, imageIndex, bShowLogin, isSecondaryLogin);
+                return;
+            }
             // Button state is applied on every call, even when the text and image index are
             // unchanged.
             showUserButtons = bShowLogin;
@@ -162,6 +167,7 @@ namespace qualelia.CaptureCAM
                 RectangleF textRect = rx;
                 Brush textBrush = Brushes.Yellow;				
                 g.DrawString(text, f, textBrush, textRect, format);
+                format.Dispose();
             }
             f.Dispose();
             GC.KeepAlive(this);
@@ -217,6 +223,7 @@ namespace qualelia.CaptureCAM
         /// </summary>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             CreateImage();
             this.Invalidate();
         }
@@ -355,8 +362,10 @@ namespace qualelia.CaptureCAM
                         RectangleF textRect = (RectangleF)ry;
                         Brush textBrush = Brushes.Yellow;					               
                         gx.DrawString(text, f, textBrush, textRect, format);
+                        format.Dispose();
                     }
-                    // The old cached image is replaced without being disposed first.
+                    // The old cached image is disposed before being replaced.
+                    DisposeImage();
                     image = bmp;
                     f.Dispose();
                 }
