@@ -29,6 +29,7 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 		BitmapData outputBufferBitmapData;
 
 		Bitmap privacyMaskBitmap;
+		Bitmap ownedPrivacyMask;
 		Brush currentBrush;
 		FontSettings currentFont;
 		Dictionary<int, FontSettings> fontCache;
@@ -127,6 +128,16 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 				privacyMaskBitmap.Dispose();
 			}
 
+			if (currentBrush != null)
+			{
+				currentBrush.Dispose();
+			}
+
+			foreach (FontSettings cachedFont in fontCache.Values)
+			{
+				cachedFont.Font?.Dispose();
+			}
+
 			GC.KeepAlive(this);
 		}
 
@@ -157,6 +168,7 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 
 			this.Timestamp = timestamp;
 			isNoRecordFrame = true;
+			ReleaseOutputBufferLock();
 			NoRecordsType noRecordsType = noRecordsFrameInfo.NoRecordsType;
 			string noRecordsMessageText = noRecordsFrameInfo.Message;
 			string displayText = "No data available";
@@ -277,6 +289,11 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 		/// </summary>
 		public void SetPrivacyMask(Bitmap privacyMask)
 		{
+			if (ownedPrivacyMask != null)
+			{
+				ownedPrivacyMask.Dispose();
+				ownedPrivacyMask = null;
+			}
 			// A mask of another size is scaled to the output size. A mask of the right size is
 			// kept as the same object, so the caller must keep it alive while it is in use.
 			if (privacyMask.Width != outputWidth || privacyMask.Height != outputHeight)
@@ -288,10 +305,12 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 				privacyMaskResizedGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 				privacyMaskResizedGraphics.PixelOffsetMode = PixelOffsetMode.HighQuality;
 				privacyMaskResizedGraphics.DrawImage(privacyMask, 0, 0, outputWidth, outputHeight);
+				privacyMaskResizedGraphics.Dispose();
 
 				GC.KeepAlive(this);
 
 				privacyMaskBitmap = privacyMaskResized;
+				ownedPrivacyMask = privacyMaskResized;
 			}
 			else
 			{
@@ -362,6 +381,7 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 
 					// measure the size occupied by the string with the default font
 					var candidateSize = measureGraphics.MeasureString(fullTimestampText, candidateFont);
+					candidateFont.Dispose();
 
 					// check if the size boundaries are respected. If they are not, break the loop and uses the last throubled size one less than the broken one.
 					if (candidateSize.Height / imageHeight > fontHeightProportion
@@ -377,6 +397,7 @@ namespace qualelia.CaptureCAM.Filters.Encoder
 				bestFont = new System.Drawing.Font(fontNameRef, bestFontHeight, FontStyle.Regular, GraphicsUnit.Pixel);
 
 				bestFontSize = measureGraphics.MeasureString(fullTimestampText, bestFont);
+				bestFont.Dispose();
 			}
 			finally
 			{
