@@ -130,8 +130,8 @@ namespace qualelia.CaptureCAM.PlayerComponents
         {
             get
             {
-                // The stored centre is in grid units, so it is converted back through the rotation
-                // and flip before being returned in image pixels.
+                // The stored centre is in grid units, so it is converted back (through the rotation
+                // and flip when zoomed) before being returned in image pixels.
                 Tuple<double, double> rect = CalculateZoomCenter();
                 Tuple<int, int> roundedRect = Tuple.Create((int)(rect.Item1), (int)(rect.Item2));
 
@@ -578,7 +578,11 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 return returnValue;
             }
 
-            return zoomCenter;
+            // Without zoom the centre is kept in screen orientation on the grid, so only scaling
+            // to displayed pixels is needed.
+            double displayWidth = (iRotation == 90 || iRotation == 270) ? parent.ImageHeight : parent.ImageWidth;
+            double displayHeight = (iRotation == 90 || iRotation == 270) ? parent.ImageWidth : parent.ImageHeight;
+            return Tuple.Create(zoomCenter.Item1 / relativeSize * displayWidth, zoomCenter.Item2 / relativeSize * displayHeight);
         }
 
         /// <summary>
@@ -607,9 +611,9 @@ namespace qualelia.CaptureCAM.PlayerComponents
             {
                 // find image coordinates of the 4 extremes of the zoom rectangle
                 xMinMinScreen = TransformScreenToImageCoords(Tuple.Create(xMin, yMin), true, true);
-                xMaxMinScreen = TransformScreenToImageCoords(Tuple.Create(xMin + xSrc, yMin), true, true);
-                xMinMaxScreen = TransformScreenToImageCoords(Tuple.Create(xMin, yMin + ySrc), true, true);
-                xMaxMaxScreen = TransformScreenToImageCoords(Tuple.Create(xMin + xSrc, yMin + ySrc), true, true);
+                xMaxMinScreen = TransformScreenToImageCoords(Tuple.Create(xMin + xSrc - 1, yMin), true, true);
+                xMinMaxScreen = TransformScreenToImageCoords(Tuple.Create(xMin, yMin + ySrc - 1), true, true);
+                xMaxMaxScreen = TransformScreenToImageCoords(Tuple.Create(xMin + xSrc - 1, yMin + ySrc - 1), true, true);
 
                 // new extremes:
                 xMax = Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item1, xMaxMaxScreen.Item1), xMinMinScreen.Item1), xMaxMinScreen.Item1);
@@ -619,7 +623,8 @@ namespace qualelia.CaptureCAM.PlayerComponents
 
                 yMin = (double)Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item2, xMinMinScreen.Item2), xMaxMaxScreen.Item2), xMaxMinScreen.Item2);
 
-                // The +1 and the later -1 on the way back treat max as an inclusive pixel index.
+                // The -1 on the far corners and the +1 here treat max as an inclusive pixel index, as
+                // on the way back.
                 xSrc = xMax - xMin + 1;
                 ySrc = yMax - yMin + 1;
             }
