@@ -160,6 +160,9 @@ namespace qualelia.Tests.Player010
                     for (int i = 0; i < 20; i++)
                         Assert.Equal(source.ReadFrame(10 + i), export.ReadFrame(i));
                 }
+                // A refused export leaves nothing exporting.
+                Assert.False(p.Export("", S, S + 5 * D, new ExportProgress()));
+                Assert.False(p.IsExporting);
             }
         }
 

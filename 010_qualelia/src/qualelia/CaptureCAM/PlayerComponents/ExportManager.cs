@@ -25,8 +25,9 @@ namespace qualelia.CaptureCAM.PlayerComponents
 
         private ICCExportProgress exportProgressCallback;
         /// <summary>
-        /// Set by Export before the worker starts and cleared only in the worker's finally block or
-        /// by StopExport, so it can drop to false while the worker is still tearing down.
+        /// Set by Export before the worker starts and cleared when Export refuses to start, in the
+        /// worker's finally block or by StopExport, so it can drop to false while the worker is
+        /// still tearing down.
         /// </summary>
         public bool IsExporting = false;
 
@@ -79,6 +80,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
                     {
                         CCLogger.LogFormat(Level.Exception, "Export failed because directory {0} could not be created: {1}", strDir, e.Message);
 
+                        IsExporting = false;
                         return false;
                     }
                 }
@@ -95,6 +97,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
                     {
                         CCLogger.LogFormat(Level.Exception, "Export failed because old file {0} could not be deleted: {1}", strExportFile, e.Message);
 
+                        IsExporting = false;
                         return false;
                     }
                 }
@@ -129,6 +132,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
             {
                 CCLogger.LogFormat(Level.Exception, "Export failed because begin and end time or filename is not valid: begin={0} end={1} filename={2}", begintimestamp, endtimestamp, strExportFile);
 
+                IsExporting = false;
                 return false;
             }
         }
@@ -502,7 +506,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 return;
             }
 
-            exportGraph.Destroy();
+            exportGraph?.Destroy();
 
             if (bCancelled && !string.IsNullOrEmpty(exportFileName))
             {
