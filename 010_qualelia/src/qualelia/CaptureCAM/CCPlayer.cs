@@ -304,9 +304,11 @@ public partial class CCPlayer : UserControl
 	{
 		try
 		{
-			Socket val = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-			val.Connect(address, 14809);
-			val.Close(1000);
+			using (Socket val = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+			{
+				val.Connect(address, 14809);
+				val.Close(1000);
+			}
 			return true;
 		}
 		catch (Exception)

@@ -162,7 +162,15 @@ namespace qualelia.CaptureCAM.Streaming
             int port = info.StreamPortNr;
 
             String addr = player.ServerAddress;
-            socket.Connect(addr, port);
+            try
+            {
+                socket.Connect(addr, port);
+            }
+            catch
+            {
+                socket.Close();
+                throw;
+            }
             socket.SetSocketOption(SocketOptionLevel.Tcp, SocketOptionName.Debug, true);
             this.isConnected = 1;
             recvBuffer = new byte[65536];
