@@ -81,7 +81,14 @@ namespace qualelia.CaptureCAM.Synchronization
                             dummy.Unlock();
                             object args = task.Item2;
                             int commandid = task.Item1;
-                            ExecuteTask((SynchronizedCommands)commandid, args);
+                            try
+                            {
+                                ExecuteTask((SynchronizedCommands)commandid, args);
+                            }
+                            catch (Exception ex)
+                            {
+                                qualeliaLogger.Log(ex.Message);
+                            }
                         }
                     }
                 }
@@ -153,12 +160,15 @@ namespace qualelia.CaptureCAM.Synchronization
                         // Wakes the worker if it is blocked in WaitOne, so it can see bDisposed
                         // and leave its loop.
                         newTaskEvent.Set();
-                        if (executionThread.ThreadState != ThreadState.Unstarted)
-                        {
-                            // Waits at most one second. If a long player call is still running,
-                            // disposal goes on without the worker having finished.
-                            executionThread.Join(1000);
-                        }
+                    }
+                    if (executionThread.ThreadState != ThreadState.Unstarted)
+                    {
+                        // Waits at most one second. If a long player call is still running,
+                        // disposal goes on without the worker having finished.
+                        executionThread.Join(1000);
+                    }
+                    using (new CLock(queueLock))
+                    {
                         executionThread = null;
                         if (newTaskEvent != null)
                         {
