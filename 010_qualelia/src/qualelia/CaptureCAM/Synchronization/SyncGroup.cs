@@ -343,9 +343,9 @@ namespace qualelia.CaptureCAM.Synchronization
                 {
                     bCondition = false;
                 }
-                // The leader is rebuilt when the all-replaying state flips, or when it still holds
-                // but there is no leader or the current one can no longer lead.
-                if (ConditionChanged() || (bCondition && (master == null || !master.CanBeSynchronizationMaster)))
+                // The leader is rebuilt on a forced update, when the all-replaying state flips, or
+                // when it still holds but there is no leader or the current one can no longer lead.
+                if (ConditionChanged() || forced || (bCondition && (master == null || !master.CanBeSynchronizationMaster)))
                 {
                     ClearReplayMaster();
                     if (bCondition)
