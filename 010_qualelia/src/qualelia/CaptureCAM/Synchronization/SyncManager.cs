@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using qualelia.CaptureCAM.Utility;
 using qualelia.Capture.Utility;
 
@@ -91,7 +92,7 @@ namespace qualelia.CaptureCAM.Synchronization
                 // The single instance is created on first access.
                 if (singleton == null)
                 {
-                    singleton = new SyncManager();
+                    Interlocked.CompareExchange(ref singleton, new SyncManager(), null);
                 }
                 return singleton;
             }
@@ -212,7 +213,10 @@ namespace qualelia.CaptureCAM.Synchronization
         {
             CCPlayerWrapper wrapper = null;
             // Returns Guid.Empty both for unregistered players and for players in no group.
-            return players.TryGetValue(player.Id, out wrapper) ? wrapper.Master : Guid.Empty;
+            using (CLock playersSync = new CLock(playersLock))
+            {
+                return players.TryGetValue(player.Id, out wrapper) ? wrapper.Master : Guid.Empty;
+            }
         }
 
         /// <summary>
@@ -226,9 +230,12 @@ namespace qualelia.CaptureCAM.Synchronization
             {
                 CCPlayerWrapper playerWrapper = null;
                 // Players not registered with Register are ignored.
-                if (!players.TryGetValue(player.Id, out playerWrapper))
+                using (CLock playersSync = new CLock(playersLock))
                 {
-                    return;
+                    if (!players.TryGetValue(player.Id, out playerWrapper))
+                    {
+                        return;
+                    }
                 }
 
                 // An empty masterId means "leave any group", and nothing is joined.
