@@ -114,8 +114,13 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
                             $"Passed Numpy array had an unexpected size. Either the passed width, height or number of channels is wrong. Expected size: {width * height * numChannels} Actual: {size}");
                     }
 
-                    // The raw pointer assumes a C-contiguous buffer, since the copies below walk
-                    // it linearly.
+                    // The copies below walk the buffer linearly, so a non-contiguous view is
+                    // first copied into a C-contiguous array.
+                    if (!images.PythonObject.GetAttr("flags").GetAttr("c_contiguous").As<bool>())
+                    {
+                        images = new NdArray(images.PythonObject.InvokeMethod("copy"));
+                    }
+
                     IntPtr pythonData = images.GetDataPtr();
 
                     QualeliaVisionImage.Formats imageFormat;

@@ -308,6 +308,14 @@ def run():
             Assert.Equal(input.GetImageData(), run.OutputsIconic[0].GetImageData());
         }
 
+        [Fact]
+        public void MirroredView_ComesBackMirrored()
+        {
+            var run = Runner();
+            Call(run, "OutputsIconic['Run'][0] = (w, h, c, a[:, ::-1])", image: Image(false));
+            Assert.Equal(new byte[] { 3, 2, 1, 0, 7, 6, 5, 4 }, run.OutputsIconic[0].GetImageData());
+        }
+
         [Theory]
         [InlineData("(w, h, c, a[:1])")]
         [InlineData("(w, h, c, a.astype('float32'))")]
