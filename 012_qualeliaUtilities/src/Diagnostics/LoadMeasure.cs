@@ -22,17 +22,23 @@ namespace qualelia.Utilities.Diagnostics
         /// </summary>
         public void BeginLoad() 
         {
-            int begins = Interlocked.Increment(ref nrBegins);
-            if (begins == 1)
-                loadTimer.Start();
+            lock (loadLock)
+            {
+                int begins = Interlocked.Increment(ref nrBegins);
+                if (begins == 1)
+                    loadTimer.Start();
+            }
         }
         public void EndLoad()
         {
-            int begins = Interlocked.Decrement(ref nrBegins);
-            if (begins == 0)
-                loadTimer.Stop();
-            else if (begins < 0)
-                nrBegins = 0;
+            lock (loadLock)
+            {
+                int begins = Interlocked.Decrement(ref nrBegins);
+                if (begins == 0)
+                    loadTimer.Stop();
+                else if (begins < 0)
+                    nrBegins = 0;
+            }
         }
 
         public void Update()
@@ -66,6 +72,7 @@ namespace qualelia.Utilities.Diagnostics
             loadCalc.Clear();
             maxLoad = 0.0f;
             prevLoad = 0.0f;
+            avgLoad = 0.0f;
         }
 
         public float ActualLoad { get => prevLoad; }
@@ -86,6 +93,7 @@ namespace qualelia.Utilities.Diagnostics
         readonly MovingAverageCalculator loadCalc;
 
         int nrBegins = 0;
+        readonly object loadLock = new object();
     }
 
     /// <summary>
