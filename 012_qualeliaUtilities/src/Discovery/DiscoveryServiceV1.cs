@@ -338,6 +338,7 @@ namespace qualelia.Utilities.Discovery
                                         else
                                         {
                                             BinaryFormatter binFormatter = new BinaryFormatter();
+                                            binFormatter.Binder = new PropertiesBinder();
                                             var receivedDictionary = (System.Collections.IDictionary)binFormatter.Deserialize(stream);
                                             var discoveryResponse = new QualeliaDiscoveryResponse(remoteAddr, receivedDictionary, 1, new Guid(responseSpanId.ToArray()));
 
@@ -386,6 +387,54 @@ namespace qualelia.Utilities.Discovery
             }
         }
         #endregion
+
+        /// <summary>
+        /// Restricts the types that may be read from a received properties dictionary: plain values,
+        /// enums, and the framework's dictionaries, lists and comparers that an IDictionary handed to
+        /// StartPublish is serialized with. Anything else is refused.
+        /// </summary>
+        private sealed class PropertiesBinder : SerializationBinder
+        {
+            private static readonly System.Collections.Generic.HashSet<string> AllowedNames = new System.Collections.Generic.HashSet<string>
+            {
+                "System.Object", "System.String", "System.Decimal", "System.DateTime", "System.DateTimeOffset",
+                "System.TimeSpan", "System.Guid", "System.Version",
+                "System.Collections.Hashtable", "System.Collections.ArrayList", "System.Collections.SortedList",
+                "System.Collections.Specialized.ListDictionary", "System.Collections.Specialized.ListDictionary+DictionaryNode",
+                "System.Collections.Specialized.HybridDictionary",
+                "System.Collections.Comparer", "System.Collections.CaseInsensitiveComparer",
+                "System.Collections.CaseInsensitiveHashCodeProvider", "System.OrdinalComparer", "System.CultureAwareComparer",
+                "System.Globalization.CompareInfo",
+                "System.Collections.Generic.Dictionary`2", "System.Collections.Generic.KeyValuePair`2",
+                "System.Collections.Generic.List`1", "System.Collections.Generic.GenericEqualityComparer`1",
+                "System.Collections.Generic.ObjectEqualityComparer`1", "System.Collections.Generic.EnumEqualityComparer`1",
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type? type = Type.GetType(typeName + ", " + assemblyName);
+                if (type != null && IsAllowed(type)) {
+                    return type;
+                }
+                throw new SerializationException("Type not allowed in discovery response: " + typeName);
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                while (type.IsArray) {
+                    type = type.GetElementType();
+                }
+                if (type.IsPrimitive || type.IsEnum) {
+                    return true;
+                }
+                // Only framework types (mscorlib, System) are looked up by name.
+                if (type.Assembly != typeof(object).Assembly && type.Assembly != typeof(System.Collections.Specialized.ListDictionary).Assembly) {
+                    return false;
+                }
+                Type definition = type.IsGenericType ? type.GetGenericTypeDefinition() : type;
+                return AllowedNames.Contains(definition.FullName) && type.GetGenericArguments().All(IsAllowed);
+            }
+        }
 
         #region IDisposable
 
