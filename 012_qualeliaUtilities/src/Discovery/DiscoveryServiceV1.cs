@@ -133,9 +133,12 @@ namespace qualelia.Utilities.Discovery
             PublishStop = true;
 
             try {
-                if (Service.Address != null) {
-                    UdpServer?.DropMulticastGroup(Service.Address);
+                try {
+                    if (Service.Address != null) {
+                        UdpServer?.DropMulticastGroup(Service.Address);
+                    }
                 }
+                catch { }
                 UdpServer?.Close();
                 UdpServer = null;
             }

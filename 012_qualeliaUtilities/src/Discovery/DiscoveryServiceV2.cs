@@ -113,6 +113,7 @@ namespace qualelia.Utilities.Discovery
             {
                 this.properties = properties;
                 this.responseMsg = CreateMessageFromProperties(properties);
+                this.PublishStop = false;
 
                 // Binds to any address on the shared discovery port, so every publisher on the
                 // host listens on the same port.
@@ -149,7 +150,10 @@ namespace qualelia.Utilities.Discovery
                             {
                                 if (addr.Address.AddressFamily == (IPV6 ? System.Net.Sockets.AddressFamily.InterNetworkV6 : System.Net.Sockets.AddressFamily.InterNetwork))
                                 {
-                                    addresses.Add(addr.Address);
+                                    // The IPv6 join needs the interface index, which is the scope id of the
+                                    // interface's link-local address.
+                                    addresses.Add(IPV6 ? new System.Net.IPAddress(addr.Address.GetAddressBytes(),
+                                        item.GetIPProperties().UnicastAddresses.Select(u => u.Address).FirstOrDefault(a => a.IsIPv6LinkLocal)?.ScopeId ?? 0) : addr.Address);
                                     // Takes only the first address of the wanted family per
                                     // interface, so each interface is joined once.
                                     break;
@@ -198,7 +202,11 @@ namespace qualelia.Utilities.Discovery
 
             try
             {
-                UdpServer?.DropMulticastGroup(IPV6 ? QualeliaProductDiscoveryService.Services[qualeliaSoftware.qualeliaAll].AddressV6 : QualeliaProductDiscoveryService.Services[qualeliaSoftware.qualeliaAll].Address);
+                try
+                {
+                    UdpServer?.DropMulticastGroup(IPV6 ? QualeliaProductDiscoveryService.Services[qualeliaSoftware.qualeliaAll].AddressV6 : QualeliaProductDiscoveryService.Services[qualeliaSoftware.qualeliaAll].Address);
+                }
+                catch { }
                 UdpServer?.Close();
                 UdpServer = null;
             }
