@@ -131,14 +131,16 @@ public class QualeliaProductDiscoveryService : IQualeliaProductDiscoveryService,
         {
             // Each protocol service is created once and reused across publish and locate calls.
             DiscoveryServiceV1 ??= new DiscoveryServiceV1(Service, TTL, TriggerTime, Timeout, Logger);
-            // The handler is added again on every call, so publishing twice forwards each request
-            // to ProvideProperties twice.
+            // The handler is removed before it is added, so publishing again forwards each request
+            // to ProvideProperties only once.
+            DiscoveryServiceV1.ProvideProperties -= ProvideProperties;
             DiscoveryServiceV1.ProvideProperties += ProvideProperties;
             DiscoveryServiceV1.StartPublish(properties);
         }
         if (DiscoveryMode.HasFlag(DiscoveryMode.V2IPV4))
         {
             DiscoveryServiceV2Ipv4 ??= new DiscoveryServiceV2(Service, false, TTL, TriggerTime, Timeout, Logger);
+            DiscoveryServiceV2Ipv4.ProvideProperties -= ProvideProperties;
             DiscoveryServiceV2Ipv4.ProvideProperties += ProvideProperties;
             // Version 2 publishes typed data, while version 1 publishes only the raw properties.
             DiscoveryServiceV2Ipv4.StartPublish(new QualeliaDiscoveryResponseData(serviceHostName, servicePort, serviceVersion, properties));
@@ -146,6 +148,7 @@ public class QualeliaProductDiscoveryService : IQualeliaProductDiscoveryService,
         if (DiscoveryMode.HasFlag(DiscoveryMode.V2IPV6))
         {
             DiscoveryServiceV2Ipv6 ??= new DiscoveryServiceV2(Service, true, TTL, TriggerTime, Timeout, Logger);
+            DiscoveryServiceV2Ipv6.ProvideProperties -= ProvideProperties;
             DiscoveryServiceV2Ipv6.ProvideProperties += ProvideProperties;
             DiscoveryServiceV2Ipv6.StartPublish(new QualeliaDiscoveryResponseData(serviceHostName, servicePort, serviceVersion, properties));
         }
