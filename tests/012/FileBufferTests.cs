@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
+using System.Threading.Tasks;
 using Microsoft.Extensions.Logging.Abstractions;
 using qualelia.Utilities.FileBuffer;
 using Xunit;
@@ -120,6 +121,51 @@ namespace qualelia.Tests.Utilities012
             {
                 Add(buffer, 8);
                 Assert.Equal(5, buffer.GetItemCount());
+            }
+        }
+
+        [Fact]
+        public void QueueItemCount_AfterRestartWithMoreRowsInFiles_DropsOldestFileRows()
+        {
+            using (var buffer = Start(Files(persistent: true)))
+            {
+                Add(buffer, 8);
+                buffer.Clear();
+            }
+            var config = new CountedConfiguration { UseFileBuffer = true, FileBufferPath = dir, MaxFileBufferSizeInGB = 0.01, MaxBufferSizeInMB = 0.01, PersistentFileBuffer = true };
+            using (var buffer = Start(config))
+            {
+                Assert.True(Task.Run(() => buffer.AddLast(new Row(100))).Wait(5000), "AddLast hangs");
+                Assert.Equal(new[] { 4, 5, 6, 7, 100 }, ReadAll(buffer));
+            }
+            using (var buffer = Start(Files()))
+            {
+                Add(buffer, 50);
+                Assert.True(Task.Run(() => buffer.KeepOne()).Wait(5000), "KeepOne hangs");
+                Assert.Equal(new[] { 49 }, ReadAll(buffer));
+            }
+        }
+
+        [Fact]
+        public void GetRows_ExpiredFirstMemoryRowAfterFileRows_IsSkipped()
+        {
+            var config = Files();
+            config.MaxFileBufferHours = 1;
+            using (var buffer = Start(config))
+            {
+                for (int i = 0; i < 11; i++)
+                    buffer.AddLast(i == 4 ? new Row(i) { BeginTs = DateTime.UtcNow.AddHours(-2) } : new Row(i));
+                var ids = new List<int>();
+                var read = Task.Run(() =>
+                {
+                    while (buffer.HasValues)
+                    {
+                        ids.AddRange(buffer.GetRows(1, out string _, out _).Select(r => r.Id));
+                        buffer.RemoveFirst();
+                    }
+                });
+                Assert.True(read.Wait(5000), "GetRows hangs");
+                Assert.Equal(new[] { 0, 1, 2, 3, 5, 6, 7, 8, 9, 10 }, ids);
             }
         }
 

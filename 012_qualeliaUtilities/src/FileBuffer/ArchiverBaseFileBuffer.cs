@@ -665,8 +665,9 @@ namespace qualelia.Utilities.FileBuffer
                             // counts just those.
                             PerformanceCollector?.AddToSecondLevelBufferSize(size);
                         }
-                        catch (Exception)
+                        catch (Exception exc)
                         {
+                            Logger.LogWarning("{0}: Failed to process buffer file {1} while scanning: {2}", bufferName, file, exc.Message);
                         }
                     }
 
@@ -832,12 +833,13 @@ namespace qualelia.Utilities.FileBuffer
 						//remove all items from queue (and put to file for now)
 						while (memoryBuffer.Count > 0)
 						{
-							//remove space from buffer
-							PerformanceCollector?.AddToBufferSize(-GetStoreItemSize(memoryBuffer.First!.Value));
+							int itemSize = GetStoreItemSize(memoryBuffer.First!.Value);
 							if (!PutItemToFile(false))
 							{ //if some error occured, just leave there
 								break;
 							}
+							//remove space from buffer
+							PerformanceCollector?.AddToBufferSize(-itemSize);
 						}
 						//flush the buffer. Since as for now we indicate the file with the least time still on disk
 						FlushInfo();
@@ -1039,12 +1041,13 @@ namespace qualelia.Utilities.FileBuffer
                     int nSizeCleared = 0;
                     while (this.memoryBuffer.First != null)
 					{
-						nSizeCleared += GetStoreItemSize(memoryBuffer.First.Value);
+						int itemSize = GetStoreItemSize(memoryBuffer.First.Value);
 						if (!PutItemToFile(false))
                         { 
 							//no space on local disk
 							break;
 						}
+						nSizeCleared += itemSize;
 						++nItems;
 					}
 
@@ -1256,6 +1259,12 @@ namespace qualelia.Utilities.FileBuffer
 				}
 				while (ItemsToKeepInMemoryQueue < GetItemCountInFiles())
                 {
+                    TSchema readHelper = currentGenerationHelper;
+                    bool readFileOpened = false;
+                    if (GetFileRow(ref readHelper, ref readFileOpened) == null)
+                    {
+                        break;
+                    }
                     RemoveFirst();
                     bItemsRemoved = true;
                 }
@@ -1604,6 +1613,7 @@ namespace qualelia.Utilities.FileBuffer
                 else
                 {
                     newFileOpened = false;
+                    nextReadPosition = -1;
                     //All buffered items were fed in their entirety, the memoryBuffer is the last queue to proceed here, top/most up to date values start
                     generationHelper = this.currentGenerationHelper;
 
@@ -1822,6 +1832,20 @@ namespace qualelia.Utilities.FileBuffer
                 long count = GetItemCount();
                 while (GetItemCount() > 1)
                 {
+                    if (HasFileValues)
+                    {
+                        // The oldest items are in the files: one is read so that RemoveFirst takes it.
+                        TSchema readHelper = currentGenerationHelper;
+                        bool readFileOpened = false;
+                        if (GetFileRow(ref readHelper, ref readFileOpened) == null)
+                        {
+                            break;
+                        }
+                    }
+                    else
+                    {
+                        nextReadPosition = -1;
+                    }
                     RemoveFirst();
                 }
 
