@@ -395,7 +395,10 @@ namespace qualelia.Utilities.FileBuffer
 
     internal long GetFileItemCount()
     {
-      return usedFiles.Sum(uf => uf.ItemCount);
+      lock (fileLock)
+      {
+        return usedFiles.Sum(uf => uf.ItemCount);
+      }
     }
     #endregion
   }
