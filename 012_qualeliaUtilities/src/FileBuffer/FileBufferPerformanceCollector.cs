@@ -125,12 +125,16 @@ namespace qualelia.Utilities.FileBuffer
       bufferSizeCalc.Clear();
       MaxBufferSize = 0;
       ActBufferSize = 0;
+      AvgBufferSize = 0;
       secondLevelBufferSizeCalc.Clear();
       MaxSecondLevelBufferSize = 0;
       ActSecondLevelBufferSize = 0;
+      AvgSecondLevelBufferSize = 0;
       speedCalc.Clear();
       MaxSpeed = 0;
       ActSpeed = 0;
+      AvgSpeed = 0;
+      intervalTimer.Reset();
 
     }
 
