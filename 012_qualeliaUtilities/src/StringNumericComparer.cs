@@ -13,11 +13,11 @@ namespace qualelia.Utilities
         {
             string s1 = x as string;
             string s2 = y as string;
-            if ((s1 != null) && (s2 != null))
+            if ((s1 != null || x == null) && (s2 != null || y == null))
             {
                 return Compare(s1, s2);
             }
-            // Any non-string or null argument gives -1 regardless of order, so this is not
+            // Any non-null non-string argument gives -1 regardless of order, so this is not
             // symmetric for such input.
             return -1;
         }
