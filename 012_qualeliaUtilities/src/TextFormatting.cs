@@ -44,7 +44,9 @@ namespace qualelia.Utilities
                 return "?";
             string secondsFormat = precision > 0 ? "00." + new string('0', precision) : "00";
             // Hours are not wrapped at 24, e.g. 26.5 hours gives "26:30:00".
-            return $"{Math.Floor(ts.TotalHours):0}:{ts.Minutes:00}:{ts.Seconds.ToString(secondsFormat)}";
+            double scale = Math.Pow(10, precision);
+            double seconds = Math.Floor((ts.Ticks % TimeSpan.TicksPerMinute) * scale / TimeSpan.TicksPerSecond) / scale;
+            return $"{Math.Floor(ts.TotalHours):0}:{ts.Minutes:00}:{seconds.ToString(secondsFormat)}";
         }
     }
 

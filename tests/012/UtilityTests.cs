@@ -39,6 +39,7 @@ namespace qualelia.Tests.Utilities012
                 Assert.Equal("0000 0101 ", qualelia.Utilities.TextFormatting.FormatBinary(5, 1));
                 Assert.Equal("26:30:00", TimeSpan.FromHours(26.5).FormatHms());
                 Assert.Equal("?", TimeSpan.FromSeconds(-1).FormatHms());
+                Assert.Equal("0:00:12.34", TimeSpan.FromMilliseconds(12345).FormatHms(2));
                 Assert.Equal("10;20;300;200", new Rectangle(10, 20, 300, 200).ToSemicolonString());
                 Assert.Equal("aaa bbb" + Environment.NewLine + "ccc", "aaa bbb ccc".WrapText(7));
                 Assert.Equal("abcd" + Environment.NewLine + "ef", "abcdef".WrapText(4));
