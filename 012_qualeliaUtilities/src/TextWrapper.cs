@@ -56,7 +56,8 @@ namespace qualelia.Utilities
                     while (i < text2.Length && char.IsWhiteSpace(text2[i]))
                         i++;
                 }
-                sb.AppendLine();
+                if (text2.Length == 0)
+                    sb.AppendLine();
             }
             // Lines end with Environment.NewLine; the trailing break and any trailing whitespace
             // are removed.

@@ -43,6 +43,7 @@ namespace qualelia.Tests.Utilities012
                 Assert.Equal("10;20;300;200", new Rectangle(10, 20, 300, 200).ToSemicolonString());
                 Assert.Equal("aaa bbb" + Environment.NewLine + "ccc", "aaa bbb ccc".WrapText(7));
                 Assert.Equal("abcd" + Environment.NewLine + "ef", "abcdef".WrapText(4));
+                Assert.Equal("a" + Environment.NewLine + "b", "a\nb".WrapText(10));
             }
             finally
             {
