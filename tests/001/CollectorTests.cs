@@ -81,7 +81,7 @@ namespace qualelia.Tests.Support001
             Assert.True(Array.IndexOf(lines, "Other App: 4.5.6") < Array.IndexOf(lines, "qualeliaVision: 8.1.0"));
         }
 
-        // J001-5 and J001-11: advapi32 is not there on Linux, so both exports fail and reach the host's logger.
+        // advapi32 is not there on Linux, so both exports fail and reach the host's logger.
         [Fact]
         public void EventLogs_OnLinux_AddNoEntry_AndReportTwoErrors()
         {

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace qualelia.Tests.Support001
 {
-    // J001-7 (MARX viewer), J001-8 (WIBU archive) and J001-9 (WIBU operations) with nothing installed:
+    // The MARX viewer, the WIBU archive and WIBU operations with nothing installed:
     // the CodeMeter stand-in answers "no runtime", the viewer and cmu32 stand-ins sit next to the tests.
     public class DongleTests : ZipTestBase
     {

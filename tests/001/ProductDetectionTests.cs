@@ -6,7 +6,7 @@ using Xunit;
 
 namespace qualelia.Tests.Support001
 {
-    // J001-10: the product detection API over uninstall and service keys seeded in Mono's registry.
+    // The product detection API over uninstall and service keys seeded in Mono's registry.
     public class ProductDetectionTests : IDisposable
     {
         private readonly Registry001 reg = new Registry001();

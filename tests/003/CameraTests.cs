@@ -52,7 +52,7 @@ namespace qualelia.Tests.CaptureCAM003
             return doc.DocumentElement;
         }
 
-        // J003-23 (slips 5.1-5.4: a refused password, the last pair of a preset line, preset zoom 0..1, a name with & and #)
+        // A refused password, the last pair of a preset line, preset zoom 0..1, a name with & and #.
         [Fact]
         public void VapixClient_LoginCapabilitiesPtzPresets()
         {
@@ -81,7 +81,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-2: the Axis source settings, through the config as the program holds it.
+        // The Axis source settings, through the config as the program holds it.
         [Fact]
         public void AxisSourceConfig_LoginDefaultsPtzAndParameters()
         {
@@ -117,7 +117,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-24
         [Fact]
         public void SncSourceConfig_InquiryAndCodecChoice()
         {
@@ -132,7 +131,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-3
         [Fact]
         public void CnbSourceConfig_LoginUpdateRestart()
         {

@@ -74,7 +74,6 @@ namespace qualelia.Tests.CaptureCAM003
             return cfg;
         }
 
-        // J003a-1
         [Fact]
         public void CameraConfig_SaveLoadCompareClone()
         {
@@ -137,7 +136,6 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.Throws<ArgumentException>(() => new CameraConfig(CameraType.Axis, false).LoadFromXml(Parse("<Camera Type=\"1\"><Version>3</Version></Camera>"), false, false));
         }
 
-        // J003a-16
         [Fact]
         public void ThermalSettings_WrittenInAttributeOrder_AndRoundTrip()
         {
@@ -184,7 +182,6 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.Equal(ev.MachineVisionSourceConfig.GetColorFormat(), ev.GetColorFormat());
         }
 
-        // J003a-17
         [Fact]
         public void EncoderConfig_RoundTripKeepsEveryElement()
         {

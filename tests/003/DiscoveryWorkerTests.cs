@@ -13,7 +13,7 @@ namespace qualelia.Tests.CaptureCAM003
     [Collection("003")]
     public class DiscoveryWorkerTests
     {
-        // J003a-12. Discovery sends multicast, so the search runs in a child process inside a
+        // Discovery sends multicast, so the search runs in a child process inside a
         // network namespace of its own with lo up and a multicast route on lo (apt: util-linux,
         // iproute2); the child (Mono's csharp shell) runs DiscoveryChild.Run from this assembly,
         // which answers the requests as a capture server does and searches with CCDiscoveryWorker.

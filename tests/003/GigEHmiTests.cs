@@ -36,7 +36,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-4
         [Fact]
         public void GigEClient_ValidatesStartsAndStops_NoServiceGivesClosedChannel()
         {
@@ -59,7 +58,6 @@ namespace qualelia.Tests.CaptureCAM003
                 Assert.False(client.ChannelIsOpen);
         }
 
-        // J003a-5
         [Fact]
         public void GigEDiagClient_ListsStartedCameraAndMilState()
         {
@@ -94,7 +92,6 @@ namespace qualelia.Tests.CaptureCAM003
 
         public GigEHmiTests() => Crypt.InitializeKeys(keys);
 
-        // J003-28
         [Fact]
         public void HmiClients_DescribeScreenCheckPasswordAndSendFile()
         {
@@ -136,7 +133,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-28: the HMI source config; configs that differ only in the case of the address share one current connection.
+        // The HMI source config; configs that differ only in the case of the address share one current connection.
         [Fact]
         public void HmiCameraConfig_SaveLoadSame_AddressCaseSharesConnection()
         {

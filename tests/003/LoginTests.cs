@@ -88,7 +88,6 @@ namespace qualelia.Tests.CaptureCAM003
             public Guid KeepSessionAlive() => Guid.Empty;
         }
 
-        // J003a-9
         [Fact]
         public void UserManagement_LoginChangePasswordLogAndDomainGroups_ClosedWhenTheServerEnds()
         {
@@ -130,7 +129,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-10
         [Fact]
         public void ConfigSession_SecondClientRefusedUntilTheFirstCloses()
         {
@@ -158,7 +156,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-25
         [Fact]
         public void Management_ApplyConfigReportsAndFinishes_LoginChecksUsers_ClearClientDisconnects()
         {
@@ -191,7 +188,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-20 (a), (b): a local account needs no server; a DOMAIN\user name shows its domain.
+        // A local account needs no server; a DOMAIN\user name shows its domain.
         [Fact]
         public void LoginForm_LocalLoginIsOkWithoutServer_DomainNameShowsItsDomain()
         {
@@ -209,7 +206,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-20 (c), (d), (f): the domain and Windows paths fail cleanly on Linux; the dialog stays open with the reason in red.
+        // The domain and Windows paths fail cleanly on Linux; the dialog stays open with the reason in red.
         [Theory]
         [InlineData(@"CORP\jdoe", "x", false, true, "DomainLogin_ComputerNotJoinedInADomain")]
         [InlineData(@"CORP\jdoe", "y", false, false, "UserManagement_ServerNotAvailable")]
@@ -232,7 +229,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-20 (e)
         [Fact]
         public void LoginForm_AuthenticateAsync_OnlyForDomainNames()
         {
@@ -247,7 +243,6 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-21
         [Fact]
         public void ChangePwdForm_ChecksInput_ChangesThePasswordOnTheServer_ReportsAServerThatIsDown()
         {

@@ -12,7 +12,7 @@ namespace qualelia.Tests.CaptureCAM003
     [Collection("003")]
     public class ModelTests
     {
-        // J003a-13: a users file written by hand, as the server keeps it.
+        // A users file written by hand, as the server keeps it.
         private const string UsersXml =
             "<users version=\"2\">" +
             "<user admin=\"False\" type=\"0\"><name>op</name><pass>p</pass><rights>" +
@@ -69,7 +69,6 @@ namespace qualelia.Tests.CaptureCAM003
         [InlineData("<users><user>")]
         public void Users_EmptyOrBrokenXml_GivesNull(string xml) => Assert.Null(CCSecurityManager.LoadFromXml(xml));
 
-        // J003a-14
         [Fact]
         public void Licence_WibuOptionsGiveLimits_OldDongleComparesNullOptionsAsEmpty()
         {
@@ -142,7 +141,6 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.NotNull(root["ReplayStreams"]);
         }
 
-        // J003a-15
         [Theory]
         [InlineData(FourCC.AVC1, "H.264")]
         [InlineData(FourCC.H265, "H.265")]

@@ -34,7 +34,7 @@ namespace qualelia.Tests.CaptureCAM003
 
         private StandIn Server(params string[] args) => StandIn.Start("CaptureServer.exe", new[] { "--users", users }.Concat(args).ToArray());
 
-        // J003a-6, J003a-7, J003-26: capabilities, a file of the server's file folder, its folders and files.
+        // Capabilities, a file of the server's file folder, its folders and files.
         [Fact]
         public void DiagnoseRequests_FileRetrieval_AndBrowse()
         {
@@ -84,7 +84,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-8, J003a-18: PTZ state kept per camera, refused without DoPTZControl; rights and licence queries.
+        // PTZ state kept per camera, refused without DoPTZControl; rights and licence queries.
         [Fact]
         public void Ptz_AndDiagnosticsRights()
         {
@@ -122,7 +122,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003a-11: a self-signed certificate made with openssl goes up, is listed as valid, comes back and is removed.
+        // A self-signed certificate made with openssl goes up, is listed as valid, comes back and is removed.
         [Fact]
         public void CertificateStore_UploadDownloadRemove()
         {
@@ -147,7 +147,7 @@ namespace qualelia.Tests.CaptureCAM003
             }
         }
 
-        // J003-27, J003-33: the version tells a v4 server from an older one; commands reach the server's log,
+        // The version tells a v4 server from an older one; commands reach the server's log,
         // an unknown one is refused; WcfExtensions answers the version while the server is up, the default after.
         [Theory]
         [InlineData(true, 4)]

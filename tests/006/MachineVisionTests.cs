@@ -15,7 +15,6 @@ namespace qualelia.Tests.MachineVision006
         private static QualeliaVisionImage Rgb4x2() =>
             new QualeliaVisionImage(4, 2, Formats.Rgb24Bpp, Enumerable.Range(0, 24).Select(i => (byte)i).ToArray());
 
-        // J006-1
         [Fact]
         public void PlanarImage_StoresChannelsAsPlanes_AndCountsReferences()
         {
@@ -91,7 +90,6 @@ namespace qualelia.Tests.MachineVision006
                 Assert.Equal(channels, format.ToNumChannels());
         }
 
-        // J006-2
         [Theory]
         [InlineData(InterpolationMode.NearestNeighbor, new byte[] { 0, 2, 8, 10, 16, 18 })]
         [InlineData(InterpolationMode.Bilinear, new byte[] { 0, 1, 8, 9, 16, 17 })]
@@ -122,7 +120,6 @@ namespace qualelia.Tests.MachineVision006
             Assert.Same(image, image.Resize(4, 2, InterpolationMode.Bilinear));
         }
 
-        // J006-3
         [Fact]
         public void Pool_ReusesReleasedImages_AndRefusesForeignOnes()
         {
@@ -156,7 +153,6 @@ namespace qualelia.Tests.MachineVision006
             Assert.Null(image.GetImageData());
         }
 
-        // J006-4
         [Fact]
         public void Bitmap24_RoundTrip_PutsRgbIntoPlanes()
         {

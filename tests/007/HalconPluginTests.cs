@@ -101,7 +101,6 @@ namespace qualelia.Tests.Halcon007
             return bytes;
         }
 
-        // J007-1
         [Fact]
         public void Installation_IsDetectedByVersion_AndValidated()
         {
@@ -125,7 +124,7 @@ namespace qualelia.Tests.Halcon007
             Assert.Equal(("Halcon", "MVTec HALCON"), (plugin.Name, plugin.DisplayName));
         }
 
-        // J007-2 and J006-5: every field survives ToXmlString/FromXmlString; the password only encrypted.
+        // Every field survives ToXmlString/FromXmlString; the password only encrypted.
         [Fact]
         public void Settings_RoundTripThroughXml_WithEncryptedPassword()
         {
@@ -183,7 +182,6 @@ namespace qualelia.Tests.Halcon007
             (string)typeof(HalconPlugin).Assembly.GetType("qualelia.Capture.MachineVision.Plugins.Halcon.Properties.Resources")
                 .GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 
-        // J007-3
         [Fact]
         public void SettingsEditor_WritesEachEditIntoTheSettings()
         {
@@ -234,7 +232,6 @@ namespace qualelia.Tests.Halcon007
             finally { Environment.SetEnvironmentVariable("HALCONROOT", null); }
         }
 
-        // J007-4
         [Fact]
         public void Procedure_DescribesItsParameters_AndPassesInputsThrough()
         {
@@ -285,7 +282,6 @@ namespace qualelia.Tests.Halcon007
             Assert.Throws<HDevEngineException>(() => Factory.CreateDevProgram(new HalconPluginSettings { HDevProgramPath = root.Dir + "/none.hdev" }));
         }
 
-        // J007-5
         [Theory]
         [InlineData(1, 1, PixelFormat.Gray8)]
         [InlineData(3, 3, PixelFormat.Rgb24)]
@@ -336,7 +332,6 @@ namespace qualelia.Tests.Halcon007
             finally { File.Delete(file); }
         }
 
-        // J007-6
         [Fact]
         public void ProgramLifecycle_ValidatesStartsAndStopsTheDebugServer()
         {

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace qualelia.Tests.Utility009
 {
-    /// <summary>Jobs J009-13, -14, -15, -18 (culture and converters), -19 and -21: values computed from input.</summary>
+    /// <summary>Values computed from input: culture and converters.</summary>
     public class UtilityTests
     {
         [TypeConverter(typeof(EnumDescriptionConverter))]

@@ -44,7 +44,7 @@ namespace qualelia.Tests.Utility009
         }
     }
 
-    /// <summary>Jobs J009-11, -16, -17 and -18 (binding object): registry, threads, files, sockets, UI thread.</summary>
+    /// <summary>Registry, threads, files, sockets, UI thread and the binding object.</summary>
     public class UtilitySystemTests
     {
         private const string W32Time = @"System\CurrentControlSet\Services\W32Time";

@@ -124,7 +124,7 @@ namespace qualelia.Tests.Player010
             return seen;
         }
 
-        // J010-11: server queries, rights, default display settings.
+        // Server queries, rights, default display settings.
         [Fact]
         public void ServerQueries_RightsPerUser_ExportProfiles_AndTheCamerasDefaultDisplay()
         {
@@ -147,7 +147,7 @@ namespace qualelia.Tests.Player010
             }
         }
 
-        // J010-11, J010-12: a wrong password on a V4 server is refused, live and replay; the login button opens LoginForm.
+        // A wrong password on a V4 server is refused, live and replay; the login button opens LoginForm.
         [Theory]
         [InlineData(CCPlayerCommand.Replay)]
         [InlineData(CCPlayerCommand.Live)]
@@ -177,7 +177,7 @@ namespace qualelia.Tests.Player010
             }
         }
 
-        // J010-12: replay from the server: goto, frames in order, seek, speed, reverse with forced key frames, key frames only,
+        // Replay from the server: goto, frames in order, seek, speed, reverse with forced key frames, key frames only,
         // reconnect, end of the recording.
         [Fact]
         public void Replay_GotoSeekSpeedReverseKeyFrames_Reconnects_AndEndsAfterTheRecording()
@@ -233,7 +233,7 @@ namespace qualelia.Tests.Player010
             }
         }
 
-        // J010-12: export from the server, logged in its access log.
+        // Export from the server, logged in its access log.
         [Fact]
         public void Export_FromTheServer_WritesTheRange_AndTheServerLogsIt()
         {
@@ -254,7 +254,7 @@ namespace qualelia.Tests.Player010
             File.Delete(avi);
         }
 
-        // J010-13: live view: frames stamped now, stream selection, Auto in a small control, key frames only, reconnect.
+        // Live view: frames stamped now, stream selection, Auto in a small control, key frames only, reconnect.
         [Fact]
         public void Live_ShowsFramesStampedNow_SelectsStreams_KeyFramesOnly_AndReconnects()
         {

@@ -32,7 +32,7 @@ namespace qualelia.Tests.Python011
 
     public class PythonPluginTests : IClassFixture<PythonHome>, IDisposable
     {
-        // The test script of J011-3.
+        // The test script.
         private const string Invert = @"QualeliaVisionInterfaceVersion = ""1.0""
 ProcedureDescriptions = [{""Procedure"": (""Invert"", ""invert"", ""inverts the image""),
     ""InputsIconic"": [(0, ""In"", """")], ""OutputsIconic"": [(0, ""Out"", """")], ""OutputsControl"": [(0, ""Mean"", """")]}]
@@ -95,7 +95,6 @@ def run():
             run.MethodToExecute();
         }
 
-        // J011-1, J006-5
         [Fact]
         public void Settings_RoundTripThroughXml()
         {
@@ -133,7 +132,6 @@ def run():
             Assert.Empty(settings.ValidateSettings());
         }
 
-        // J006-6
         [Fact]
         public void UserPluginBase_ThroughIUserPlugin()
         {
@@ -147,7 +145,6 @@ def run():
             }
         }
 
-        // J011-2
         [Fact]
         public void Engine_StartsOnceWithHomeUsr_WithScriptFolderAndNumpy()
         {
@@ -197,7 +194,6 @@ def run():
             AppDomain.CurrentDomain.SetData("messages", messages.Select(m => m.MessageType + " " + m.Text).ToArray());
         }
 
-        // J011-3
         [Fact]
         public void InvertScript_LoadsWithSampleSlots()
         {
@@ -235,7 +231,7 @@ def run():
             }
         }
 
-        // J011-4; the second case's script defines only the output alias OutputIconics.
+        // The second case's script defines only the output alias OutputIconics.
         [Theory]
         [InlineData(false, "OutputsIconic")]
         [InlineData(true, "OutputIconics")]
@@ -294,7 +290,6 @@ def run():
             Assert.Equal(collections, run.OutputsControl[0]);
         }
 
-        // J011-5
         [Theory]
         [InlineData(true, "(2, 4, 3) uint8 [6, 14, 22]")]
         [InlineData(false, "(2, 4) uint8 6")]
