@@ -47,27 +47,27 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 	/// </summary>
 	public override string ToString()
 	{
-		string text;
+		string innerText;
 		if (InnerException != null)
 		{
-			text = InnerException.ToString();
+			innerText = InnerException.ToString();
 		}
 		else
 		{
-			text = string.Empty;
+			innerText = string.Empty;
 		}
-		string text2;
+		string nestedText;
 		if (NestedException != null)
 		{
-			text2 = NestedException.ToString();
+			nestedText = NestedException.ToString();
 		}
 		else
 		{
-			text2 = string.Empty;
+			nestedText = string.Empty;
 		}
-		object[] array = new object[4];
+		object[] args = new object[4];
 		Type type = GetType();
-		array[0] = type;
+		args[0] = type;
 		string message;
 		if (Message != null)
 		{
@@ -77,30 +77,30 @@ internal class ModuleLoadExceptionHandlerException : ModuleLoadException
 		{
 			message = string.Empty;
 		}
-		array[1] = message;
-		string text3;
-		if (text != null)
+		args[1] = message;
+		string innerPart;
+		if (innerText != null)
 		{
-			text3 = text;
+			innerPart = innerText;
 		}
 		else
 		{
-			text3 = string.Empty;
+			innerPart = string.Empty;
 		}
-		array[2] = text3;
-		string text4;
-		if (text2 != null)
+		args[2] = innerPart;
+		string nestedPart;
+		if (nestedText != null)
 		{
-			text4 = text2;
+			nestedPart = nestedText;
 		}
 		else
 		{
-			text4 = string.Empty;
+			nestedPart = string.Empty;
 		}
-		array[3] = text4;
-		string text5 = string.Format("\n{0}: {1}\n--- Start of primary exception ---\n{2}\n--- End of primary exception ---\n\n--- Start of nested exception ---\n{3}\n--- End of nested exception ---\n", array);
+		args[3] = nestedPart;
+		string result = string.Format(formatString, args);
 		GC.KeepAlive(this);
-		return text5;
+		return result;
 	}
 
 	/// <summary>

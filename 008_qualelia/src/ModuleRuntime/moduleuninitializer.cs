@@ -16,12 +16,12 @@ internal class ModuleUninitializer : Stack
 	[SecuritySafeCritical]
 	internal void AddHandler(EventHandler handler)
 	{
-		bool flag = false;
+		bool lockTaken = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			RuntimeHelpers.PrepareConstrainedRegions();
-			Monitor.Enter(@lock, ref flag);
+			Monitor.Enter(@lock, ref lockTaken);
 			// Prepares the handler ahead of time, so it can run inside a constrained region during
 			// shutdown.
 			RuntimeHelpers.PrepareDelegate(handler);
@@ -29,7 +29,7 @@ internal class ModuleUninitializer : Stack
 		}
 		finally
 		{
-			if (flag)
+			if (lockTaken)
 			{
 				Monitor.Exit(@lock);
 			}
@@ -56,14 +56,14 @@ internal class ModuleUninitializer : Stack
 	[PrePrepareMethod]
 	private void SingletonDomainUnload(object source, EventArgs arguments)
 	{
-		bool flag = false;
+		bool lockTaken = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			RuntimeHelpers.PrepareConstrainedRegions();
 			// The same lock as AddHandler, so no handler can be pushed while the list is being
 			// run.
-			Monitor.Enter(@lock, ref flag);
+			Monitor.Enter(@lock, ref lockTaken);
 			IEnumerator enumerator = GetEnumerator();
 			try
 			{
@@ -79,7 +79,7 @@ internal class ModuleUninitializer : Stack
 		}
 		finally
 		{
-			if (flag)
+			if (lockTaken)
 			{
 				Monitor.Exit(@lock);
 			}

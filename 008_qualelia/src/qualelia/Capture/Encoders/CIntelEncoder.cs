@@ -26,9 +26,8 @@ namespace qualelia.Capture.Encoders
 			CEncodingPipeline* ptr = pIntelPipeline;
 			if (ptr != null)
 			{
-				CEncodingPipeline* ptr2 = ptr;
-				Module1.CEncodingPipeline_Destroy(ptr2);
-				Module1.delete(ptr2, 656uL);
+				Module1.CEncodingPipeline_Destroy(ptr);
+				Module1.delete(ptr, 656uL);
 				pIntelPipeline = null;
 			}
 			IUnsafeIntelEncoderBase* ptr3 = pUnmanagedEnc;
@@ -73,59 +72,53 @@ namespace qualelia.Capture.Encoders
 		{
 			errormsg = string.Empty;
 			// Only these three input format codes are accepted.
-			if ((encConfig.InputFourCC != 842094158) & (encConfig.InputFourCC != 844715353) && (encConfig.InputFourCC != 1094862674))
+			if ((encConfig.InputFourCC != (int)FourCC.NV12) & (encConfig.InputFourCC != (int)FourCC.YUY2) && (encConfig.InputFourCC != (int)FourCC.RGBA))
 			{
-				string @string = Localizer.GetString("Enc_Err_InvalidInputFourCC");
-				errormsg = @string;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, @string);
+				errormsg = Localizer.GetString("Enc_Err_InvalidInputFourCC");
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
 			int width = encConfig.Width;
 			if (width == 0)
 			{
-				string text = Localizer.Format("Enc_Error_ZeroWidth", 0);
-				errormsg = text;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, text);
+				errormsg = Localizer.Format("Enc_Error_ZeroWidth", 0);
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
 			int height = encConfig.Height;
 			if (height == 0)
 			{
-				string text2 = Localizer.Format("Enc_Error_ZeroHeight", 0);
-				errormsg = text2;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, text2);
+				errormsg = Localizer.Format("Enc_Error_ZeroHeight", 0);
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
 			// Width and height must be even. A zero size is rejected first, with its own message.
 			if (width % 2 != 0)
 			{
-				string text3 = Localizer.Format("Enc_Error_InvalidWidth", width, 2);
-				errormsg = text3;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, text3);
+				errormsg = Localizer.Format("Enc_Error_InvalidWidth", width, 2);
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
 			if (height % 2 != 0)
 			{
-				string text4 = Localizer.Format("Enc_Error_InvalidHeight", height, 2);
-				errormsg = text4;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, text4);
+				errormsg = Localizer.Format("Enc_Error_InvalidHeight", height, 2);
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
 			// Clamps the requested bitrate to a range that depends on pixel count. For 1920x1080,
-			// num is 2,073,600, so the bitrate is kept between 49 and 12,441,600. This is the only
+			// pixelCount is 2,073,600, so the bitrate is kept between 49 and 12,441,600. This is the only
 			// setting Validate changes in encConfig.
-			ulong num = (ulong)(height * width);
-			encConfig.Bitrate = Math.Min((int)(num * 6000uL / 1000uL), Math.Max((int)(num * 12uL / 500uL / 1000uL), encConfig.Bitrate));
+			ulong pixelCount = (ulong)(height * width);
+			encConfig.Bitrate = Math.Min((int)(pixelCount * 6000uL / 1000uL), Math.Max((int)(pixelCount * 12uL / 500uL / 1000uL), encConfig.Bitrate));
 			if (encConfig.BitrateControl == BitrateControlType.Invalid)
 			{
-				string string2 = Localizer.GetString("Enc_Error_InvalidBitrateControl");
-				errormsg = string2;
-				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, string2);
+				errormsg = Localizer.GetString("Enc_Error_InvalidBitrateControl");
+				CEncoder.ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				System.GC.KeepAlive(this);
 				return false;
 			}
@@ -140,7 +133,7 @@ namespace qualelia.Capture.Encoders
 			// These are the device-lost and device-failed statuses (see MFXStatusToString). The
 			// pipeline is reset and reinitialized with the stored parameters, then the frame is
 			// encoded once more.
-			if (mfxStatus == (global::mfxStatus)(-13) || mfxStatus == (global::mfxStatus)(-17))
+			if (mfxStatus == global::mfxStatus.MFX_ERR_DEVICE_LOST || mfxStatus == global::mfxStatus.MFX_ERR_DEVICE_FAILED)
 			{
 				// A warning is raised for the recoverable loss. An error is raised only if the
 				// reset or re-init fails.
@@ -164,7 +157,7 @@ namespace qualelia.Capture.Encoders
 				mfxStatus = Module1.CEncodingPipeline_EncodeFrame(pIntelPipeline, (byte*)pBuffer, timeStamp, (byte*)pBufferUV, forceKeyFrame);
 			}
 			System.GC.KeepAlive(this);
-			return mfxStatus == (global::mfxStatus)0;
+			return mfxStatus == global::mfxStatus.MFX_ERR_NONE;
 		}
 
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -175,7 +168,7 @@ namespace qualelia.Capture.Encoders
 			statusCode = (int)mfxStatus;
 			// A "not initialized" status (-8) counts as success, so flushing an unopened pipeline
 			// is harmless.
-			if (mfxStatus != 0 && mfxStatus != (global::mfxStatus)(-8))
+			if (mfxStatus != 0 && mfxStatus != global::mfxStatus.MFX_ERR_NOT_INITIALIZED)
 			{
 				errorMsg = MFXStatusToString((int)mfxStatus);
 				System.GC.KeepAlive(this);
@@ -195,7 +188,7 @@ namespace qualelia.Capture.Encoders
 			global::mfxStatus mfxStatus = Module1.CEncodingPipeline_closeIntel(pIntelPipeline);
 			statusCode = (int)mfxStatus;
 			// Closing an uninitialized pipeline (-8) is expected and is not logged.
-			if (mfxStatus != (global::mfxStatus)(-8))
+			if (mfxStatus != global::mfxStatus.MFX_ERR_NOT_INITIALIZED)
 			{
 				if (mfxStatus != 0)
 				{
@@ -254,7 +247,7 @@ namespace qualelia.Capture.Encoders
 			Dispose(disposing: true);
 			// SuppressFinalize follows the standard dispose pattern, so no finalizer runs after
 			// explicit cleanup.
-			System.GC.SuppressFinalize((object)this);
+			System.GC.SuppressFinalize(this);
 			System.GC.KeepAlive(this);
 		}
 	}

@@ -77,51 +77,45 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			errormsg = string.Empty;
 			// Only three input FourCC values are accepted. Any other input format is rejected
 			// before the size checks run.
-			if (encConfig.InputFourCC != 842094158 && encConfig.InputFourCC != 1094862674 && encConfig.InputFourCC != 875836489)
+			if (encConfig.InputFourCC != (int)FourCC.NV12 && encConfig.InputFourCC != (int)FourCC.RGBA && encConfig.InputFourCC != (int)FourCC.I444)
 			{
-				string text = Localizer.GetString("Enc_Err_InvalidInputFourCC");
-				errormsg = text;
-				ReportSafe(cb, WCFValidationMessageType.Error, text);
+				errormsg = Localizer.GetString("Enc_Err_InvalidInputFourCC");
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			int width = encConfig.Width;
 			if (width == 0)
 			{
-				string text2 = Localizer.Format("Enc_Error_ZeroWidth", 0);
-				errormsg = text2;
-				ReportSafe(cb, WCFValidationMessageType.Error, text2);
+				errormsg = Localizer.Format("Enc_Error_ZeroWidth", 0);
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			int height = encConfig.Height;
 			if (height == 0)
 			{
-				string text3 = Localizer.Format("Enc_Error_ZeroHeight", 0);
-				errormsg = text3;
-				ReportSafe(cb, WCFValidationMessageType.Error, text3);
+				errormsg = Localizer.Format("Enc_Error_ZeroHeight", 0);
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			// Width and height must both be even. For example, 1920x1080 passes, while 1921 fails
 			// the check.
 			if (width % 2 != 0)
 			{
-				string text4 = Localizer.Format("Enc_Error_InvalidWidth", width, 2);
-				errormsg = text4;
-				ReportSafe(cb, WCFValidationMessageType.Error, text4);
+				errormsg = Localizer.Format("Enc_Error_InvalidWidth", width, 2);
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			if (height % 2 != 0)
 			{
-				string text5 = Localizer.Format("Enc_Error_InvalidHeight", height, 2);
-				errormsg = text5;
-				ReportSafe(cb, WCFValidationMessageType.Error, text5);
+				errormsg = Localizer.Format("Enc_Error_InvalidHeight", height, 2);
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			// The two low-latency presets are rejected here for every configuration.
 			if (encConfig.NvidiaPreset == NvPreset.LowLatencyHP || encConfig.NvidiaPreset == NvPreset.LowLatencyHQ)
 			{
-				string text6 = Localizer.GetString("Enc_Error_UnsupportedPreset");
-				errormsg = text6;
-				ReportSafe(cb, WCFValidationMessageType.Error, text6);
+				errormsg = Localizer.GetString("Enc_Error_UnsupportedPreset");
+				ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 				return false;
 			}
 			// Bitrate is compared with the maximum bitrate only for a customized preset with
@@ -132,9 +126,8 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 				int nvidiaMaxBitrate = encConfig.NvidiaMaxBitrate;
 				if (bitrate > nvidiaMaxBitrate)
 				{
-					string text7 = Localizer.GetString("Enc_Error_InvalidBitrates");
-					errormsg = text7;
-					ReportSafe(cb, WCFValidationMessageType.Error, text7);
+					errormsg = Localizer.GetString("Enc_Error_InvalidBitrates");
+					ReportSafe(cb, WCFValidationMessageType.Error, errormsg);
 					return false;
 				}
 			}
@@ -178,8 +171,8 @@ unsafe internal partial class CNvidiaEncoder : CEncoder, IDisposable
 			CNvEncoder* ptr = pNvEncoder;
 			if (ptr != null)
 			{
-				int num = state;
-				if (num != 0 && num != 4)
+				int currentState = state;
+				if (currentState != 0 && currentState != 4)
 				{
 					_NVENCSTATUS nvencstatus = Module1.FlushNvEncoder(pNvEncoder);
 					statusCode = (int)nvencstatus;

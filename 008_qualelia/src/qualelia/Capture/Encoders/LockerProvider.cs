@@ -17,24 +17,24 @@ namespace qualelia.Capture.Encoders
 
 		public static int Register()
 		{
-			int num;
+			int id;
 			LockerProvider instance = Instance;
 			using (CLock cLock = new CLock(instance.regLock))
 			{
 				// Ids start at 1, and the lowest free id is reused after Unregister. For example,
 				// with 1 and 3 registered, the next id is 2.
-				num = 0;
+				id = 0;
 				while (true)
 				{
-					num = num + 1;
-					if (!instance.lockObjects.ContainsKey(num))
+					id = id + 1;
+					if (!instance.lockObjects.ContainsKey(id))
 					{
 						break;
 					}
 				}
-				instance.lockObjects[num] = new object();
+				instance.lockObjects[id] = new object();
 			}
-			return num;
+			return id;
 		}
 
 		public static void Unregister(int lockId)

@@ -27,8 +27,8 @@ namespace qualelia.Capture.Utility
 			{
 				// Only the log text uses "NULL"; the return value is still the id, which may be
 				// null.
-				string text2 = (id != null) ? id : "NULL";
-				qualelia.CaptureCAM.Utility.CCLogger.DebugFormat("Error trying to retrieve resource {0}: {1}", text2, ex.ToString());
+				string shownId = (id != null) ? id : "NULL";
+				qualelia.CaptureCAM.Utility.CCLogger.DebugFormat("Error trying to retrieve resource {0}: {1}", shownId, ex.ToString());
 				return id;
 			}
 		}
@@ -66,8 +66,8 @@ namespace qualelia.Capture.Utility
 				string text = resMan.GetString(id);
 				if (text != null)
 				{
-					string text2 = text.Replace("\\r\\n", "\r\n");
-					resStr = text2.Replace("\\t", "\t");
+					string withLineBreaks = text.Replace("\\r\\n", "\r\n");
+					resStr = withLineBreaks.Replace("\\t", "\t");
 					result = true;
 				}
 				else
@@ -78,8 +78,8 @@ namespace qualelia.Capture.Utility
 			}
 			catch (System.Exception ex)
 			{
-				string text3 = (id != null) ? id : "NULL";
-				qualelia.CaptureCAM.Utility.CCLogger.DebugFormat("Error trying to retrieve resource {0}: {1}", text3, ex.ToString());
+				string shownId = (id != null) ? id : "NULL";
+				qualelia.CaptureCAM.Utility.CCLogger.DebugFormat("Error trying to retrieve resource {0}: {1}", shownId, ex.ToString());
 				resStr = id;
 				result = false;
 			}
@@ -89,8 +89,7 @@ namespace qualelia.Capture.Utility
 		private static System.Resources.ResourceManager CreateResourceManager()
 		{
 			System.Reflection.Assembly assembly = System.Reflection.Assembly.GetAssembly(typeof(Localizer));
-			System.Resources.ResourceManager result = new System.Resources.ResourceManager("qualeliaCapEncoder.Resources", assembly);
-			return result;
+			return new System.Resources.ResourceManager("qualeliaCapEncoder.Resources", assembly);
 		}
 
 		static Localizer()
