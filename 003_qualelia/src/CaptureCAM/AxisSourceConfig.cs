@@ -856,14 +856,14 @@ namespace qualelia.CaptureCAM
         public override uint GetColorFormat()
         {
             // Unknown encodings fall back to the mpeg4 FourCC.
-            uint colorformat = 0x30355844; // FourCC "DX50"
+            uint colorformat = qualelia.Capture.Encoders.FourCC.MPEG4; // FourCC "DX50"
             switch (StreamEncoding)
             {
-                case "mpeg4": colorformat = 0x30355844; // FourCC "DX50"
+                case "mpeg4": colorformat = qualelia.Capture.Encoders.FourCC.MPEG4; // FourCC "DX50"
                     break;
-                case "h264": colorformat = 0x31435641; // FourCC "AVC1"
+                case "h264": colorformat = qualelia.Capture.Encoders.FourCC.AVC1; // FourCC "AVC1"
                     break;
-                case "h265": colorformat = 0x43564548; // FourCC "HEVC"
+                case "h265": colorformat = qualelia.Capture.Encoders.FourCC.H265; // FourCC "HEVC"
                     break;
             }
             return colorformat;

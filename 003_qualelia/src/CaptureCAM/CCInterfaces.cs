@@ -259,11 +259,11 @@ namespace qualelia.CaptureCAM
             bool special264 = ColorFormat == vf.ColorFormat;
             if (!special264)
             {
-                if ((ColorFormat & 0x31435641) == 0x31435641
-                    || (ColorFormat & 0x34363248) == 0x34363248)
+                if ((ColorFormat & qualelia.Capture.Encoders.FourCC.AVC1) == qualelia.Capture.Encoders.FourCC.AVC1
+                    || (ColorFormat & qualelia.Capture.Encoders.FourCC.H264) == qualelia.Capture.Encoders.FourCC.H264)
                 {
-                    if ((vf.ColorFormat & 0x31435641) == 0x31435641
-                        || (vf.ColorFormat & 0x34363248) == 0x34363248)
+                    if ((vf.ColorFormat & qualelia.Capture.Encoders.FourCC.AVC1) == qualelia.Capture.Encoders.FourCC.AVC1
+                        || (vf.ColorFormat & qualelia.Capture.Encoders.FourCC.H264) == qualelia.Capture.Encoders.FourCC.H264)
                         special264 = true;
                 }
             }
@@ -297,18 +297,18 @@ namespace qualelia.CaptureCAM
 
         public string GetCodec()
         {
-            if ((ColorFormat & 0x31435641) == 0x31435641
-                    || (ColorFormat & 0x34363248) == 0x34363248)
+            if ((ColorFormat & qualelia.Capture.Encoders.FourCC.AVC1) == qualelia.Capture.Encoders.FourCC.AVC1
+                    || (ColorFormat & qualelia.Capture.Encoders.FourCC.H264) == qualelia.Capture.Encoders.FourCC.H264)
                 return "H.264";
             else switch (ColorFormat)
                 {
-                    case 0x43564548: //'HEVC':
+                    case qualelia.Capture.Encoders.FourCC.H265: //'HEVC':
                         return "H.265";
-                    case 0x31494D48: //'HMI1':
+                    case qualelia.Capture.Encoders.FourCC.HMI1: //'HMI1':
                         return "HMI (16-bit)";
-                    case 0x32494D48: //'HMI2':
+                    case qualelia.Capture.Encoders.FourCC.HMI2: //'HMI2':
                         return "HMI (32-bit)";
-                    case 0x30355844: //'DX50':
+                    case qualelia.Capture.Encoders.FourCC.MPEG4: //'DX50':
                         return "MPEG4";
                     default:
                         return "??";

@@ -668,14 +668,14 @@ namespace qualelia.CaptureCAM
         public override uint GetColorFormat()
         {
             // A codec value outside the enum falls back to the same format as Mpeg4.
-            uint format = 808802372u;
+            uint format = qualelia.Capture.Encoders.FourCC.MPEG4;
             switch (this.videoCodec)
             {
                 case cnbVideoCodec.Mpeg4:
-                    format = 808802372u;
+                    format = qualelia.Capture.Encoders.FourCC.MPEG4;
                     break;
                 case cnbVideoCodec.h264:
-                    format = 826496577u;
+                    format = qualelia.Capture.Encoders.FourCC.AVC1;
                     break;
             }
 

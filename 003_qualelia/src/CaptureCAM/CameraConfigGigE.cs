@@ -266,10 +266,10 @@ namespace qualelia.CaptureCAM
         {
             if (encConfig.VideoCodec == qualelia.Capture.Encoders.Codec.HEVC)
             {
-                return 1129727304u; // FourCC "HEVC"
+                return qualelia.Capture.Encoders.FourCC.H265; // FourCC "HEVC"
             }
 
-            return 826496577u; // FourCC "AVC1"
+            return qualelia.Capture.Encoders.FourCC.AVC1; // FourCC "AVC1"
         }
 
         /// <summary>

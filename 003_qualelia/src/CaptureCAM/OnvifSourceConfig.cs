@@ -47,23 +47,23 @@ namespace qualelia.CaptureCAM
         {
             // H264 is the fallback for any Encoding value not matched below, including null or an
             // unknown string.
-            uint ret = 875967048u; // "H264"
+            uint ret = qualelia.Capture.Encoders.FourCC.H264; // "H264"
             if (Encoding == "H264")
             {
                 // AVC1 is chosen only when Encoding is H264; EncodingPrecise is ignored for every
                 // other encoding.
                 if (encodingPreciseName == "AVC1")
                 {
-                    ret = 826496577u; // "AVC1"
+                    ret = qualelia.Capture.Encoders.FourCC.AVC1; // "AVC1"
                 }
             }
             else if (Encoding == "MPEG4")
             {
-                ret = 808802372u; // "DX50"
+                ret = qualelia.Capture.Encoders.FourCC.MPEG4; // "DX50"
             }
             else if (Encoding == "H265")
             {
-                ret = 1129727304u; // "HEVC"
+                ret = qualelia.Capture.Encoders.FourCC.H265; // "HEVC"
             }
             return ret;
         }

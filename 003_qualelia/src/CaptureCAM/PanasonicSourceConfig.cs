@@ -106,11 +106,11 @@ namespace qualelia.CaptureCAM
             // Only MPEG-4 maps to DX50; JPEG, H.264, H.265 and any other code all report AVC1.
             if (videoFormat == 1) // 0 - JPEG/ 1 - MPEG-4 / 3 - H.264 / 4 - H.265
             {
-                return 808802372u; // "DX50"
+                return qualelia.Capture.Encoders.FourCC.MPEG4; // "DX50"
             }
             else
             {
-                return 826496577u; // "AVC1"
+                return qualelia.Capture.Encoders.FourCC.AVC1; // "AVC1"
             }
         }
 

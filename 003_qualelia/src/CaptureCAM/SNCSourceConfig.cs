@@ -47,7 +47,7 @@ namespace qualelia.CaptureCAM
         /// This color format goes with MPEG4; the VideoCodec setter switches it when H.264 is
         /// chosen.
         /// </summary>
-        private uint colorformat = 808802372u;
+        private uint colorformat = qualelia.Capture.Encoders.FourCC.MPEG4;
 
 
         public SNCSourceConfig()
@@ -156,13 +156,13 @@ namespace qualelia.CaptureCAM
                 if (value == "h264")
                 {
                     imageCodec = ImageCodec.H264;
-                    colorformat = 826496577u;
+                    colorformat = qualelia.Capture.Encoders.FourCC.AVC1;
                 }
                 else
                 {
                     // "mpeg4" and "jpeg" codecs are assumed to be MPEG4 compression
                     imageCodec = ImageCodec.Mpeg4;
-                    colorformat = 808802372u;
+                    colorformat = qualelia.Capture.Encoders.FourCC.MPEG4;
                 }
 
                 for (int i = 0; i < alImageParameters.Count; i++)

@@ -409,7 +409,7 @@ namespace qualelia.CaptureCAM
         /// </summary>
         private class CheckLoginParameter
         {
-            public int WebRequestTimeOut { get; set; } = 10000;
+            public int WebRequestTimeOut { get; set; } = DefaultHttpWebRequestGetResponseTimeout;
             public CancellationToken CancellationToken
             {
                 get { return _ct; }

@@ -30,7 +30,7 @@ namespace qualelia.Capture.MachineVision
         public override uint GetColorFormat()
         {
             // FOURCC 'HEVC' : 'AVC1'
-            return Codec == Codec.HEVC ? 1129727304u : 826496577u;
+            return Codec == Codec.HEVC ? FourCC.H265 : FourCC.AVC1;
         }
 
         public string XmlNodeName => "MachineVisionSourceConfig";

@@ -379,8 +379,8 @@ namespace qualelia.CaptureCAM.HMI
         {
             switch (bitDepth)
             {
-                case 16: return 0x31494D48; //'HMI1'
-                case 32: return 0x32494D48; //'HMI2'
+                case 16: return qualelia.Capture.Encoders.FourCC.HMI1; //'HMI1'
+                case 32: return qualelia.Capture.Encoders.FourCC.HMI2; //'HMI2'
                 default: return 0;
             }
         }
