@@ -16,7 +16,7 @@ namespace qualelia.CaptureCAM.Utility
         {
             invalidPathChars = Path.GetInvalidPathChars();
             invalidFileNameChars = Path.GetInvalidFileNameChars();
-            //added other characters according issue #1528
+            // '?', '*' and '/' are treated as invalid path characters as well
             invalidPathChars = Path.GetInvalidPathChars().Concat(new char[] { '?', '*', '/' }).ToArray();
         }
 
