@@ -304,10 +304,10 @@ public partial class CCPlayer : UserControl
 	{
 		try
 		{
-			using (Socket val = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+			using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
 			{
-				val.Connect(address, 14809);
-				val.Close(1000);
+				socket.Connect(address, 14809);
+				socket.Close(1000);
 			}
 			return true;
 		}
@@ -322,20 +322,20 @@ public partial class CCPlayer : UserControl
 		id = Guid.Empty;
 		newFormat = null;
 		newFormatBegin = 0L;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
 			if (delayedInitialization)
 			{
-				flag = true;
+				succeeded = true;
 				return;
 			}
 			Initialize();
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!succeeded)
 			{
 				base.Dispose(true);
 			}
@@ -347,15 +347,15 @@ public partial class CCPlayer : UserControl
 		id = Guid.Empty;
 		newFormat = null;
 		newFormatBegin = 0L;
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
 			Initialize();
-			flag = true;
+			succeeded = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!succeeded)
 			{
 				base.Dispose(true);
 			}
@@ -437,14 +437,14 @@ public partial class CCPlayer : UserControl
 				liveStreamDatas = null;
 				if (!bIgnoreDefaultDisplay)
 				{
-					using (CLock val = new CLock(oDefaultDisplayLock))
+					using (CLock cLock = new CLock(oDefaultDisplayLock))
 					{
 						if (bDefaultDisplayPending)
 						{
 							return;
 						}
 						bDefaultDisplayPending = true;
-						val.Unlock();
+						cLock.Unlock();
 						ThreadPool.QueueUserWorkItem(GetDefaultDisplaySettings);
 					}
 					GC.KeepAlive(this);
@@ -904,15 +904,15 @@ public partial class CCPlayer : UserControl
 
 	public unsafe void ForcePrivacyMask(Bitmap mask)
 	{
-		Bitmap val = ((mask != null) ? new Bitmap(mask) : null);
+		Bitmap maskCopy = ((mask != null) ? new Bitmap(mask) : null);
 		CDSGraphManager* ptr = graph;
 		if (ptr != null)
 		{
-			Module1.GraphSetPrivacyMask(ptr, val);
+			Module1.GraphSetPrivacyMask(ptr, maskCopy);
 		}
 		Bitmap bitmap = forcedPrivacyMask;
 		bitmap?.Dispose();
-		forcedPrivacyMask = val;
+		forcedPrivacyMask = maskCopy;
 	}
 
 	public object GetProperty(string name)
@@ -1134,31 +1134,29 @@ public partial class CCPlayer : UserControl
 		CCLogger.DebugFormat("CCPlayer::IsExportAllowed ENTER");
 		if (!string.IsNullOrEmpty(serverAddress) && !IsFileSource)
 		{
-			CCDiagnosticsClient val = null;
+			CCDiagnosticsClient diagnosticsClient = null;
 			try
 			{
-				val = new CCDiagnosticsClient(serverAddress);
+				diagnosticsClient = new CCDiagnosticsClient(serverAddress);
 				if (ServerIsV4)
 				{
 					try
 					{
-						object[] obj2 = new object[3] { loginData.ToString(), loginData.DoWindowsAuth, loginData.IsAuthenticated };
-						CCLogger.DebugFormat("CCPlayer::IsExportAllowed Checking {0}, {1}, {2}", obj2);
+						CCLogger.DebugFormat("CCPlayer::IsExportAllowed Checking {0}, {1}, {2}", loginData.ToString(), loginData.DoWindowsAuth, loginData.IsAuthenticated);
 						LoginData secondary = secondaryLoginData;
 						if (secondary != null)
 						{
-							bool result = val.HasRightV5(loginData, secondary, sourceName, 65536u);
+							bool result = diagnosticsClient.HasRightV5(loginData, secondary, sourceName, RightId.DoExport);
 							GC.KeepAlive(this);
 							return result;
 						}
-						bool result2 = val.HasRightV4(loginData, sourceName, 65536u);
+						bool result2 = diagnosticsClient.HasRightV4(loginData, sourceName, RightId.DoExport);
 						GC.KeepAlive(this);
 						return result2;
 					}
 					catch (ActionNotSupportedException)
 					{
-						object[] obj3 = new object[1] { serverAddress };
-						CCLogger.DebugFormat("Server {0} is not allowed V4 methods in IsExportAllowed", obj3);
+						CCLogger.DebugFormat("Server {0} is not allowed V4 methods in IsExportAllowed", serverAddress);
 					}
 				}
 				string userName = "";
@@ -1169,22 +1167,20 @@ public partial class CCPlayer : UserControl
 					userName = loginData.UserName;
 					pwd = loginData.Pwd;
 				}
-				object[] obj4 = new object[1] { userName };
-				CCLogger.DebugFormat("CCPlayer::IsExportAllowed Checking pre-V4: <<{0}>>", obj4);
-				bool result3 = val.HasRight(userName, pwd, sourceName, 65536u);
+				CCLogger.DebugFormat("CCPlayer::IsExportAllowed Checking pre-V4: <<{0}>>", userName);
+				bool result3 = diagnosticsClient.HasRight(userName, pwd, sourceName, RightId.DoExport);
 				GC.KeepAlive(this);
 				return result3;
 			}
 			catch (Exception ex)
 			{
-				object[] obj = new object[2] { serverAddress, ex.Message };
-				CCLogger.DebugFormat("CCPlayer::IsExportAllowed Exception on server {0}: {1}", obj);
+				CCLogger.DebugFormat("CCPlayer::IsExportAllowed Exception on server {0}: {1}", serverAddress, ex.Message);
 			}
 			finally
 			{
-				if (val != null)
+				if (diagnosticsClient != null)
 				{
-					((IDisposable)val).Dispose();
+					((IDisposable)diagnosticsClient).Dispose();
 				}
 			}
 			GC.KeepAlive(this);
@@ -1214,17 +1210,17 @@ public partial class CCPlayer : UserControl
 
 	public unsafe Bitmap GetCurrentImage()
 	{
-		Bitmap val = null;
+		Bitmap image = null;
 		if (Status == CCPlayerStatus.Playing)
 		{
 			CDSGraphManager* ptr = graph;
 			if (ptr != null)
 			{
-				Module1.GraphGetCurrentImage(ptr, ref val);
+				Module1.GraphGetCurrentImage(ptr, ref image);
 			}
 		}
 		GC.KeepAlive(this);
-		return val;
+		return image;
 	}
 
 	public void GetErrorImageAndText(ref Image errorImage, ref string errorText)
@@ -1242,9 +1238,7 @@ public partial class CCPlayer : UserControl
 			bResetDebugInfoCounters = false;
 			debugInfoTimer = new System.Windows.Forms.Timer();
 			debugInfoTimer.Interval = 1000;
-			System.Windows.Forms.Timer obj = debugInfoTimer;
-			EventHandler onTick = DebugInfoTimerEvent;
-			obj.Tick += onTick;
+			debugInfoTimer.Tick += DebugInfoTimerEvent;
 			debugInfoTimer.Start();
 			timer = debugInfoTimer;
 			DebugInfoTimerEvent(timer, EventArgs.Empty);
@@ -1276,29 +1270,29 @@ public partial class CCPlayer : UserControl
 	{
 		try
 		{
-			List<object> list = DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.ExportConfiguration, -1));
-			if (list != null && list.Count != 0 && list[0] != null)
+			List<object> results = DoDiagnoseRequest(new DiagnoseRequest(CCDiagnoseType.ExportConfiguration, -1));
+			if (results != null && results.Count != 0 && results[0] != null)
 			{
-				string text = list[0] as string;
-				if (string.IsNullOrEmpty(text))
+				string exportConfigXml = results[0] as string;
+				if (string.IsNullOrEmpty(exportConfigXml))
 				{
 					return null;
 				}
-				ExportConfig exportConfig2 = new ExportConfig();
-				((ServerFeatureConfig)exportConfig2).FromXmlString(text, true, false);
-				exportConfig2.EncodingProfiles.Insert(0, ExportConfig.CreateDefaultEncodingProfile());
-				EncodingProfile[] array = exportConfig2.EncodingProfiles.ToArray();
-				int num = 0;
-				while (num < array.Length)
+				ExportConfig exportConfig = new ExportConfig();
+				exportConfig.FromXmlString(exportConfigXml, true, false);
+				exportConfig.EncodingProfiles.Insert(0, ExportConfig.CreateDefaultEncodingProfile());
+				EncodingProfile[] profiles = exportConfig.EncodingProfiles.ToArray();
+				int i = 0;
+				while (i < profiles.Length)
 				{
-					EncodingProfile encodingProfile = array[num];
+					EncodingProfile encodingProfile = profiles[i];
 					if (int.TryParse(SourceName, out var cameraId) && encodingProfile.DisabledCameraIDs.Contains(cameraId))
 					{
-						exportConfig2.EncodingProfiles.Remove(encodingProfile);
+						exportConfig.EncodingProfiles.Remove(encodingProfile);
 					}
-					num++;
+					i++;
 				}
-				return exportConfig2;
+				return exportConfig;
 			}
 			return null;
 		}
@@ -1374,13 +1368,13 @@ public partial class CCPlayer : UserControl
 		{
 			if (liveStreamSelection != value)
 			{
-				bool flag = Command == CCPlayerCommand.Live;
-				if (flag)
+				bool wasLive = Command == CCPlayerCommand.Live;
+				if (wasLive)
 				{
 					SetCommandUnsync(CCPlayerCommand.Stop);
 				}
 				liveStreamSelection = value;
-				if (flag)
+				if (wasLive)
 				{
 					SetCommandUnsync(CCPlayerCommand.Live);
 				}
@@ -1392,10 +1386,10 @@ public partial class CCPlayer : UserControl
 	{
 		get
 		{
-			CLiveStreamSink val = liveStream;
-			if (val != null)
+			CLiveStreamSink liveStreamSink = liveStream;
+			if (liveStreamSink != null)
 			{
-				int streamId = val.StreamId;
+				int streamId = liveStreamSink.StreamId;
 				GC.KeepAlive(this);
 				return streamId;
 			}
@@ -1413,24 +1407,22 @@ public partial class CCPlayer : UserControl
 		CCLogger.DebugFormat("CCPlayer::IsPTZAllowed ENTER");
 		if (!string.IsNullOrEmpty(serverAddress) && IsServerSource)
 		{
-			CCDiagnosticsClient val = null;
+			CCDiagnosticsClient diagnosticsClient = null;
 			try
 			{
-				val = new CCDiagnosticsClient(serverAddress);
+				diagnosticsClient = new CCDiagnosticsClient(serverAddress);
 				if (ServerIsV4)
 				{
 					try
 					{
-						object[] obj2 = new object[3] { loginData.ToString(), loginData.DoWindowsAuth, loginData.IsAuthenticated };
-						CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Checking {0}, {1}, {2}", obj2);
-						bool result = val.HasRightV4(loginData, sourceName, 1048576u);
+						CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Checking {0}, {1}, {2}", loginData.ToString(), loginData.DoWindowsAuth, loginData.IsAuthenticated);
+						bool result = diagnosticsClient.HasRightV4(loginData, sourceName, RightId.DoPTZControl);
 						GC.KeepAlive(this);
 						return result;
 					}
 					catch (ActionNotSupportedException)
 					{
-						object[] obj3 = new object[1] { serverAddress };
-						CCLogger.DebugFormat("Server {0} is not allowed V4 methods in IsPTZAllowed", obj3);
+						CCLogger.DebugFormat("Server {0} is not allowed V4 methods in IsPTZAllowed", serverAddress);
 					}
 				}
 				string userName = "";
@@ -1441,22 +1433,20 @@ public partial class CCPlayer : UserControl
 					userName = loginData.UserName;
 					pwd = loginData.Pwd;
 				}
-				object[] obj4 = new object[1] { userName };
-				CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Checking pre-V4: <<{0}>>", obj4);
-				bool result2 = val.HasRight(userName, pwd, sourceName, 1048576u);
+				CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Checking pre-V4: <<{0}>>", userName);
+				bool result2 = diagnosticsClient.HasRight(userName, pwd, sourceName, RightId.DoPTZControl);
 				GC.KeepAlive(this);
 				return result2;
 			}
 			catch (Exception ex)
 			{
-				object[] obj = new object[3] { loginData.ToString(), serverAddress, ex.Message };
-				CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Exception for {0} on server {1}: {2}", obj);
+				CCLogger.DebugFormat("CCPlayer::IsPTZAllowed Exception for {0} on server {1}: {2}", loginData.ToString(), serverAddress, ex.Message);
 			}
 			finally
 			{
-				if (val != null)
+				if (diagnosticsClient != null)
 				{
-					((IDisposable)val).Dispose();
+					((IDisposable)diagnosticsClient).Dispose();
 				}
 			}
 			GC.KeepAlive(this);
@@ -1482,8 +1472,7 @@ public partial class CCPlayer : UserControl
 		}
 		catch (Exception ex)
 		{
-			object[] obj = new object[2] { sourceName, ex.Message };
-			CCLogger.DebugFormat("Error restarting the stream '{0}' after a format change:{1}", obj);
+			CCLogger.DebugFormat("Error restarting the stream '{0}' after a format change:{1}", sourceName, ex.Message);
 		}
 		GC.KeepAlive(this);
 	}
@@ -1608,7 +1597,7 @@ public partial class CCPlayer : UserControl
 		{
 			FireEvent(eosReached);
 		}
-		string text2;
+		string errorText;
 		int imageIndex;
 		bool showLogin;
 		switch (noRecordsType)
@@ -1617,11 +1606,11 @@ public partial class CCPlayer : UserControl
 		case NoRecordsType.AccessDeniedPanic:
 		case NoRecordsType.AccessDeniedChannel:
 		{
-			text2 = message;
+			errorText = message;
 			if (string.IsNullOrEmpty(message))
 			{
 				string key = ((noRecordsType == NoRecordsType.AccessDeniedPanic) ? "AccessDeniedPanic" : "AccessDenied");
-				text2 = Localizer.GetString(key);
+				errorText = Localizer.GetString(key);
 			}
 			imageIndex = 1;
 			showLogin = true;
@@ -1630,11 +1619,11 @@ public partial class CCPlayer : UserControl
 		}
 		default:
 		{
-			text2 = message;
+			errorText = message;
 			if (string.IsNullOrEmpty(message))
 			{
 				string key2 = ((noRecordsType == NoRecordsType.NoPrivacyMaskSupport) ? "NoPrivacyMaskSupport" : "NoRecords");
-				text2 = Localizer.GetString(key2);
+				errorText = Localizer.GetString(key2);
 			}
 			imageIndex = 2;
 			showLogin = false;
@@ -1642,7 +1631,7 @@ public partial class CCPlayer : UserControl
 			break;
 		}
 		}
-		SetError(text2, imageIndex, showLogin, noRecordsType == NoRecordsType.AccessDeniedChannel);
+		SetError(errorText, imageIndex, showLogin, noRecordsType == NoRecordsType.AccessDeniedChannel);
 		return false;
 	}
 
@@ -1683,7 +1672,7 @@ public partial class CCPlayer : UserControl
 	internal void OnGotoComplete()
 	{
 		CCLogger.DebugFormat("In OnGotoComplete");
-		using (CLock val = new CLock(streamCmdLock))
+		using (CLock cLock = new CLock(streamCmdLock))
 		{
 			CStreamCmd cStreamCmd = streamCmd;
 			if (cStreamCmd == null || (cStreamCmd.Flags & StreamCmdFlags.SetTimestamp) == 0)
@@ -1697,20 +1686,19 @@ public partial class CCPlayer : UserControl
 
 	internal unsafe void OnVideoLagging(long* gotoCode)
 	{
-		long num = *gotoCode;
+		long timeCode = *gotoCode;
 		Module1.delete(gotoCode, 8uL);
-		using (CLock val = new CLock(streamCmdLock))
+		using (CLock cLock = new CLock(streamCmdLock))
 		{
 			CStreamCmd cStreamCmd = streamCmd;
 			if (cStreamCmd != null && (cStreamCmd.Flags & StreamCmdFlags.SetTimestamp) != 0)
 			{
 				return;
 			}
-			CStreamCmd cStreamCmd2 = (streamCmd = new CStreamCmd(num, bReversePlay, replaySpeed));
+			CStreamCmd cStreamCmd2 = (streamCmd = new CStreamCmd(timeCode, bReversePlay, replaySpeed));
 			cStreamCmd2.Flags = cStreamCmd2.Flags | StreamCmdFlags.Internal;
-			object[] obj = new object[1] { streamCmd };
-			CCLogger.DebugFormat("CCPlayer::OnVideoLagging setting internal goto command: {0}", obj);
-			val.Unlock();
+			CCLogger.DebugFormat("CCPlayer::OnVideoLagging setting internal goto command: {0}", streamCmd);
+			cLock.Unlock();
 			try
 			{
 				stopEvent?.Set();
@@ -1767,8 +1755,7 @@ public partial class CCPlayer : UserControl
 		}
 		if (string.IsNullOrEmpty(errorMsg))
 		{
-			object[] obj = new object[1] { this };
-			CCLogger.DebugFormat("Clearing error on player {0}", obj);
+			CCLogger.DebugFormat("Clearing error on player {0}", this);
 		}
 		else
 		{
@@ -1777,8 +1764,7 @@ public partial class CCPlayer : UserControl
 			errorPresenter.GetErrorImageAndText(ref errorImage, ref errorText);
 			if (!errorMsg.Equals(errorText))
 			{
-				object[] obj2 = new object[2] { this, errorMsg };
-				CCLogger.DebugFormat("Setting error on player {0}: {1}", obj2);
+				CCLogger.DebugFormat("Setting error on player {0}: {1}", this, errorMsg);
 			}
 		}
 		errorPresenter.SetErrorText(errorMsg, imageIndex, showLogin, isSecondaryLogin);
@@ -1839,36 +1825,35 @@ public partial class CCPlayer : UserControl
 
 	internal List<object> DoDiagnoseRequest(DiagnoseRequest request)
 	{
-		CCDiagnoseProvider val = null;
+		CCDiagnoseProvider diagnoseProvider = null;
 		try
 		{
-			List<DiagnoseRequest> list = new List<DiagnoseRequest>
+			List<DiagnoseRequest> requests = new List<DiagnoseRequest>
 			{
 				request
 			};
-			val = new CCDiagnoseProvider(serverAddress);
-			List<byte[]> list2 = val.DoRequest(list);
-			List<object> list3 = new List<object>();
-			if (list2 != null)
+			diagnoseProvider = new CCDiagnoseProvider(serverAddress);
+			List<byte[]> responses = diagnoseProvider.DoRequest(requests);
+			List<object> results = new List<object>();
+			if (responses != null)
 			{
-				foreach (byte[] current in list2)
+				foreach (byte[] response in responses)
 				{
-					list3.Add(ObjectSerializer.ByteArrayToObject(current));
+					results.Add(ObjectSerializer.ByteArrayToObject(response));
 				}
 			}
-			return list3;
+			return results;
 		}
 		catch (Exception ex)
 		{
-			object[] obj = new object[1] { ex.Message };
-			CCLogger.LogFormat(Level.Exception, "CCPlayer DoDiagnoseRequest failed: {0}", obj);
+			CCLogger.LogFormat(Level.Exception, "CCPlayer DoDiagnoseRequest failed: {0}", ex.Message);
 			return new List<object>();
 		}
 		finally
 		{
-			if (val != null)
+			if (diagnoseProvider != null)
 			{
-				((IDisposable)val).Dispose();
+				((IDisposable)diagnoseProvider).Dispose();
 			}
 		}
 	}
@@ -1918,34 +1903,33 @@ public partial class CCPlayer : UserControl
 		}
 		bool directionChanged = bReversePlay != (nrFrames < 0);
 		bReversePlay = nrFrames < 0;
-		using (CLock val = new CLock(streamCmdLock))
+		using (CLock cLock = new CLock(streamCmdLock))
 		{
 			if (directionChanged)
 			{
 				CStreamCmd cStreamCmd = streamCmd;
 				if (cStreamCmd == null || (cStreamCmd.Flags & StreamCmdFlags.SetTimestamp) == 0)
 				{
-					long num3 = CurrentTimeCode;
-					if (num3 == 0L)
+					long timeCode = CurrentTimeCode;
+					if (timeCode == 0L)
 					{
-						num3 = GotoTimeCode;
+						timeCode = GotoTimeCode;
 					}
-					streamCmd = new CStreamCmd(num3, bReversePlay, replaySpeed);
+					streamCmd = new CStreamCmd(timeCode, bReversePlay, replaySpeed);
 					gotoCompleteEvent.Reset();
 				}
-				long num4 = Format.FrameDuration * nrFrames;
-				streamCmd.Timestamp = num4 + streamCmd.Timestamp;
+				long offset = Format.FrameDuration * nrFrames;
+				streamCmd.Timestamp = offset + streamCmd.Timestamp;
 				CDSGraphManager* ptr = graph;
 				if (ptr != null && (nrFrames == 1 || nrFrames == -1))
 				{
-					long num5 = Module1.GraphGetSeekTimeCode(ptr);
-					if (num5 != 0)
+					long seekTimeCode = Module1.GraphGetSeekTimeCode(ptr);
+					if (seekTimeCode != 0)
 					{
-						streamCmd.Timestamp = num5;
+						streamCmd.Timestamp = seekTimeCode;
 					}
 				}
-				object[] obj = new object[1] { CCTimeConverter.ConvertToLocalString(streamCmd.Timestamp) };
-				CCLogger.DebugFormat("Seek to {0}", obj);
+				CCLogger.DebugFormat("Seek to {0}", CCTimeConverter.ConvertToLocalString(streamCmd.Timestamp));
 			}
 			else
 			{
@@ -1955,8 +1939,8 @@ public partial class CCPlayer : UserControl
 					StreamCmdFlags flags = cStreamCmd2.Flags;
 					if ((flags & StreamCmdFlags.SetTimestamp) == 0)
 					{
-						long num6 = Format.FrameDuration * nrFrames;
-						streamCmd.Timestamp = num6 + streamCmd.Timestamp;
+						long offset = Format.FrameDuration * nrFrames;
+						streamCmd.Timestamp = offset + streamCmd.Timestamp;
 					}
 					else
 					{
@@ -1969,7 +1953,7 @@ public partial class CCPlayer : UserControl
 					streamCmd = new CStreamCmd(nrFrames);
 				}
 			}
-			val.Unlock();
+			cLock.Unlock();
 			stopEvent.Set();
 		}
 		GC.KeepAlive(this);
@@ -1981,12 +1965,12 @@ public partial class CCPlayer : UserControl
 		{
 			value = CCPlayerCommand.Stop;
 		}
-		bool flag;
-		using (CLock val = new CLock(cmdLock))
+		bool changed;
+		using (CLock cLock = new CLock(cmdLock))
 		{
-			flag = cmd != value;
+			changed = cmd != value;
 		}
-		if (flag)
+		if (changed)
 		{
 			ApplyCommand(value);
 			CCCommandChangedEventArgs e = new CCCommandChangedEventArgs(value);
@@ -1999,17 +1983,17 @@ public partial class CCPlayer : UserControl
 		gotoTimeCode = value;
 		if (Command == CCPlayerCommand.Replay)
 		{
-			CLock val = new CLock(streamCmdLock);
+			CLock cLock = new CLock(streamCmdLock);
 			try
 			{
 				streamCmd = new CStreamCmd(gotoTimeCode, bReversePlay, replaySpeed);
 				gotoCompleteEvent.Reset();
-				val.Unlock();
+				cLock.Unlock();
 				stopEvent.Set();
 			}
 			finally
 			{
-				((IDisposable)val)?.Dispose();
+				cLock?.Dispose();
 			}
 		}
 		GC.KeepAlive(this);
@@ -2032,7 +2016,7 @@ public partial class CCPlayer : UserControl
 		replaySpeed = value;
 		if (Command == CCPlayerCommand.Replay)
 		{
-			CLock val2 = new CLock(streamCmdLock);
+			CLock cLock = new CLock(streamCmdLock);
 			try
 			{
 				CStreamCmd cStreamCmd = streamCmd;
@@ -2047,36 +2031,35 @@ public partial class CCPlayer : UserControl
 				}
 				if (directionChanged && (streamCmd.Flags & StreamCmdFlags.SetTimestamp) == 0)
 				{
-					long num5 = CurrentTimeCode;
-					if (num5 == 0L)
+					long timeCode = CurrentTimeCode;
+					if (timeCode == 0L)
 					{
-						num5 = GotoTimeCode;
+						timeCode = GotoTimeCode;
 					}
-					streamCmd = new CStreamCmd(num5, bReversePlay, replaySpeed);
+					streamCmd = new CStreamCmd(timeCode, bReversePlay, replaySpeed);
 					gotoCompleteEvent.Reset();
 				}
-				object[] obj = new object[1] { streamCmd };
-				CCLogger.DebugFormat("CCPlayer::ReplaySpeed::set command: {0}", obj);
-				val2.Unlock();
+				CCLogger.DebugFormat("CCPlayer::ReplaySpeed::set command: {0}", streamCmd);
+				cLock.Unlock();
 				stopEvent.Set();
 			}
 			finally
 			{
-				((IDisposable)val2)?.Dispose();
+				cLock?.Dispose();
 			}
 		}
 		else if (Command == CCPlayerCommand.Live && replaySpeed == 0.0)
 		{
-			CLock val = new CLock(streamCmdLock);
+			CLock cLock = new CLock(streamCmdLock);
 			try
 			{
 				streamCmd = new CStreamCmd(StreamCmdFlags.PauseGraph);
-				val.Unlock();
+				cLock.Unlock();
 				stopEvent.Set();
 			}
 			finally
 			{
-				((IDisposable)val)?.Dispose();
+				cLock?.Dispose();
 			}
 		}
 		FireEvent(speedChanged);
@@ -2135,23 +2118,23 @@ public partial class CCPlayer : UserControl
 	protected virtual unsafe CDSGraphManager* CreateGraphManager()
 	{
 		CDSGraphManager* ptr = (CDSGraphManager*)Module1.@new(1144uL);
-		bool flag = false;
+		bool succeeded = false;
 		CDSGraphManager* result;
 		try
 		{
 			if (ptr != null)
 			{
 				result = Module1.GraphManagerConstruct(ptr, this);
-				flag = true;
+				succeeded = true;
 				return result;
 			}
 			result = null;
-			flag = true;
+			succeeded = true;
 			return result;
 		}
 		finally
 		{
-			if (!flag)
+			if (!succeeded)
 			{
 				Module1.delete(ptr, 1144uL);
 			}
@@ -2172,9 +2155,9 @@ public partial class CCPlayer : UserControl
 	private void InitServer(object state)
 	{
 		Tuple<string, bool> serverState = (Tuple<string, bool>)state;
-		string item = serverState.Item1;
+		string address = serverState.Item1;
 		bool requestDefaultDisplay = serverState.Item2;
-		if (string.IsNullOrEmpty(item) || Interlocked.Exchange(ref iServerInitState, 1) == 1)
+		if (string.IsNullOrEmpty(address) || Interlocked.Exchange(ref iServerInitState, 1) == 1)
 		{
 			if (requestDefaultDisplay)
 			{
@@ -2183,24 +2166,24 @@ public partial class CCPlayer : UserControl
 			GC.KeepAlive(this);
 			return;
 		}
-		bool flag = false;
+		bool succeeded = false;
 		try
 		{
-			using (CCCommandClient cCCommandClient = new CCCommandClient(item))
+			using (CCCommandClient commandClient = new CCCommandClient(address))
 			{
-				int serverVersion = cCCommandClient.GetServerVersion();
-				int num = (int)((uint)serverVersion >> 24);
-				bool flag2 = num >= 4;
-				CLock val = new CLock(ServerVersionCacheLock);
+				int serverVersion = commandClient.GetServerVersion();
+				int majorVersion = (int)((uint)serverVersion >> 24);
+				bool isV4 = majorVersion >= 4;
+				CLock cLock = new CLock(ServerVersionCacheLock);
 				try
 				{
-					ServerAddressIsV4Cache[item] = flag2;
+					ServerAddressIsV4Cache[address] = isV4;
 				}
 				finally
 				{
-					((IDisposable)val)?.Dispose();
+					cLock?.Dispose();
 				}
-				flag = true;
+				succeeded = true;
 			}
 		}
 		catch (Exception ex)
@@ -2210,7 +2193,7 @@ public partial class CCPlayer : UserControl
 		}
 		finally
 		{
-			int newValue = (flag ? 2 : 0);
+			int newValue = (succeeded ? 2 : 0);
 			Interlocked.Exchange(ref iServerInitState, newValue);
 		}
 		if (requestDefaultDisplay)
@@ -2221,7 +2204,7 @@ public partial class CCPlayer : UserControl
 
 	private void ApplyCommand(CCPlayerCommand value)
 	{
-		using (CLock val = new CLock(cmdLock))
+		using (CLock cLock = new CLock(cmdLock))
 		{
 			cmd = CCPlayerCommand.Stop;
 			StopConnectThread();
@@ -2229,8 +2212,7 @@ public partial class CCPlayer : UserControl
 			{
 				DestroyGraph();
 			}
-			object[] obj = new object[3] { value, serverAddress, sourceName };
-			CCLogger.LogFormat(Level.Info, "Setting command {0} for {1}\\{2}", obj);
+			CCLogger.LogFormat(Level.Info, "Setting command {0} for {1}\\{2}", value, serverAddress, sourceName);
 			cmd = value;
 			if (value == CCPlayerCommand.Live)
 			{
@@ -2248,17 +2230,17 @@ public partial class CCPlayer : UserControl
 			}
 			else if (value == CCPlayerCommand.Replay)
 			{
-				using (CLock val2 = new CLock(streamCmdLock))
+				using (CLock streamCmdCLock = new CLock(streamCmdLock))
 				{
 					streamCmd = new CStreamCmd(gotoTimeCode, bReversePlay, replaySpeed);
 					gotoCompleteEvent.Reset();
-					val2.Unlock();
+					streamCmdCLock.Unlock();
 					StartConnectThread();
 				}
 			}
 			else
 			{
-				val.Unlock();
+				cLock.Unlock();
 				SetError(Localizer.GetString("NoConnection"), 0);
 			}
 		}
@@ -2286,11 +2268,10 @@ public partial class CCPlayer : UserControl
 
 	private void StopStreaming([MarshalAs(UnmanagedType.U1)] bool bDestroyGraph)
 	{
-		CCAlternativeLiveStreamPreparer obj = liveStreamPreparer;
-		if (obj != null)
+		CCAlternativeLiveStreamPreparer preparer = liveStreamPreparer;
+		if (preparer != null)
 		{
-			EventHandler onReady = OnAlternativeLiveStreamReady;
-			obj.StreamReady -= onReady;
+			preparer.StreamReady -= OnAlternativeLiveStreamReady;
 			liveStreamPreparer.Close();
 			liveStreamPreparer = null;
 		}
@@ -2306,10 +2287,10 @@ public partial class CCPlayer : UserControl
 			replayStream = null;
 			replayStreamSink.Close();
 		}
-		CCStreamingClient cCStreamingClient = streamingClient;
-		if (cCStreamingClient != null)
+		CCStreamingClient client = streamingClient;
+		if (client != null)
 		{
-			((IDisposable)cCStreamingClient).Dispose();
+			((IDisposable)client).Dispose();
 			streamingClient = null;
 		}
 		format = null;
@@ -2370,22 +2351,20 @@ public partial class CCPlayer : UserControl
 			{
 				if (streamingClient != null && streamingClient.State == CommunicationState.Faulted)
 				{
-					object[] obj2 = new object[1] { this };
-					CCLogger.DebugFormat("Stopping streaming for {0} because WCF channel is faulted", obj2);
+					CCLogger.DebugFormat("Stopping streaming for {0} because WCF channel is faulted", this);
 					SetStatus(CCPlayerStatus.NotConnected);
 					StopStreaming(false);
 				}
 				if (streamingClient == null)
 				{
-					object[] obj3 = new object[1] { this };
-					CCLogger.DebugFormat("Creating streaming client for {0}", obj3);
-					CCStreamingClient cCStreamingClient = (streamingClient = new CCStreamingClient(serverAddress));
-					if (!cCStreamingClient.Open(10000))
+					CCLogger.DebugFormat("Creating streaming client for {0}", this);
+					CCStreamingClient newClient = (streamingClient = new CCStreamingClient(serverAddress));
+					if (!newClient.Open(10000))
 					{
-						CCStreamingClient val2 = streamingClient;
-						if (val2 != null)
+						CCStreamingClient client = streamingClient;
+						if (client != null)
 						{
-							((IDisposable)val2).Dispose();
+							((IDisposable)client).Dispose();
 						}
 						streamingClient = null;
 						return false;
@@ -2394,45 +2373,44 @@ public partial class CCPlayer : UserControl
 				string streamId = sourceName;
 				if (cmd == CCPlayerCommand.Live)
 				{
-					CCPlayerLiveStream cCPlayerLiveStream = liveStreamSelection;
-					if ((int)cCPlayerLiveStream > 0)
+					CCPlayerLiveStream selection = liveStreamSelection;
+					if ((int)selection > 0)
 					{
-						streamId = CCLiveStreamData.CreateStreamId(streamId, (int)cCPlayerLiveStream);
+						streamId = CCLiveStreamData.CreateStreamId(streamId, (int)selection);
 					}
 				}
-				CCStreamingInfo cCStreamingInfo = streamingClient.GetCameraStreamInfo(streamId);
-				liveStreamDatas = cCStreamingInfo?.LiveStreams;
-				VideoFormat val4 = newFormat;
-				if (val4 != null && cCStreamingInfo != null)
+				CCStreamingInfo streamingInfo = streamingClient.GetCameraStreamInfo(streamId);
+				liveStreamDatas = streamingInfo?.LiveStreams;
+				VideoFormat pendingFormat = newFormat;
+				if (pendingFormat != null && streamingInfo != null)
 				{
-					cCStreamingInfo.Status.Format = val4;
+					streamingInfo.Status.Format = pendingFormat;
 				}
-				if (CanServerStream(cCStreamingInfo))
+				if (CanServerStream(streamingInfo))
 				{
-					if (StartNetworkStreaming(ref cCStreamingInfo))
+					if (StartNetworkStreaming(ref streamingInfo))
 					{
 						if (Interlocked.Exchange(ref pendingCreateGraph, 1) == 0)
 						{
-							object[] obj4 = new object[1] { cCStreamingInfo };
-							BeginInvoke(new Action<CCStreamingInfo>(CreateGraph), obj4);
+							BeginInvoke(new Action<CCStreamingInfo>(CreateGraph), streamingInfo);
 						}
 						result = true;
 					}
 				}
 				else
 				{
-					if (cCStreamingInfo != null)
+					if (streamingInfo != null)
 					{
-						SetError(cCStreamingInfo.ErrorMessage, 0);
+						SetError(streamingInfo.ErrorMessage, 0);
 					}
 					else
 					{
 						SetError(Localizer.GetString("NoConnection"), 0);
 					}
-					CCStreamingClient val5 = streamingClient;
-					if (val5 != null)
+					CCStreamingClient client = streamingClient;
+					if (client != null)
 					{
-						((IDisposable)val5).Dispose();
+						((IDisposable)client).Dispose();
 					}
 					streamingClient = null;
 					SetStatus(CCPlayerStatus.NotConnected);
@@ -2440,23 +2418,21 @@ public partial class CCPlayer : UserControl
 			}
 			else
 			{
-				CCStreamingInfo val6 = new CCStreamingInfo();
+				CCStreamingInfo streamingInfo = new CCStreamingInfo();
 				if (Interlocked.Exchange(ref pendingCreateGraph, 1) == 0)
 				{
-					object[] obj5 = new object[1] { val6 };
-					BeginInvoke(new Action<CCStreamingInfo>(CreateGraph), obj5);
+					BeginInvoke(new Action<CCStreamingInfo>(CreateGraph), streamingInfo);
 				}
 				result = true;
 			}
 		}
 		catch (Exception ex)
 		{
-			object[] obj6 = new object[3] { sourceName, serverAddress, ex.Message };
-			CCLogger.DebugFormat("Error retrieving camera stream info for {0} from {1}: {2}", obj6);
-			CCStreamingClient val7 = streamingClient;
-			if (val7 != null)
+			CCLogger.DebugFormat("Error retrieving camera stream info for {0} from {1}: {2}", sourceName, serverAddress, ex.Message);
+			CCStreamingClient client = streamingClient;
+			if (client != null)
 			{
-				((IDisposable)val7).Dispose();
+				((IDisposable)client).Dispose();
 				streamingClient = null;
 			}
 			SetError(Localizer.GetString("NoConnection"), 0);
@@ -2471,7 +2447,7 @@ public partial class CCPlayer : UserControl
 		{
 			return;
 		}
-		CLock val = new CLock(statusLock);
+		CLock cLock = new CLock(statusLock);
 		try
 		{
 			status = newStatus;
@@ -2481,7 +2457,7 @@ public partial class CCPlayer : UserControl
 		}
 		finally
 		{
-			((IDisposable)val)?.Dispose();
+			cLock?.Dispose();
 		}
 	}
 
@@ -2499,22 +2475,21 @@ public partial class CCPlayer : UserControl
 	private bool CheckIfKeyFramesOnlyIsRequiredForSpeed(double speed)
 	{
 		bool previous = ActualKeyFramesOnly;
-		double num2 = Math.Abs(speed);
-		VideoFormat val = format;
-		if (Command == CCPlayerCommand.Replay && num2 > 1.0 && val != null)
+		double absSpeed = Math.Abs(speed);
+		VideoFormat currentFormat = format;
+		if (Command == CCPlayerCommand.Replay && absSpeed > 1.0 && currentFormat != null)
 		{
-			long num3 = val.FrameDuration;
-			if (num3 <= 0)
+			long frameDuration = currentFormat.FrameDuration;
+			if (frameDuration <= 0)
 			{
-				num3 = 400000L;
+				frameDuration = 400000L;
 			}
-			double num5 = 1.0E+07 / (double)num3;
-			double num6 = 100.0 / num5;
-			bForcedKeyFrameOnlyForSpeed = num2 >= num6;
+			double frameRate = 1.0E+07 / (double)frameDuration;
+			double speedLimit = 100.0 / frameRate;
+			bForcedKeyFrameOnlyForSpeed = absSpeed >= speedLimit;
 			if (bForcedKeyFrameOnlyForSpeed)
 			{
-				object[] obj = new object[3] { num5, speed, num6 };
-				CCLogger.DebugFormat("FORCE KEYFRAMES ONLY: Framerate = {0} fps, speed = {1}, speedlimit = {2}", obj);
+				CCLogger.DebugFormat("FORCE KEYFRAMES ONLY: Framerate = {0} fps, speed = {1}, speedlimit = {2}", frameRate, speed, speedLimit);
 			}
 		}
 		else
@@ -2528,7 +2503,7 @@ public partial class CCPlayer : UserControl
 	{
 		if (Command == CCPlayerCommand.Replay)
 		{
-			CLock val = new CLock(streamCmdLock);
+			CLock cLock = new CLock(streamCmdLock);
 			try
 			{
 				if (streamCmd == null)
@@ -2537,20 +2512,20 @@ public partial class CCPlayer : UserControl
 				}
 				if ((streamCmd.Flags & StreamCmdFlags.SetTimestamp) == 0)
 				{
-					long num = CurrentTimeCode;
-					if (num == 0L)
+					long timeCode = CurrentTimeCode;
+					if (timeCode == 0L)
 					{
-						num = GotoTimeCode;
+						timeCode = GotoTimeCode;
 					}
-					streamCmd = new CStreamCmd(num, bReversePlay, replaySpeed);
+					streamCmd = new CStreamCmd(timeCode, bReversePlay, replaySpeed);
 					gotoCompleteEvent.Reset();
 				}
-				val.Unlock();
+				cLock.Unlock();
 				stopEvent.Set();
 			}
 			finally
 			{
-				((IDisposable)val)?.Dispose();
+				cLock?.Dispose();
 			}
 		}
 		else if (Command == CCPlayerCommand.Live)
@@ -2632,18 +2607,18 @@ public partial class CCPlayer : UserControl
 		loginForm.UserName = UserName;
 		loginForm.StartPosition = FormStartPosition.Manual;
 		Point startPoint = errorPresenter.PointToScreen(new Point(0, 0));
-		int num = (errorPresenter.Width - loginForm.Width) / 2;
-		startPoint.X += num;
-		int num2 = (errorPresenter.Height - loginForm.Height) / 2;
-		startPoint.Y += num2;
+		int xOffset = (errorPresenter.Width - loginForm.Width) / 2;
+		startPoint.X += xOffset;
+		int yOffset = (errorPresenter.Height - loginForm.Height) / 2;
+		startPoint.Y += yOffset;
 		loginForm.Location = startPoint;
-		bool flag = loginForm.ShowDialog(errorPresenter) == DialogResult.OK;
+		bool loginOk = loginForm.ShowDialog(errorPresenter) == DialogResult.OK;
 		LoginData newLoginData = loginForm.LoginData;
 		string userName = loginForm.UserName;
 		loginForm.Dispose();
 		if (bDisposed)
 		{
-			if (flag)
+			if (loginOk)
 			{
 				string caption = Localizer.GetString("LoginFailed");
 				MessageBox.Show(Localizer.GetString("PlayerDisposed"), caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -2651,10 +2626,9 @@ public partial class CCPlayer : UserControl
 			GC.KeepAlive(this);
 			return;
 		}
-		if (flag)
+		if (loginOk)
 		{
-			object[] array = new object[2] { userName, ServerAddress };
-			CCLogger.DebugFormat("CCPlayer::DoLogin: {0} @ {1}", array);
+			CCLogger.DebugFormat("CCPlayer::DoLogin: {0} @ {1}", userName, ServerAddress);
 			if (isSecondaryLogin)
 			{
 				secondaryLoginData = newLoginData;
@@ -2670,8 +2644,8 @@ public partial class CCPlayer : UserControl
 				}
 				if (loginChanged != null)
 				{
-					CCLoginEventArgs cCLoginEventArgs = new CCLoginEventArgs(ServerAddress, this.loginData);
-					FireEvent(loginChanged, cCLoginEventArgs);
+					CCLoginEventArgs loginEventArgs = new CCLoginEventArgs(ServerAddress, this.loginData);
+					FireEvent(loginChanged, loginEventArgs);
 				}
 			}
 			ApplyCommand(Command);
@@ -2693,10 +2667,10 @@ public partial class CCPlayer : UserControl
 		ChangePwdForm changePwdForm = new ChangePwdForm(ServerAddress, default(ApplicationToLogIn));
 		changePwdForm.StartPosition = FormStartPosition.Manual;
 		Point startPoint = errorPresenter.PointToScreen(new Point(0, 0));
-		int num = (errorPresenter.Width - changePwdForm.Width) / 2;
-		startPoint.X += num;
-		int num2 = (errorPresenter.Height - changePwdForm.Height) / 2;
-		startPoint.Y += num2;
+		int xOffset = (errorPresenter.Width - changePwdForm.Width) / 2;
+		startPoint.X += xOffset;
+		int yOffset = (errorPresenter.Height - changePwdForm.Height) / 2;
+		startPoint.Y += yOffset;
 		changePwdForm.Location = startPoint;
 		changePwdForm.ShowDialog(errorPresenter);
 		changePwdForm.Dispose();
@@ -2718,7 +2692,7 @@ public partial class CCPlayer : UserControl
 	[return: MarshalAs(UnmanagedType.U1)]
 	private bool UpdateServerIsV4([MarshalAs(UnmanagedType.U1)] bool requestDefaultDisplay)
 	{
-		using (CLock val = new CLock(ServerVersionCacheLock))
+		using (CLock cLock = new CLock(ServerVersionCacheLock))
 		{
 			bool value = false;
 			if (string.IsNullOrEmpty(serverAddress) || !IsServerSource)
@@ -2727,7 +2701,7 @@ public partial class CCPlayer : UserControl
 			}
 			if (requestDefaultDisplay)
 			{
-				using (CLock val5 = new CLock(oDefaultDisplayLock))
+				using (CLock displayCLock = new CLock(oDefaultDisplayLock))
 				{
 					if (bDefaultDisplayPending)
 					{
@@ -2737,7 +2711,7 @@ public partial class CCPlayer : UserControl
 					{
 						bDefaultDisplayPending = true;
 					}
-					val5.Unlock();
+					displayCLock.Unlock();
 				}
 			}
 			if (iServerInitState != 2 || !ServerAddressIsV4Cache.TryGetValue(serverAddress, out value))
@@ -2764,32 +2738,32 @@ public partial class CCPlayer : UserControl
 
 	private void GetDefaultDisplaySettings(object state)
 	{
-		using (CLock val2 = new CLock(oDefaultDisplayLock))
+		using (CLock cLock = new CLock(oDefaultDisplayLock))
 		{
 			bDefaultDisplayPending = false;
-			val2.Unlock();
+			cLock.Unlock();
 			try
 			{
-				DiagnoseRequest obj = new DiagnoseRequest(CCDiagnoseType.GetDefaultDisplaySettings, -1)
+				DiagnoseRequest request = new DiagnoseRequest(CCDiagnoseType.GetDefaultDisplaySettings, -1)
 				{
 					CameraId = sourceName
 				};
-				List<object> list = DoDiagnoseRequest(obj);
-				if (list.Count == 0)
+				List<object> results = DoDiagnoseRequest(request);
+				if (results.Count == 0)
 				{
 					GC.KeepAlive(this);
 					return;
 				}
-				string text = list[0] as string;
-				if (string.IsNullOrEmpty(text))
+				string xml = results[0] as string;
+				if (string.IsNullOrEmpty(xml))
 				{
 					GC.KeepAlive(this);
 					return;
 				}
-				XmlDocument val3 = new XmlDocument();
-				val3.XmlResolver = null;
-				val3.LoadXml(text);
-				XmlNode xmlNode = val3["DefaultDisplaySettings"];
+				XmlDocument document = new XmlDocument();
+				document.XmlResolver = null;
+				document.LoadXml(xml);
+				XmlNode xmlNode = document["DefaultDisplaySettings"];
 				if (xmlNode == null)
 				{
 					GC.KeepAlive(this);
@@ -2837,10 +2811,9 @@ public partial class CCPlayer : UserControl
 			hue.SetValue(value4, true);
 			displayHandler.Rotation = config.Rotation;
 			displayHandler.Flip = config.Flip;
-			DisplayHandler obj = displayHandler;
 			double zoomFactorH = config.ZoomFactorH;
 			double zoomFactor = config.ZoomFactor;
-			obj.SetRelativeZoom(config.ZoomCenter, zoomFactor, zoomFactorH);
+			displayHandler.SetRelativeZoom(config.ZoomCenter, zoomFactor, zoomFactorH);
 			this.defaultDisplayLoaded?.Invoke(this, EventArgs.Empty);
 		}
 		catch (Exception)

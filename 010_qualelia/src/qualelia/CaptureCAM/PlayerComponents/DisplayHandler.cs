@@ -393,11 +393,11 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 formatHeight = zoomRect.Item4;
             }
 
-            double xScale = (double)srcRect.Width / (double)formatWidth;
-            double yScale = (double)srcRect.Height / (double)formatHeight;
+            double xScale = (double)srcRect.Width / formatWidth;
+            double yScale = (double)srcRect.Height / formatHeight;
             if (xScale <= yScale)
             {
-                double yHeightD = srcRect.Width * (formatHeight / (double)formatWidth);
+                double yHeightD = srcRect.Width * (formatHeight / formatWidth);
 
                 int yHeight = (int)(yHeightD);
                 int yPos = (srcRect.Height - yHeight) / 2;
@@ -411,7 +411,7 @@ namespace qualelia.CaptureCAM.PlayerComponents
             }
             else
             {
-                double xWidthD = srcRect.Height * (formatWidth / (double)formatHeight);
+                double xWidthD = srcRect.Height * (formatWidth / formatHeight);
 
                 int xWidth = (int)(xWidthD);
                 int xPos = (srcRect.Width - xWidth) / 2;
@@ -619,9 +619,9 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 xMax = Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item1, xMaxMaxScreen.Item1), xMinMinScreen.Item1), xMaxMinScreen.Item1);
                 xMin = Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item1, xMinMinScreen.Item1), xMaxMaxScreen.Item1), xMaxMinScreen.Item1);
 
-                yMax = (double)Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item2, xMaxMaxScreen.Item2), xMinMinScreen.Item2), xMaxMinScreen.Item2);
+                yMax = Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item2, xMaxMaxScreen.Item2), xMinMinScreen.Item2), xMaxMinScreen.Item2);
 
-                yMin = (double)Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item2, xMinMinScreen.Item2), xMaxMaxScreen.Item2), xMaxMinScreen.Item2);
+                yMin = Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item2, xMinMinScreen.Item2), xMaxMaxScreen.Item2), xMaxMinScreen.Item2);
 
                 // The -1 on the far corners and the +1 here treat max as an inclusive pixel index, as
                 // on the way back.
@@ -636,8 +636,8 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 srcRectHeight = srcRect.Width;
             }
 
-            double dXProportion = (double)srcRectWidth / (double)xSrc;
-            double dYProportion = (double)srcRectHeight / (double)ySrc;
+            double dXProportion = srcRectWidth / xSrc;
+            double dYProportion = srcRectHeight / ySrc;
 
             if (dXProportion <= dYProportion)
             {
@@ -711,9 +711,9 @@ namespace qualelia.CaptureCAM.PlayerComponents
                 xMax = Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item1, xMaxMaxScreen.Item1), xMinMinScreen.Item1), xMaxMinScreen.Item1);
                 xMin = Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item1, xMinMinScreen.Item1), xMaxMaxScreen.Item1), xMaxMinScreen.Item1);
 
-                yMax = (double)Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item2, xMaxMaxScreen.Item2), xMinMinScreen.Item2), xMaxMinScreen.Item2);
+                yMax = Math.Max(Math.Max(Math.Max(xMinMaxScreen.Item2, xMaxMaxScreen.Item2), xMinMinScreen.Item2), xMaxMinScreen.Item2);
 
-                yMin = (double)Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item2, xMinMinScreen.Item2), xMaxMaxScreen.Item2), xMaxMinScreen.Item2);
+                yMin = Math.Min(Math.Min(Math.Min(xMinMaxScreen.Item2, xMinMinScreen.Item2), xMaxMaxScreen.Item2), xMaxMinScreen.Item2);
 
                 xSrc = xMax - xMin + 1;
                 ySrc = yMax - yMin + 1;
@@ -884,8 +884,8 @@ namespace qualelia.CaptureCAM.PlayerComponents
             if (bScale)
             {
                 double relativeToImageFactorWidth = relativeSize;
-                x = x / (double)imageWidth * relativeToImageFactorWidth;
-                y = y / (double)imageHeight * relativeToImageFactorWidth;
+                x = x / imageWidth * relativeToImageFactorWidth;
+                y = y / imageHeight * relativeToImageFactorWidth;
             }
 
             // Apply rotation angle.

@@ -23,17 +23,13 @@ namespace qualelia.CaptureCAM.Streaming
         static CCStreamingClient()
         {
             binding = new NetTcpBinding(SecurityMode.None, false);
-            TimeSpan _TimeSpan = TimeSpan.FromSeconds(10d);
-            binding.OpenTimeout = _TimeSpan;
-            TimeSpan _TimeSpan1 = TimeSpan.FromSeconds(5d);
-            binding.CloseTimeout = _TimeSpan1;
-            TimeSpan _TimeSpan2 = TimeSpan.FromSeconds(60d);
-            binding.ReceiveTimeout = _TimeSpan2;
-            TimeSpan _TimeSpan3 = TimeSpan.FromSeconds(60d);
-            binding.SendTimeout = _TimeSpan3;
-            binding.MaxReceivedMessageSize = (long)20971520;
+            binding.OpenTimeout = TimeSpan.FromSeconds(10d);
+            binding.CloseTimeout = TimeSpan.FromSeconds(5d);
+            binding.ReceiveTimeout = TimeSpan.FromSeconds(60d);
+            binding.SendTimeout = TimeSpan.FromSeconds(60d);
+            binding.MaxReceivedMessageSize = 20971520;
             binding.MaxBufferSize = 20971520;
-            binding.MaxBufferPoolSize = (long)4194304;
+            binding.MaxBufferPoolSize = 4194304;
             binding.ReaderQuotas = XmlDictionaryReaderQuotas.Max;
             endpoint = "net.tcp://{0}:14809/CCStreaming";
         }
@@ -119,7 +115,7 @@ namespace qualelia.CaptureCAM.Streaming
 
         public virtual bool IsAlternativeLiveStreamReady(String altStreamId)
         {
-            bool result = ((ICCStreaming2)Channel).IsAlternativeLiveStreamReady(altStreamId);
+            bool result = Channel.IsAlternativeLiveStreamReady(altStreamId);
             GC.KeepAlive(this);
             return result;
         }
@@ -147,12 +143,12 @@ namespace qualelia.CaptureCAM.Streaming
             }
         }
 
-        protected virtual void raise_Opening(Object value0, EventArgs value1)
+        protected virtual void raise_Opening(object sender, EventArgs e)
         {
-            EventHandler handler1;
-            if ((handler1 = this.openingHandler) != null)
+            EventHandler handler;
+            if ((handler = this.openingHandler) != null)
             {
-                handler1(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -172,12 +168,12 @@ namespace qualelia.CaptureCAM.Streaming
             }
         }
 
-        protected virtual void raise_Opened(Object value0, EventArgs value1)
+        protected virtual void raise_Opened(object sender, EventArgs e)
         {
-            EventHandler handler1;
-            if ((handler1 = this.openedHandler) != null)
+            EventHandler handler;
+            if ((handler = this.openedHandler) != null)
             {
-                handler1(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -197,12 +193,12 @@ namespace qualelia.CaptureCAM.Streaming
             }
         }
 
-        protected virtual void raise_Closing(Object value0, EventArgs value1)
+        protected virtual void raise_Closing(object sender, EventArgs e)
         {
-            EventHandler handler1;
-            if ((handler1 = this.closingHandler) != null)
+            EventHandler handler;
+            if ((handler = this.closingHandler) != null)
             {
-                handler1(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -222,12 +218,12 @@ namespace qualelia.CaptureCAM.Streaming
             }
         }
 
-        protected virtual void raise_Closed(Object value0, EventArgs value1)
+        protected virtual void raise_Closed(object sender, EventArgs e)
         {
-            EventHandler handler1;
-            if ((handler1 = this.closedHandler) != null)
+            EventHandler handler;
+            if ((handler = this.closedHandler) != null)
             {
-                handler1(value0, value1);
+                handler(sender, e);
             }
         }
 
@@ -247,12 +243,12 @@ namespace qualelia.CaptureCAM.Streaming
             }
         }
 
-        protected virtual void raise_Faulted(Object value0, EventArgs value1)
+        protected virtual void raise_Faulted(object sender, EventArgs e)
         {
-            EventHandler handler1;
-            if ((handler1 = this.faultedHandler) != null)
+            EventHandler handler;
+            if ((handler = this.faultedHandler) != null)
             {
-                handler1(value0, value1);
+                handler(sender, e);
             }
         }
 
