@@ -1259,9 +1259,7 @@ namespace qualelia.Utilities.FileBuffer
 				}
 				while (ItemsToKeepInMemoryQueue < GetItemCountInFiles())
                 {
-                    TSchema readHelper = currentGenerationHelper;
-                    bool readFileOpened = false;
-                    if (GetFileRow(ref readHelper, ref readFileOpened) == null)
+                    if (!ReadOldestFileRow())
                     {
                         break;
                     }
@@ -1834,10 +1832,8 @@ namespace qualelia.Utilities.FileBuffer
                 {
                     if (HasFileValues)
                     {
-                        // The oldest items are in the files: one is read so that RemoveFirst takes it.
-                        TSchema readHelper = currentGenerationHelper;
-                        bool readFileOpened = false;
-                        if (GetFileRow(ref readHelper, ref readFileOpened) == null)
+                        // The oldest items are in the files.
+                        if (!ReadOldestFileRow())
                         {
                             break;
                         }
@@ -1853,6 +1849,17 @@ namespace qualelia.Utilities.FileBuffer
                 // items.
                 return (int)(GetItemCount() - count);
             }
+        }
+
+        /// <summary>
+        /// Reads the oldest file row without handing it out, so that the next RemoveFirst takes it.
+        /// False when no file row can be read.
+        /// </summary>
+        private bool ReadOldestFileRow()
+        {
+            TSchema readHelper = currentGenerationHelper;
+            bool readFileOpened = false;
+            return GetFileRow(ref readHelper, ref readFileOpened) != null;
         }
 
         /// <summary>
