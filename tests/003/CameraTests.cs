@@ -129,6 +129,9 @@ namespace qualelia.Tests.CaptureCAM003
                 snc.VideoCodec = "h264";
                 Assert.Equal((1280, 720, 30, 60), (snc.Width, snc.Height, snc.FPS, snc.GopSize));
             }
+            // A camera whose inquiry reply names no codec list.
+            using (Camera(14844, "--snc-model", "SNC-CH110"))
+                Assert.True(new SNCSourceConfig { Address = "127.0.0.1", Port = 14844, LoginName = User, Password = Pwd }.CheckCameraAndLoadDefaults());
         }
 
         [Fact]

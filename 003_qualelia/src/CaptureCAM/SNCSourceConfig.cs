@@ -331,7 +331,7 @@ namespace qualelia.CaptureCAM
             }
 
             // load other stream parameters, if any
-            if (availableCodecs.Length > 1 | more_stream) // stream codec is more than 1 or ImageSize1 parameter was found
+            if (availableCodecs?.Length > 1 | more_stream) // stream codec is more than 1 or ImageSize1 parameter was found
             {
                 // Numbered streams run from 1 to the number of codecs. Only mpeg4 and h264 streams
                 // are kept.
