@@ -148,7 +148,8 @@ namespace qualelia.Tests.CaptureCAM003
         }
 
         // The version tells a v4 server from an older one; commands reach the server's log,
-        // an unknown one is refused; WcfExtensions answers the version while the server is up, the default after.
+        // an unknown one is refused; WcfExtensions answers the version while the server is up, the default after,
+        // and a refused command leaves the client of ExecuteWcfOnChannel open.
         [Theory]
         [InlineData(true, 4)]
         [InlineData(false, 3)]
@@ -169,6 +170,9 @@ namespace qualelia.Tests.CaptureCAM003
                     Assert.Contains(server.Output, l => l.StartsWith("DoCommand 2 camera 1 user op"));
                 }
                 Assert.Equal(major, new CCCommandClient(Host).ExecuteWCF(c => c.GetServerVersion() >> 24, -1));
+                client = new CCCommandClient(Host);
+                client.ExecuteWcfOnChannel(c => c.DoCommand(99, "1", "op", "p", "", 0, 0), client);
+                Assert.Equal(major, client.GetServerVersion() >> 24);
             }
             Assert.Equal(-1, new CCCommandClient(Host).ExecuteWCF(c => c.GetServerVersion(), -1));
         }

@@ -117,7 +117,8 @@ namespace qualelia.CaptureCAM
 
         private static void ReOpenClient(ICommunicationObject client)
         {
-            if (client != null)
+            // Only a faulted client is aborted; one that is still open stays usable.
+            if (client != null && client.State == CommunicationState.Faulted)
             {
                 try
                 {
