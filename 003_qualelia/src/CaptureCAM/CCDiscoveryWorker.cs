@@ -60,6 +60,8 @@ namespace qualelia.CaptureCAM
                 catch (Exception ex)
                 {
                     qualeliaLogger.Log(ex, "CCDiscoveryClient SearchCaptureCamServersAsync");
+                    bIsUdpDiscovering = 0;
+                    return false;
                 }
                 return true;
             }
@@ -105,6 +107,8 @@ namespace qualelia.CaptureCAM
                 servers = this.ccUdpServers;
                 return;
             }
+            // The same lock order as ServiceDiscovered, which invokes the subscribers.
+            lock (this.asyncUdpStateObject)
             lock (this.subscriberLock)
             {
                 if (this.subscribers == null)
