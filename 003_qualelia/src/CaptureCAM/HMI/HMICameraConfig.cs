@@ -203,10 +203,13 @@ namespace qualelia.CaptureCAM.HMI
                 return false;
 
             var identifier = new CameraIdentifier(config.HmiCamId, config.CameraName, config.HMIAddress);
-            if (currentSessions.TryGetValue(identifier, out var sessionInfo))
+            lock (sessionLock)
             {
-                if (sessionInfo.Item1 == config.sessionId || sessionInfo.Item2 == captureId)
-                    return true;
+                if (currentSessions.TryGetValue(identifier, out var sessionInfo))
+                {
+                    if (sessionInfo.Item1 == config.sessionId || sessionInfo.Item2 == captureId)
+                        return true;
+                }
             }
 
             return false;
@@ -218,14 +221,17 @@ namespace qualelia.CaptureCAM.HMI
                 return false;
 
             var identifier = new CameraIdentifier(config.HmiCamId, config.CameraName, config.HMIAddress);
-            if (currentSessions.TryGetValue(identifier, out var sessionInfo))
+            lock (sessionLock)
             {
-                if (sessionInfo.Item1 >= config.sessionId || sessionInfo.Item2 == captureId)
+                if (currentSessions.TryGetValue(identifier, out var sessionInfo))
+                {
+                    if (sessionInfo.Item1 >= config.sessionId || sessionInfo.Item2 == captureId)
+                        return true;
+                    return false;
+                }
+                else
                     return true;
-                return false;
             }
-            else
-                return true;
         }
 
         public static void SetCurrentSession(string captureId, HMICameraConfig config)
