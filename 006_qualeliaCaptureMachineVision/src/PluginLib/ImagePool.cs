@@ -81,11 +81,11 @@ namespace qualelia.Capture.MachineVision.PluginLib
                 // Check that the image is of ImageWrapper type and we actually own it
                 if (imageWrapper == null || !allImagesHashSet.Contains<QualeliaVisionImage>(image))
                     throw new InvalidOperationException("Image does not belong to this image pool.");
+                // Clears the timestamp so a reused image does not carry an old capture time.
+                image.TimeStamp = default;
                 // Adding to a HashSet makes returning the same image twice harmless.
                 pool[(image.Width, image.Height, image.ImageFormat)].Add(imageWrapper);
             }
-            // Clears the timestamp so a reused image does not carry an old capture time.
-            image.TimeStamp = default;
         }
 
         public QualeliaVisionImage Take(int width, int height, QualeliaVisionImage.Formats format)
