@@ -580,8 +580,8 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon {
 
     /// <summary>
     /// Returns without copying when the plane count, size or pixel type differs between the two
-    /// images. Otherwise each plane is copied with h × w bytes; a 640 × 480 single-channel image
-    /// gives one plane of 307200 bytes.
+    /// images. Otherwise each plane is copied with h × w × pixel size bytes; a 640 × 480
+    /// single-channel byte image gives one plane of 307200 bytes, a uint2 image twice that.
     /// </summary>
     public unsafe void CopyTo(IMVImage targetImage) {
       IntPtr[] pointers = GetImagePointers(out string fmt, out int w, out int h);
@@ -591,8 +591,9 @@ namespace qualelia.Capture.MachineVision.Plugins.Halcon {
           w != targetW || h != targetH || fmt != targetFmt)
         return;
 
+      long pixelSize = fmt == "uint2" || fmt == "int2" ? 2 : fmt == "int4" || fmt == "real" ? 4 : fmt == "int8" || fmt == "complex" ? 8 : 1;
       for (int i = 0; i < pointers.Length; i++)
-        Buffer.MemoryCopy(pointers[i].ToPointer(), targetImagePointers[i].ToPointer(), targetW * (long) targetH, h * (long) w);
+        Buffer.MemoryCopy(pointers[i].ToPointer(), targetImagePointers[i].ToPointer(), targetW * (long) targetH * pixelSize, h * (long) w * pixelSize);
     }
 
     public int AddRef() {
