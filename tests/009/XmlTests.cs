@@ -26,6 +26,16 @@ namespace qualelia.Tests.Utility009
         public override string ToString() => $"{Flag}|{Num}|{Rect.X.ToString(CultureInfo.InvariantCulture)}|{Defaulted}";
     }
 
+    /// <summary>Holds an M as a nested member.</summary>
+    public class N : IXmlSerializable
+    {
+        [XmlSerialized(0, "M")] public M Inner { get; set; } = new M();
+
+        public string XmlNodeName => "N";
+        public void SaveToXml(XmlWriter writer, bool useAesEncryption) => XmlHelper.SaveMembersWithAttribute(this, writer);
+        public void LoadFromXml(XmlNode node, bool isReadOnly, bool useAesDecryption) => XmlHelper.LoadMembersWithAttribute(this, node);
+    }
+
     public class XmlTests
     {
         private const string Layout = "<Objects><Obj><Name>R1</Name><Mode>UserRect</Mode><MRectF><X>0.5</X><Y>0.5</Y><Width>0.2</Width><Height>0.4</Height></MRectF></Obj></Objects>";
@@ -42,6 +52,8 @@ namespace qualelia.Tests.Utility009
                 var saved = new M { Flag = false, Num = -3, Rect = new RectangleF(1.5f, 2, 3, 4), Defaulted = 9 };
                 Assert.Equal(saved.ToString(), new M().FromXmlString(saved.ToXmlString(), false, false).ToString());
                 Assert.Equal(saved.ToString(), saved.Clone().ToString());
+                var nested = new N { Inner = saved };
+                Assert.Equal(saved.ToString(), new N().FromXmlString(nested.ToXmlString(), false, false).Inner.ToString());
             }
             finally
             {

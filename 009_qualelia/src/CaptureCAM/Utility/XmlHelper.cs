@@ -1268,10 +1268,9 @@ namespace qualelia.CaptureCAM.Utility
                     ? (memberInformations.Member as FieldInfo)?.FieldType
                     : (memberInformations.Member as PropertyInfo)?.PropertyType;
 
-                // This checks whether the declared member type can hold an IXmlSerializable. It is
-                // true for the interface type itself and for object, not for a concrete class that
-                // implements the interface; such members go on to the generic writer below.
-                if (type.IsAssignableFrom(typeof(IXmlSerializable)))
+                // A member whose declared type implements IXmlSerializable is written as a nested
+                // element; other members go on to the generic writer below.
+                if (typeof(IXmlSerializable).IsAssignableFrom(type))
                 {
                     IXmlSerializable child = value as IXmlSerializable;
 
@@ -1333,17 +1332,19 @@ namespace qualelia.CaptureCAM.Utility
                         ? (memberInformations.Member as FieldInfo).FieldType
                         : (memberInformations.Member as PropertyInfo).PropertyType;
                     
-                    // Uses the same assignability test as SaveMembersWithAttribute, so nesting is
-                    // only recognised for members declared as the interface type or object.
-                    // Activator.CreateInstance cannot build an interface, and in that case the
-                    // next line fails on null.
-                    if (type.IsAssignableFrom(typeof(IXmlSerializable)))
+                    // Uses the same assignability test as SaveMembersWithAttribute. Activator.CreateInstance
+                    // cannot build an interface, and in that case the next line fails on null.
+                    if (typeof(IXmlSerializable).IsAssignableFrom(type))
                     {
                         IXmlSerializable childToCreate = Activator.CreateInstance(type) as IXmlSerializable;
                         XmlNode childNodeOfInterest = node[childToCreate.XmlNodeName];
                         if (childNodeOfInterest != null)
                         {
                             LoadMembersWithAttribute(childToCreate, childNodeOfInterest);
+                            if (memberInformations.Member.MemberType == MemberTypes.Field)
+                                (memberInformations.Member as FieldInfo).SetValue(obj, childToCreate);
+                            else
+                                (memberInformations.Member as PropertyInfo).SetValue(obj, childToCreate);
                         }
                     }
                     else
