@@ -26,10 +26,13 @@ namespace qualelia.Tests.Utility009
         public override string ToString() => $"{Flag}|{Num}|{Rect.X.ToString(CultureInfo.InvariantCulture)}|{Defaulted}";
     }
 
-    /// <summary>Holds an M as a nested member.</summary>
+    public enum Small : byte { A, B }
+
+    /// <summary>Holds an M as a nested member, and an enum that is not int-based.</summary>
     public class N : IXmlSerializable
     {
         [XmlSerialized(0, "M")] public M Inner { get; set; } = new M();
+        [XmlSerialized(1, "E")] public Small E { get; set; }
 
         public string XmlNodeName => "N";
         public void SaveToXml(XmlWriter writer, bool useAesEncryption) => XmlHelper.SaveMembersWithAttribute(this, writer);
@@ -52,8 +55,9 @@ namespace qualelia.Tests.Utility009
                 var saved = new M { Flag = false, Num = -3, Rect = new RectangleF(1.5f, 2, 3, 4), Defaulted = 9 };
                 Assert.Equal(saved.ToString(), new M().FromXmlString(saved.ToXmlString(), false, false).ToString());
                 Assert.Equal(saved.ToString(), saved.Clone().ToString());
-                var nested = new N { Inner = saved };
-                Assert.Equal(saved.ToString(), new N().FromXmlString(nested.ToXmlString(), false, false).Inner.ToString());
+                Assert.Equal(saved.ToString(), new M().FromXmlString("<?xml version=\"1.0\"?><!-- c -->" + saved.ToXmlString(), false, false).ToString());
+                var nested = new N().FromXmlString(new N { Inner = saved, E = Small.B }.ToXmlString(), false, false);
+                Assert.Equal((saved.ToString(), Small.B), (nested.Inner.ToString(), nested.E));
             }
             finally
             {

@@ -1194,11 +1194,10 @@ namespace qualelia.CaptureCAM.Utility
                 xmlDoc.LoadXml(xmlString);
                 var node = xmlDoc as XmlNode;
 
-                // LoadXml always yields a document node, so loading starts from its first child.
-                // If the text begins with an XML declaration, that first child is the declaration
-                // rather than the root element.
+                // LoadXml always yields a document node, so loading starts from its root element,
+                // past any XML declaration or leading comment.
                 if (xmlDoc.NodeType == XmlNodeType.Document)
-                    node = xmlDoc.FirstChild;
+                    node = xmlDoc.DocumentElement;
 
                 // Two wrapper levels are peeled here: a "Document" element as written by
                 // ToXmlString, or an element already named after the object. Only the first child
@@ -1532,9 +1531,9 @@ namespace qualelia.CaptureCAM.Utility
                 }
                 else if (type.IsEnum)
                 {
-                    // The unboxing cast to int only succeeds for enums whose underlying type is
-                    // int. Any other underlying type throws InvalidCastException.
-                    AddElement(writer, name, (int)val);
+                    // Converted rather than unboxed, so enums of any underlying type are written
+                    // as their integer value.
+                    AddElement(writer, name, Convert.ToInt32(val));
                     return;
                 }
                 else
