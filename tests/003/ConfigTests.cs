@@ -104,6 +104,9 @@ namespace qualelia.Tests.CaptureCAM003
             Assert.IsType<CNBNetCamSourceConfig>(loaded.Source);
             loaded.CamType = CameraType.Unknown;
             Assert.IsType<CNBNetCamSourceConfig>(loaded.Source);
+            // A camera of unknown type has no source at all.
+            Assert.True(new CameraConfig(CameraType.Unknown, true).IsSame(new CameraConfig(CameraType.Unknown, true)));
+            Assert.False(new CameraConfig(CameraType.Unknown, true).IsSame(new CameraConfig(CameraType.Unknown, true) { Source = new AxisSourceConfig() }));
         }
 
         [Fact]

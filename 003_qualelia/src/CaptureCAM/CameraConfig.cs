@@ -429,7 +429,7 @@ namespace qualelia.CaptureCAM
                 return false;
             if (!DisplaySettings.IsSame(newConfig.DisplaySettings))
                 return false;
-            if (!Source.IsSame(newConfig.Source))
+            if (Source == null ? newConfig.Source != null : !Source.IsSame(newConfig.Source))
                 return false;
             if ((AlternativeLiveSources == null) != (newConfig.AlternativeLiveSources == null) ||
                 (AlternativeLiveSources != null && newConfig.AlternativeLiveSources != null && AlternativeLiveSources.Count != newConfig.AlternativeLiveSources.Count))
