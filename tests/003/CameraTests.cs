@@ -1,9 +1,11 @@
 using System;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml;
 using qualelia.CaptureCAM;
 using qualelia.CaptureCAM.Utility;
@@ -77,7 +79,28 @@ namespace qualelia.Tests.CaptureCAM003
 
                 Assert.True(client.GetStreamProfiles(addr, User, Pwd, out var profiles));
                 Assert.Equal(("hd", "h264", 1280, 25), (profiles[0].Name, profiles[0].VideoCodec, profiles[0].Resolution.Width, profiles[0].Framerate));
+                Assert.False(client.GetStreamProfiles(addr, User, "wrong", out profiles) || profiles != null);
                 Assert.True(client.TryRestartCameraServer(addr, User, Pwd, out _));
+            }
+
+            // A camera that never answers: the request is given up after the timeout and its
+            // connection closed, so the camera side reads the request and then its end.
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                var accepted = silent.AcceptSocketAsync();
+                Assert.False(new VapixClient().CheckLogin("127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port, User, Pwd, 300, CancellationToken.None).Success);
+                using (var socket = accepted.Result)
+                {
+                    socket.ReceiveTimeout = 3000;
+                    var buffer = new byte[4096];
+                    while (socket.Receive(buffer) > 0) { }
+                }
+            }
+            finally
+            {
+                silent.Stop();
             }
         }
 

@@ -353,6 +353,9 @@ namespace qualelia.CaptureCAM
 
                 while (timeoutMsecs < 0 || DateTime.Now.Ticks - stopTime < totalTimeMs)
                 {
+                    // A request given up on is aborted, so its connection is not held.
+                    if (ct.IsCancellationRequested)
+                        webReq.Abort();
                     ct.ThrowIfCancellationRequested();
 
                     if (asynRes.AsyncWaitHandle.WaitOne(waitMsTime))
@@ -360,6 +363,7 @@ namespace qualelia.CaptureCAM
                         return webReq.EndGetResponse(asynRes) as HttpWebResponse;
                     }
                 }
+                webReq.Abort();
                 throw new TimeoutException("Timeout when connecting to the camera!");
             }
             else
@@ -369,6 +373,7 @@ namespace qualelia.CaptureCAM
                 {
                     return webReq.EndGetResponse(asynRes) as HttpWebResponse;
                 }
+                webReq.Abort();
                 throw new TimeoutException("Timeout when connecting to the camera!");
             }            
         }
@@ -1568,14 +1573,17 @@ namespace qualelia.CaptureCAM
 
         /// <summary>
         /// Groups lines by profile index. Name, description and the parameter string are taken, and
-        /// other properties are ignored. An empty reply or any exception gives false and null.
+        /// other properties are ignored. A reply that is empty or no parameter listing, or any
+        /// exception, gives false and null.
         /// </summary>
         public bool GetStreamProfiles(string address, string username, string password, out List<StreamProfile> streamProfiles)
         {            
             try
             {
                 string response = VapixRequest(address, username, password, UrlType.ListStreamProfiles, VapixResponse.String) as string;
-                if (string.IsNullOrEmpty(response))
+                // A reply that is not a "root." parameter listing is the error text of a failed
+                // request or the camera's "# Error" line.
+                if (string.IsNullOrEmpty(response) || !response.StartsWith("root."))
                 {
                     throw new Exception(string.Format("GetStreamProfiles failed for address <<{0}>>, username <<{1}>>", address, username));
                 }
