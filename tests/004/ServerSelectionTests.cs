@@ -362,6 +362,8 @@ namespace qualelia.Tests.Forms004
                 list.Dispose();
             }
             Assert.Equal("[Port] = 1", profiler.ReadProfileString("ServerList", "Filter", ""));
+            // A list closed before Init has no profiler to save to.
+            new ControlServerList().Dispose();
         }
     }
 }

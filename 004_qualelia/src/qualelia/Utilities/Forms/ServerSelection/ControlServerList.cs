@@ -194,7 +194,7 @@ namespace qualelia.Utilities.Forms.ServerSelection
             errorImageSmall?.Dispose();
             warningImageSmall?.Dispose();
 
-            // The filter is saved on dispose, which relies on Init having supplied a profiler.
+            // The filter is saved on dispose, through the profiler that Init supplied, if any.
             GridViewSaveFilter();
         }
 
@@ -208,7 +208,7 @@ namespace qualelia.Utilities.Forms.ServerSelection
 
         void GridViewSaveFilter()
         {
-            this.profiler.WriteProfileString("ServerList", "Filter", this.gridView.ActiveFilterString);
+            this.profiler?.WriteProfileString("ServerList", "Filter", this.gridView.ActiveFilterString);
         }
 
         //Access to the IPAdress even if not visible in the GridControl
