@@ -403,6 +403,17 @@ namespace qualelia.Tests.Player010
                 legend.UpdateMapping(mapping(1));
                 Host.Pump(() => false, 200);
                 Assert.Equal(before, paints);
+
+                // Too short for every label: every n-th tick shows, the same ones on each repaint.
+                legend.Height = 60;
+                using (var bmp = new Bitmap(70, 60))
+                {
+                    legend.DrawToBitmap(bmp, new Rectangle(0, 0, 70, 60));
+                    var shown = ticks.Select(t => t.ShowTick).ToArray();
+                    Assert.Contains(false, shown);
+                    legend.DrawToBitmap(bmp, new Rectangle(0, 0, 70, 60));
+                    Assert.Equal(shown, ticks.Select(t => t.ShowTick));
+                }
             }
         }
     }

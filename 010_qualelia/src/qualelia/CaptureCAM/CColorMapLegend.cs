@@ -215,14 +215,15 @@ namespace qualelia.CaptureCAM
 							tickGap = (int)Math.Ceiling(textHeight / (tickDistance * 0.8));
 						}
 						int position = rGradient.X + rGradient.Width;
+						int tickNr = iStart;
 						foreach (ScaleTick tick in ticks)
 						{
 							if (tickGap > 1)	// need "gaps between visible ticks"
 							{
-								// iStart is decremented per drawn tick and is not reset, so it
-								// persists across paints and calculations.
-								int nr = iStart;
-								iStart--;
+								// Counts down from iStart afresh on every paint, so each repaint
+								// shows the same ticks.
+								int nr = tickNr;
+								tickNr--;
 								tick.ShowTick = (nr % tickGap == 0);
 							}
 							else
