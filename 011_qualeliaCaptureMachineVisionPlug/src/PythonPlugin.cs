@@ -184,10 +184,11 @@ namespace qualelia.Capture.MachineVision.Plugins.Python
 		{
 			// Initialize if necessary
 			var messages = new List<PluginMessage>();
-			// Initializes first, because the checks below read currentPyModule; an initialization
-			// error ends validation early.
-			if (!IsInitialized)
+			// Initializes first, or again for other settings, because the checks below read
+			// currentPyModule; an initialization error ends validation early.
+			if (!IsInitialized || settings.GetChecksum() != pluginSettings.GetChecksum())
 			{
+				IsInitialized = false;
 				var initResult = Initialize(settings);
 				messages.AddRange(initResult);
 

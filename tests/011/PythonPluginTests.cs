@@ -214,15 +214,17 @@ def run():
             Assert.True(output.GetImageData().All(b => b == 255));
         }
 
+        // The third case validates the bad script on a plugin already running a good one.
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void BadScript_GivesOneError(bool exists)
+        [InlineData(true, false)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        public void BadScript_GivesOneError(bool exists, bool running)
         {
             var settings = home.Settings($"b{Guid.NewGuid():N}.py");
             if (exists)
                 File.WriteAllText(settings.ScriptFilePath, Invert.Replace("QualeliaVisionInterfaceVersion = \"1.0\"", ""));
-            using (IUserPlugin plugin = new PythonPlugin())
+            using (IUserPlugin plugin = running ? Load(Invert) : new PythonPlugin())
             {
                 var message = Assert.Single(plugin.ValidatePluginSettings(settings));
                 Assert.Equal(QualeliaMessageType.Error, message.MessageType);
