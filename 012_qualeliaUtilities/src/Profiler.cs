@@ -16,8 +16,8 @@ namespace qualelia.Utilities
         private readonly string baseKey;
         private readonly NumberFormatInfo ni = new NumberFormatInfo();
         /// <summary>
-        /// Static, so one cache is shared by every Profiler instance and keyed only by section and
-        /// entry, not by baseKey; it is active only between StartCaching and StopCaching.
+        /// Static, so one cache is shared by every Profiler instance and keyed by baseKey, section
+        /// and entry; it is active only between StartCaching and StopCaching.
         /// </summary>
         private static ConcurrentDictionary<string, object> cacheDict;
 
@@ -293,9 +293,9 @@ namespace qualelia.Utilities
                 List<string> remKeys = new List<string>();
                 foreach (string regKey in cacheDict.Keys)
                 {
-                    // Cache keys are section + "\\" + entry; an empty section deletes the whole
-                    // base key, so every cached value goes.
-                    if (section == string.Empty || regKey.StartsWith(section + "\\"))
+                    // Cache keys are baseKey + "\\" + section + "\\" + entry; an empty section
+                    // deletes the whole base key, so every cached value below it goes.
+                    if (regKey.StartsWith(section == string.Empty ? baseKey + "\\" : CombineSectionAndEntry(section, string.Empty)))
                         remKeys.Add(regKey);
                 }
                 foreach (string remKey in remKeys)
@@ -330,11 +330,11 @@ namespace qualelia.Utilities
             return null;
         }
 
-        private static string CombineSectionAndEntry(string section, string entry)
+        private string CombineSectionAndEntry(string section, string entry)
         {
-            // Cache key; e.g. section "View", entry "Width" gives "View\Width"; an empty section
-            // gives "\Width".
-            return section + "\\" + entry;
+            // Cache key; e.g. section "View", entry "Width" gives "<baseKey>\View\Width"; an empty
+            // section gives "<baseKey>\\Width".
+            return baseKey + "\\" + section + "\\" + entry;
         }
 
         public static void StartCaching()

@@ -80,6 +80,12 @@ namespace qualelia.Tests.Utilities012
                 profiler.Delete("Gone");
                 Assert.Equal("default", profiler.ReadProfileString("Gone", "v", "default"));
                 Assert.Equal("kept", profiler.ReadProfileString("Kept", "v", "default"));
+
+                // Another base key caches its own value for the same section and entry.
+                var other = new Profiler("test-" + Guid.NewGuid().ToString("N"), true);
+                other.WriteProfileString("Kept", "v", "other");
+                Assert.Equal(("kept", "other"), (profiler.ReadProfileString("Kept", "v", ""), other.ReadProfileString("Kept", "v", "")));
+                other.Delete("");
             }
             finally
             {
